@@ -1,0 +1,7 @@
+namespace ObreTraFileControl
+{
+    public interface IFileWrapper
+    {
+        bool Exists(string path);
+    }
+}
