@@ -4,7 +4,7 @@ using VelmeNix.SpecObject;
 using System;
 using NLog;
 using System.Collections.Generic;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.Zip;
 using Util;
 

@@ -39,13 +39,13 @@ namespace VelmeNix
         {
             logger.Info("UpdateDatabaseStructure()");
 
-            DB db = new DB(DB.Database.SupplierInfo);
+            Util.DB db = new Util.DB(Util.DB.Database.SupplierInfo);
             // A null version means the recent-files migration has not run yet; once the Versions
             // row is written this whole block is skipped on later starts.
             string versions_version = db.ScalarQuery<string>("SELECT version FROM Versions WHERE component = 'ObreTraFileControl';");
             if(versions_version == null)
             {
-                DB settings_db = new DB(DB.Database.Settings);
+                Util.DB settings_db = new Util.DB(Util.DB.Database.Settings);
                 
                 // CREATE TABLE fails if RecentFiles already exists, so the migration runs at most
                 // once per Settings database.

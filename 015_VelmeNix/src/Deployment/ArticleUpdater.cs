@@ -2,7 +2,6 @@ namespace VelmeNix.Deployment
 {
     using System;
     using System.Collections.Generic;
-    using System.Data.OleDb;
     using System.IO;
     using System.IO.Compression;
     using System.Linq;

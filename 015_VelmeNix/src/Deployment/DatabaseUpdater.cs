@@ -331,7 +331,7 @@ namespace VelmeNix.Deployment
         {
             try
             {
-                var db = new DB(DB.Database.SpecData);
+                var db = new Util.DB(Util.DB.Database.SpecData);
                 var productIds = db.GetStringAryFromSql("SELECT artikelnr FROM SpecData");
                 if (productIds != null) return productIds.ToList();
                 return new List<String>();
@@ -388,6 +388,6 @@ namespace VelmeNix.Deployment
             _logger.Info(stopwatchElapsedTime);
         }
 
-        private static Logger _logger = LogManager.GetCurrentClassLogger();
+        private static NLog.Logger _logger = LogManager.GetCurrentClassLogger();
     }
 }

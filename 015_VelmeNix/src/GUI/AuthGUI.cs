@@ -58,7 +58,7 @@ namespace GUI
 				// license.bin is absent.
 				if (File.Exists(value + "\\license.bin"))
 				{
-					License license = new License();
+					VelmeNix.License license = new VelmeNix.License();
 					license.LicenseKey = serial;
 					if (!license.IsValid())
 					{
@@ -77,7 +77,7 @@ namespace GUI
 					{
 						Util.RegistryHelper.SetValue("LicenseNr", serial, Util.RegKey.License);
 						// Only this branch records the encryption method.
-						Util.RegistryHelper.SetValue("EncryptionMethod", License.EncryptionMethod.SHA1.ToString(), Util.RegKey.License);
+						Util.RegistryHelper.SetValue("EncryptionMethod", VelmeNix.License.EncryptionMethod.SHA1.ToString(), Util.RegKey.License);
 						MessageBox.Show(this, "Aktiveringen av VelmeNix Euro lyckades.", "VelmeNix Euro är aktiverat", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						Close();
 					}
@@ -276,6 +276,7 @@ namespace GUI
 			base.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Registrera produkt";
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(AuthGUI_KeyDown);
+			this.Load += new System.EventHandler(AuthGUI_Load);
 			this._groupBox1.ResumeLayout(false);
 			this._groupBox1.PerformLayout();
 			base.ResumeLayout(false);

@@ -1,0 +1,26 @@
+-- Settings.mdb (SQLite standing in for Access): schema and first rows; RecentFiles is made by DeploymentManager.
+CREATE TABLE Installningar (ID INTEGER PRIMARY KEY, Foretag TEXT(100), Postadress TEXT(100), Postnr TEXT(20), Ort TEXT(50), Telefon TEXT(50), Fax TEXT(50), Epost TEXT(100), Handlaggare TEXT(100), Orgnr TEXT(20), Foretagssate TEXT(50), Leveransadress TEXT(100), smtp TEXT(100), SMTPPort TEXT(10), SMTPAuth TEXT(10), SMTPPassword TEXT(50), SMTPUsername TEXT(50), SMTPssl TEXT(10));
+INSERT INTO Installningar VALUES (1, 'Exempelverkstaden AB', 'Industrivägen 1', '123 45', 'Småstad', '010-123 45 00', '010-123 45 01', 'info@verkstad.example', 'Anna Andersson', '556000-0000', 'Småstad', 'Industrivägen 1', '', '25', '0', '', '', 'false');
+CREATE TABLE Timkostnader (ID INTEGER PRIMARY KEY, verkstad DOUBLE, montage DOUBLE, malning DOUBLE, traktamente DOUBLE, bilersattning DOUBLE, paslagStal DOUBLE, paslagBearbetning DOUBLE, paslagMalning DOUBLE, paslagTillverkning DOUBLE, paslagMontage DOUBLE, paslagOvrigt DOUBLE);
+INSERT INTO Timkostnader VALUES (1, 450, 480, 420, 230, 18.5, 10, 10, 10, 10, 10, 10);
+CREATE TABLE Maskinkostnader (maskinID INTEGER PRIMARY KEY, maskin TEXT(50), maskintid DOUBLE, stalltid DOUBLE, stalltidDrift DOUBLE);
+INSERT INTO Maskinkostnader VALUES (1, 'Bandsåg', 450, 350, 300), (2, 'Borrmaskin', 500, 350, 300);
+CREATE TABLE Malningskostnader (malningskostnadID INTEGER PRIMARY KEY, leverantor TEXT(50) COLLATE NOCASE, behandling TEXT(100), krkvm DOUBLE);
+INSERT INTO Malningskostnader VALUES (1, 'BE Group Sverige AB', 'Blästring och grundmålning', 45), (2, 'BE Group Sverige AB', '*Varmförzinkning', 4.5), (3, 'Selledor AB', 'Blästring och grundmålning', 48), (4, 'Stena Stål AB', 'Blästring och grundmålning', 46);
+CREATE TABLE Malningskoefficient (koeffID INTEGER PRIMARY KEY, jtal TEXT(10) COLLATE NOCASE, koefficient DOUBLE);
+INSERT INTO Malningskoefficient VALUES (1,'0.20',2),(2,'0.40',4),(3,'0.60',6),(4,'0.80',8),(5,'1.00',10),(6,'1.25',12.5),(7,'1.50',15),(8,'1.75',17.5),(9,'2.00',20),(10,'2.25',22.5),(11,'2.50',25),(12,'3.00',30);
+CREATE TABLE Jtal (jtalID INTEGER PRIMARY KEY, jtal TEXT(10) COLLATE NOCASE);
+INSERT INTO Jtal VALUES (1,'10'),(2,'20'),(3,'30'),(4,'40'),(5,'50'),(6,'60'),(7,'70'),(8,'80'),(9,'90'),(10,'100'),(11,'110'),(12,'120'),(13,'130');
+CREATE TABLE Prisindex1 (prisindex1ID INTEGER PRIMARY KEY, jtal TEXT(10) COLLATE NOCASE, tillverkning DOUBLE, montering DOUBLE);
+CREATE TABLE Prisindex2 (prisindex2ID INTEGER PRIMARY KEY, jtal TEXT(10) COLLATE NOCASE, tillverkning DOUBLE, montering DOUBLE);
+CREATE TABLE Prisindex3 (prisindex3ID INTEGER PRIMARY KEY, jtal TEXT(10) COLLATE NOCASE, tillverkning DOUBLE, montering DOUBLE);
+CREATE TABLE Prisindex4 (prisindex4ID INTEGER PRIMARY KEY, jtal TEXT(10) COLLATE NOCASE, tillverkning DOUBLE, montering DOUBLE);
+INSERT INTO Prisindex1 VALUES (1,'10',60,30),(2,'20',45,23),(3,'30',38,19),(4,'40',33,17),(5,'50',30,15),(6,'60',27,14),(7,'70',25,13),(8,'80',23,12),(9,'90',22,11),(10,'100',21,11),(11,'110',20,10),(12,'120',19,10),(13,'130',18,9);
+INSERT INTO Prisindex2 VALUES (1,'10',75,37.5),(2,'20',56.2,28.8),(3,'30',47.5,23.8),(4,'40',41.2,21.2),(5,'50',37.5,18.8),(6,'60',33.8,17.5),(7,'70',31.2,16.2),(8,'80',28.8,15),(9,'90',27.5,13.8),(10,'100',26.2,13.8),(11,'110',25,12.5),(12,'120',23.8,12.5),(13,'130',22.5,11.2);
+INSERT INTO Prisindex3 VALUES (1,'10',90,45),(2,'20',67.5,34.5),(3,'30',57,28.5),(4,'40',49.5,25.5),(5,'50',45,22.5),(6,'60',40.5,21),(7,'70',37.5,19.5),(8,'80',34.5,18),(9,'90',33,16.5),(10,'100',31.5,16.5),(11,'110',30,15),(12,'120',28.5,15),(13,'130',27,13.5);
+INSERT INTO Prisindex4 VALUES (1,'10',105,52.5),(2,'20',78.8,40.2),(3,'30',66.5,33.2),(4,'40',57.8,29.8),(5,'50',52.5,26.2),(6,'60',47.2,24.5),(7,'70',43.8,22.8),(8,'80',40.2,21),(9,'90',38.5,19.2),(10,'100',36.8,19.2),(11,'110',35,17.5),(12,'120',33.2,17.5),(13,'130',31.5,15.8);
+CREATE TABLE Egnakostnader (egnakostnaderID INTEGER PRIMARY KEY, egnakostnader TEXT(100), kostnad TEXT(50));
+INSERT INTO Egnakostnader VALUES (1,'Konstruktionsritningar',''),(2,'Kontroll och dokumentation',''),(3,'',''),(4,'',''),(5,'',''),(6,'',''),(7,'',''),(8,'',''),(9,'',''),(10,'',''),(11,'',''),(12,'',''),(13,'',''),(14,'',''),(15,'','');
+CREATE TABLE Aktiviteter (aktivitetID INTEGER PRIMARY KEY, aktiviteter TEXT(100), enhet TEXT(50), kostnadPerEnhet TEXT(50));
+INSERT INTO Aktiviteter VALUES (1,'Lyftkran','',''),(2,'Etablering','',''),(3,'','',''),(4,'','',''),(5,'','',''),(6,'','',''),(7,'','',''),(8,'','',''),(9,'','',''),(10,'','',''),(11,'','',''),(12,'','',''),(13,'','',''),(14,'','',''),(15,'','','');
+CREATE TABLE Recent (filePath TEXT(255), theDate DATE);

@@ -1,0 +1,7 @@
+namespace Util
+{
+    public interface IDB
+    {
+        void NonQuery(string sql);
+    }
+}
