@@ -1,4 +1,4 @@
-using System.Collections;
+using System.Collections.Generic;
 
 namespace Optimization
 {
@@ -16,10 +16,9 @@ namespace Optimization
         public ListGroup TheCurrentGroup;
 
         /// <summary>
-        /// Holds ListGroup objects in insertion order; ArrayList is untyped, so callers cast on
-        /// read.
+        /// Holds ListGroup objects in insertion order.
         /// </summary>
-        public ArrayList TheListGroups = new ArrayList();
+        public List<ListGroup> TheListGroups = new List<ListGroup>();
         public int TotalLength;
 
         public string Company;
@@ -72,7 +71,7 @@ namespace Optimization
         public bool Printed;
         public bool Resume;
 
-        public ArrayList TheListRows = new ArrayList();
+        public List<ListRow> TheListRows = new List<ListRow>();
 
         public int Amount;
         public string Profile;

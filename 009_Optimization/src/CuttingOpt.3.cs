@@ -741,7 +741,7 @@ namespace Optimization {
                         antal = int.Parse(valArray[5]);
                         längd = int.Parse(valArray[3]);
                         totalvikt = vikt*antal*((float) längd/1000);
-                        e.Graphics.DrawString(Math.Ceiling(totalvikt).ToString(), _defaultFont, br, new System.Drawing.Rectangle((int) (leftMargin + sfa[4]), (int) xPos + 25*i - 4, 50, 25), sf);
+                        e.Graphics.DrawString(System.Math.Ceiling(totalvikt).ToString(), _defaultFont, br, new System.Drawing.Rectangle((int) (leftMargin + sfa[4]), (int) xPos + 25*i - 4, 50, 25), sf);
                         totalWeight += totalvikt;
                         totalvikt = 0;
                     }
@@ -751,7 +751,7 @@ namespace Optimization {
                     if (lvPurchase.Items.Count <= _iRow) {
                         if (chkWeight.Checked) {
                             e.Graphics.DrawString(@"TOTAL VIKT (kg): ", _defaultFont, br, leftMargin + sfa[5], xPos + 25 * i + 25);
-                            e.Graphics.DrawString(Math.Ceiling(totalWeight).ToString(), _defaultFont, br, leftMargin + sfa[4], xPos + 25 * i + 25);
+                            e.Graphics.DrawString(System.Math.Ceiling(totalWeight).ToString(), _defaultFont, br, leftMargin + sfa[4], xPos + 25 * i + 25);
                         }
                         break;
                     }

@@ -14,7 +14,7 @@ using Microsoft.ApplicationInsights;
 using NLog;
 using ObreTraFileControl;
 using VelmeNix.SpecObject;
-using SelledorCalc_tree;
+using Optimizing;
 using Util;
 
 namespace Optimization

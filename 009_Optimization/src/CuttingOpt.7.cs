@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Diagnostics;
-using SpecObject;
-using DB;
 using Optimization;
 
 namespace Optimization
