@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Util;
+using VelmeNix;
+using VelmeNix.Updates;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace VelmeNix.Tests
+{
+    /// <summary>
+    /// The program's data folder and registry, made as the program's start makes them, with fresh
+    /// copies of the seed databases; and message boxes answered while an action runs.
+    /// </summary>
+    public static class TestEnvironment
+    {
+        public static string SeedFolder => AppDomain.CurrentDomain.BaseDirectory;
+
+        public static string DataFolder => RegistryHelper.GetValue("ProgramData", RegKey.Paths);
+
+        /// <summary>
+        /// First-time setup and the database migration, as Program.Main runs them, on fresh databases.
+        /// </summary>
+        public static void Start()
+        {
+            Directory.SetCurrentDirectory(SeedFolder);
+            RegistryHelper.SetValue("Configured", "", RegKey.DeploymentInfo);
+            new FirstTimeSetup().Setup();
+            new DeploymentManager().UpdateDatabaseStructure();
+        }
+
+        /// <summary>
+        /// Runs the action on a thread of its own while every message box that shows is answered
+        /// with its default button; gives the texts of the boxes, caption first.
+        /// </summary>
+        public static List<string> AnswerMessageBoxes(Action action)
+        {
+            var texts = new List<string>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text == null || !form.Visible) continue;
+                    texts.Add(form.Text + ": " + text.GetValue(form));
+                    form.Close();
+                    break;
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+            return texts;
+        }
+    }
+}
