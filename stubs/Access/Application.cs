@@ -34,7 +34,9 @@ namespace Microsoft.Office.Interop.Access
         /// <summary>A Windows path as native SQLite on Unix can open it (MONO_IOMAP does not reach it).</summary>
         private static string NativePath(string path)
         {
-            return Path.DirectorySeparatorChar == '/' ? path.Replace('\\', '/') : path;
+            if (Path.DirectorySeparatorChar != '/') return path;
+            path = path.Replace('\\', '/');
+            return path.Length > 2 && path[1] == ':' && char.IsLetter(path[0]) && path[2] == '/' ? path.Substring(2) : path;
         }
     }
 }
