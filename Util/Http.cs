@@ -59,6 +59,28 @@ namespace Util
             }
         }
 
+        /// <summary>
+        /// Posts each file to the URL as a multipart form upload, with the file name as the query
+        /// value "name"; false when a request fails.
+        /// </summary>
+        public static bool UploadFiles(string url, List<string> files, string name)
+        {
+            try
+            {
+                using (var client = new WebClient())
+                {
+                    client.QueryString["name"] = name;
+                    foreach (var file in files)
+                        client.UploadFile(url, "POST", file);
+                }
+                return true;
+            }
+            catch (WebException)
+            {
+                return false;
+            }
+        }
+
         public static void DownloadFiles(IEnumerable<string> urls, string targetDir)
         {
             foreach (var url in urls)

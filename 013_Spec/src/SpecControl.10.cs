@@ -10,8 +10,6 @@ using VelmeNix.DB;
 using VelmeNix.Spec;
 using VelmeNix.SpecObject;
 using Util;
-using Util.Interfaces;
-using Util.Tools;
 using Label = System.Windows.Forms.Label;
 using ListView = System.Windows.Forms.ListView;
 using ListViewItem = System.Windows.Forms.ListViewItem;
@@ -58,13 +56,13 @@ namespace Spec
                 _theLogger.Debug(ex, Application.ProductVersion);
             }
             
-            foreach (var tg in _theSpecObject.thingGroupsArray)
+            foreach (ThingGroup tg in _theSpecObject.thingGroupsArray)
             {
                 //need to be careful with the grouping here. The last groups need to be saved
                 //get the row to the next group - when needed
                 try
                 {
-                    foreach (var tr in tg.theRowList)
+                    foreach (SpecRow tr in tg.theRowList)
                     {//row loop
                         try
                         {
@@ -456,7 +454,7 @@ namespace Spec
                     {
                         float dim1 = Parse.StringToFloat(sTemp[0]);
                         float dim2 = Parse.StringToFloat(sTemp[1]);
-                        dimension = (0 + Math.Sqrt(dim1 * dim2)).ToString();
+                        dimension = (0 + System.Math.Sqrt(dim1 * dim2)).ToString();
                     }
                     // Keeps only what follows the first 'ø' and then what follows the first '*'.
                     // The Remove with IndexOf + 1 removes nothing when the character is missing,
@@ -921,7 +919,7 @@ namespace Spec
             try
             {
                 lvMachines.Items.Clear();
-                foreach (var g in _theSpecObject.thingGroupsArray)
+                foreach (ThingGroup g in _theSpecObject.thingGroupsArray)
                 {
                     int len = g.theMachines.Count;
                     for (int m = 0; m < len; m++)
@@ -1019,7 +1017,7 @@ namespace Spec
             try
             {
                 lvOwn.Items.Clear();
-                foreach (var g in _theSpecObject.thingGroupsArray)
+                foreach (ThingGroup g in _theSpecObject.thingGroupsArray)
                 {
                     int len = g.theOwns.Count;
 

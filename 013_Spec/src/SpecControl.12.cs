@@ -11,7 +11,6 @@ using System.Drawing;
 using VelmeNix;
 using Util;
 using NLog;
-using  OEF;
 
 namespace Spec
 {
@@ -277,7 +276,7 @@ namespace Spec
         {
             try
             {
-                var crc = new ICSharpCode.SharpZipLib.Checksums.Crc32();
+                var crc = new ICSharpCode.SharpZipLib.Checksum.Crc32();
                 var s = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(System.IO.File.Create(theZipFile));
                 s.SetLevel(6); // 0 - store only to 9 - means best compression
                 foreach (string filename in filenames)

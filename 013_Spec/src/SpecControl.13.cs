@@ -9,18 +9,12 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using NLog;
-using Spec.Functions;
-using Spec.Importers.Class;
-using Spec.Importers.Dlubal;
 using Spec.Importers.Selledor;
 using VelmeNix.DB;
 using Util;
-using Util.Spec;
 using Microsoft.ApplicationInsights;
 using Microsoft.ApplicationInsights.DataContracts;
-using Spec.Utilities;
-using Spec.PriceQuote;
-using Spec.Model;
+using Spec.Models;
 
 namespace Spec
 {

@@ -9,10 +9,7 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using NLog;
 using ObreTraFileControl;
-using Sorter.Lib;
-using Spec.Optimization.Controller;
 using Util;
-using Extended;
 
 namespace Spec
 {
@@ -561,9 +558,9 @@ namespace Spec
             this.styleWeight = new System.Windows.Forms.DataGridTextBoxColumn();
             this.styleSurface = new System.Windows.Forms.DataGridTextBoxColumn();
             this.styleNotes = new System.Windows.Forms.DataGridTextBoxColumn();
-            this._theAdapter = new System.Data.OleDb.OleDbDataAdapter();
-            this._theSelectCmd = new System.Data.OleDb.OleDbCommand();
-            this._theDbConn = new System.Data.OleDb.OleDbConnection();
+            this._theAdapter = new OleDbDataAdapter();
+            this._theSelectCmd = new OleDbCommand();
+            this._theDbConn = new OleDbConnection();
             this._dsSupplier = new System.Data.DataSet();
             this._dsResult = new System.Data.DataSet();
             this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
@@ -603,7 +600,7 @@ namespace Spec
             this.rbCostSummary = new System.Windows.Forms.RadioButton();
             this.rbIndata = new System.Windows.Forms.RadioButton();
             this.prtLandscapeDoc = new System.Drawing.Printing.PrintDocument();
-            this.theSettingsConnection = new System.Data.OleDb.OleDbConnection();
+            this.theSettingsConnection = new OleDbConnection();
             this.prtpreviewdialog = new System.Windows.Forms.PrintPreviewDialog();
             this.prtPortraitDoc = new System.Drawing.Printing.PrintDocument();
             this.prtPreviewPortrait = new System.Windows.Forms.PrintPreviewDialog();

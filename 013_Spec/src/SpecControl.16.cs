@@ -8,7 +8,6 @@ using System.Drawing.Imaging;
 using ICSharpCode.SharpZipLib.Zip;
 using Optimization;
 using NLog;
-using SpecObject;
 using Microsoft.ApplicationInsights;
 
 namespace Spec {
@@ -550,6 +549,7 @@ namespace Spec {
             // imageList1
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            this.imageList1.Images.AddStrip(new System.Drawing.Bitmap(128, 16));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "folder.bmp");
             this.imageList1.Images.SetKeyName(1, "brownbeam.bmp");

@@ -5,16 +5,10 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DB;
 using System.ComponentModel;
 using NLog;
-using VelmeNix.Optimization;
 using VelmeNix.SpecObject;
 using Sorter;
-using Sorter.Falu;
-using Sorter.Selvik;
-using VelmeNix.Util;
-using GlobalUtil = Util.GlobalUtil;
 
 namespace Spec
 {
@@ -551,6 +545,7 @@ namespace Spec
             //
             this.imageList2.ImageStream =
                 ((System.Windows.Forms.ImageListStreamer) (resources.GetObject("imageList2.ImageStream")));
+            this.imageList2.Images.AddStrip(new System.Drawing.Bitmap(480, 16));
             this.imageList2.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList2.Images.SetKeyName(0, "list1-0.png");
             this.imageList2.Images.SetKeyName(1, "list1-1.png");

@@ -4,12 +4,9 @@ using System.Data;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
-using DB;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.ApplicationInsights;
 using NLog;
-using SpecObject;
-using StandardSpec;
 using Util;
 
 

@@ -8,7 +8,6 @@ namespace Spec
     using System.Linq;
     using System.Windows.Forms;
     using NLog;
-    using SpecObject;
     using Util;
     using DBController = VelmeNix.DB.DBController;
 
@@ -416,7 +415,7 @@ namespace Spec
 			btnSaveSpec.Enabled = false;
 			btnSaveSpecAs.Enabled = false;
 			_theSpecObject.CompanyName = GetCompanyName();
-		    SaveObjToFile();
+		    SaveObjToFile(false);
 			btnSaveSpec.Enabled = true;
 			btnSaveSpecAs.Enabled = true;
 			Cursor.Current = Cursors.Default;

@@ -9,16 +9,9 @@ namespace Spec
     using Microsoft.ApplicationInsights;
     using NLog;
     using ObreTraFileControl;
-    using StandardSpec;
     using Util;
-    using Util.Calculation.Extends;
-    using Util.Extensions;
     using Spec.Models;
-    using DB.Services;
-    using DB.Models;
-    using DB.Services.Interfaces;
     using System.Linq;
-    using Util.Calculation;
 
     public partial class SpecControl : UserControl
     {

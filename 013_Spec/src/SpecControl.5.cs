@@ -6,19 +6,15 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
-using DB;
 
 using ICSharpCode.SharpZipLib.Zip;
 
 using Microsoft.ApplicationInsights;
 
 using NLog;
-using SpecObject;
-using StandardSpec;
 using ObreTraFileControl;
 using Sorter;
 using Util;
-using Extended;
 
 using Button = System.Windows.Forms.Button;
 using ComboBox = System.Windows.Forms.ComboBox;

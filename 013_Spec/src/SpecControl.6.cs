@@ -219,7 +219,7 @@ att du kan dubbelklicka i priskolumnen för att justera priset.");
             if (!SystemInformation.MouseWheelPresent) return;
             // Integer division happens before the float assignment, so only whole notches count. A
             // delta of 120 with a notch of 120 gives 1, and a delta of 60 gives 0, so no scroll.
-            float move = Math.Abs(e.Delta)/SystemInformation.MouseWheelScrollDelta;
+            float move = System.Math.Abs(e.Delta)/SystemInformation.MouseWheelScrollDelta;
             move *= SystemInformation.MouseWheelScrollLines; //3lines/"hopp"
             move *= 12; //36px/"hopp"
             // For one notch: 1 × 3 lines × 12 px = 36 px at zoom 1.0, or 72 px at zoom 2.0. The
@@ -962,7 +962,7 @@ att du kan dubbelklicka i priskolumnen för att justera priset.");
                             l.addItems(dim);
                         }
                         l.sortItems();
-                        foreach (var li in l.itemArray)
+                        foreach (Sorter.ListItem li in l.itemArray)
                         {
                             cboDimension.Items.Add(li.Text);
                         }

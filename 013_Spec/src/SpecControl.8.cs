@@ -53,9 +53,6 @@ namespace Spec
         private Label lblSubSum;
         private TextBox txtGivenSteelPrice;
         private TextBox txtResultDiscount;
-        private string _steelCategory;
-        private bool _showResultGUI;
-        private static Logger _theLogger;
         #endregion
 
         private static string EscapeSql(string value)

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.ApplicationInsights;
+using Optimization;
+using Spec;
 using Util;
 
 namespace VelmeNix
@@ -34,6 +36,10 @@ namespace VelmeNix
 		{
 			_telemetryClient = telemetryClient;
 			InitializeComponent();
+			AddMenu("Specifikation",
+				MenuItem("Ny", () => ShowSpec("Spec")),
+				MenuItem("Revidera", () => ShowSpec("Revidera")),
+				MenuItem("Granska", () => ShowSpec("Granska")));
 		}
 
 		internal Control CurrentControl
@@ -51,6 +57,29 @@ namespace VelmeNix
 			_currentControl = control;
 			control.Dock = DockStyle.Fill;
 			panelMain.Controls.Add(control);
+		}
+
+		private void ShowSpec(string mode)
+		{
+			var spec = new SpecControl(_settingsPath, _velmeNixPath, _specFilesPath, mode, _telemetryClient);
+			spec.CompLoad += SpecCompLoad;
+			ShowControl(spec);
+		}
+
+		/// <summary>
+		/// The spec editor asks for the print view, the optimisation or the inquiry on its saved file.
+		/// </summary>
+		private void SpecCompLoad(string fileName, Global.VelmeNixPart part)
+		{
+			switch (part)
+			{
+				case Global.VelmeNixPart.SpecPrint:
+					ShowControl(new SpecControl(_settingsPath, _velmeNixPath, _specFilesPath, fileName, "", _telemetryClient));
+					break;
+				case Global.VelmeNixPart.CNCGen:
+					ShowControl(new CuttingOpt(_settingsPath, _velmeNixPath, _specFilesPath, fileName, "", _telemetryClient));
+					break;
+			}
 		}
 
 		private ToolStripMenuItem AddMenu(string text, params ToolStripItem[] items)

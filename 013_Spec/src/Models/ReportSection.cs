@@ -57,7 +57,7 @@ namespace Spec.Models
             }
         }
 
-        public void Sort<TItem>()
+        public void Sort()
         {
             // Replaces the list with a new one ordered by Name, so any earlier references to Items
             // keep the old order.
