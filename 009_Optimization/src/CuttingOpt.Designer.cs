@@ -315,7 +315,6 @@ namespace Optimization
             this.txtEdit.Leave += new System.EventHandler(this.txtEdit_Leave);
             this.txtEdit.KeyUp += new KeyEventHandler(this.txtEdit_KeyUp);
             this.chkWeight.Text = "Visa vikt";
-            this.chkWeight.Checked = true;
             this.chkWeight.SetBounds(510, 20, 120, 22);
             SetButton(this.btnUpdatePurchase, "Visa inköpslista", 510, 50, 120, this.BtnUpdatePurchaseClick);
             SetButton(this.btnPreviewPurchase, "Förhandsgranska", 510, 80, 120, this.BtnPreviewPurchaseClick);

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.ApplicationInsights;
+using Optimization;
 using Util;
 
 namespace VelmeNix
@@ -34,6 +35,10 @@ namespace VelmeNix
 		{
 			_telemetryClient = telemetryClient;
 			InitializeComponent();
+			AddMenu("Optimering",
+				MenuItem("Ny", () => ShowControl(new CuttingOpt("New", _settingsPath, _velmeNixPath, _specFilesPath, _telemetryClient))),
+				MenuItem("Ändra", () => ShowControl(new CuttingOpt("Modify", _settingsPath, _velmeNixPath, _specFilesPath, _telemetryClient))),
+				MenuItem("Granska", () => ShowControl(new CuttingOpt("Granska", _settingsPath, _velmeNixPath, _specFilesPath, _telemetryClient))));
 		}
 
 		internal Control CurrentControl
