@@ -527,6 +527,8 @@ namespace Optimization
                 prtDialog.Document = prtDoc;
                 prtDialog.Document.DocumentName = "Kaplista";
 
+                // A preview under Mono leaves its own print controller on the document.
+                prtDoc.PrintController = new StandardPrintController();
                 if (prtDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     prtDoc.Print();
             }
@@ -566,6 +568,7 @@ namespace Optimization
                 _pagecnt = 0;
                 prtDoc.DefaultPageSettings.Landscape = rbLandscape.Checked;
                 prtPreview.Document = prtDoc;
+                prtPreview.InvalidatePreview(); // Mono keeps the old pages when Document is set again.
                 prtPreview.Refresh();
                 tabControl1.SelectedTab = tabPage3;
             }

@@ -62,6 +62,8 @@ namespace Optimization {
 
                 prtDialog.Document = prtDoc2;
                 prtDialog.Document.DocumentName = "Inköpslista";
+                // A preview under Mono leaves its own print controller on the document.
+                prtDoc2.PrintController = new System.Drawing.Printing.StandardPrintController();
                 if (prtDialog.ShowDialog() == DialogResult.OK)
                     prtDoc2.Print();
             }
@@ -152,6 +154,7 @@ namespace Optimization {
                 _sid = 0;
                 _pagecnt = 0; //Sidräknare
                 prtPreview.Document = prtDoc3;
+                prtPreview.InvalidatePreview(); // Mono keeps the old pages when Document is set again.
                 prtPreview.Refresh();
             }
             catch (Exception x)

@@ -469,6 +469,7 @@ namespace Optimization
                 // The preview is reset to one page row for the purchase document.
                 prtPreview.Rows = 1;
                 prtPreview.Document = prtDoc2;
+                prtPreview.InvalidatePreview(); // Mono keeps the old pages when Document is set again.
                 prtPreview.Refresh();
                 tabControl1.SelectedTab = tabPage3;
                 menuItem3.Enabled = false;

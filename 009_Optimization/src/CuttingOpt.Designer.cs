@@ -22,7 +22,7 @@ namespace Optimization
             this.prtDoc = new PrintDocument();
             this.prtDoc2 = new PrintDocument();
             this.prtDoc3 = new PrintDocument();
-            this.prtPreview = new PrintPreviewControl();
+            this.prtPreview = new PreviewControl();
             this.prtPreview2 = new PrintPreviewDialog();
             this.prtDialog = new PrintDialog();
             this.beampainter = new Timer(this.components);

@@ -163,15 +163,14 @@ namespace VelmeNix.Tests
             {
                 template.SelectedIndex = layout;
                 Call(opt, "BtnUpdateClick");
-                Assert.Same(document, ((PrintPreviewControl)Field(opt, "prtPreview")).Document);
-                document.PrintController = new PreviewPrintController();
-                document.Print();
+                var preview = (PrintPreviewControl)Field(opt, "prtPreview");
+                Assert.Same(document, preview.Document);
+                preview.Refresh();
                 Assert.All(((CutList)Field(opt, "_theList")).TheListGroups, g => Assert.True(g.Printed));
             }
             Assert.Equal(9, ((CutList)Field(opt, "_theList")).TheListGroups.Count);
 
             PrintAction printed = PrintAction.PrintToPreview;
-            document.PrintController = new StandardPrintController();
             document.EndPrint += (sender, e) => printed = e.PrintAction;
             AcceptDialogs(() => Call(opt, "BtnWorkOrderClick"));
             Assert.NotEqual(PrintAction.PrintToPreview, printed);
@@ -181,6 +180,8 @@ namespace VelmeNix.Tests
                 purchases.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text + " " + i.SubItems[4].Text + " " + i.SubItems[6].Text));
             Call(opt, "BtnUpdatePurchaseClick");
             Assert.Same(Field(opt, "prtDoc2"), ((PrintPreviewControl)Field(opt, "prtPreview")).Document);
+            ((PrintPreviewControl)Field(opt, "prtPreview")).Refresh();
+            Assert.Equal(5, ((Specification)Field(opt, "_theSpec")).purchaseList.Count);
             var bounds = purchases.Items[1].Bounds;
             Call(opt, "LvPurchaseMouseDown", purchases, new MouseEventArgs(MouseButtons.Left, 2, bounds.X + 5, bounds.Y + 3, 0));
             Call(opt, "LvPurchaseDoubleClick");
