@@ -1,8 +1,12 @@
 using System;
 using System.Drawing;
+using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.ApplicationInsights;
 using Util;
+using VelmeNix.Deployment;
+using VelmeNix.Tools;
 
 namespace VelmeNix
 {
@@ -34,11 +38,51 @@ namespace VelmeNix
 		{
 			_telemetryClient = telemetryClient;
 			InitializeComponent();
+			AddMenu("Verktyg",
+				MenuItem("Sök efter ny version", () => new UpdateHandler().CheckForUpdatedVersion(false, ShowNewVersion)),
+				MenuItem("Uppdatera databasen", () => RunService(new DeploymentManager().UpdateDatabase, "Databasen är uppdaterad.")),
+				MenuItem("Uppdatera artikeldata", UpdateArticles),
+				MenuItem("Återställ databasen", () => MessageBox.Show(new DeploymentManager().RestoreVelmeNixDatabase(), "Återställ databasen")),
+				MenuItem("Återställ artikeldata", () => RunService(new DeploymentManager().RestoreSpecData, "Artikeldata är återställd.")),
+				MenuItem("Nätverkstest", RunNetworkTest));
 		}
 
-		internal Control CurrentControl
+		private void MainForm_Load(object sender, EventArgs e)
 		{
-			get { return _currentControl; }
+			new UpdateHandler().CheckForUpdatedVersion(true, ShowNewVersion);
+		}
+
+		private void ShowNewVersion(string version, string message)
+		{
+			lblStatus.Text = message;
+		}
+
+		private void RunService(Action service, string doneMessage)
+		{
+			Cursor = Cursors.WaitCursor;
+			service();
+			Cursor = Cursors.Default;
+			lblStatus.Text = doneMessage;
+		}
+
+		private void UpdateArticles()
+		{
+			var articleUpdater = new ArticleUpdater();
+			Cursor = Cursors.WaitCursor;
+			articleUpdater.InitiateUpdater();
+			if (articleUpdater.Status == ArticleUpdateStatus.UpdateReady)
+				articleUpdater.Update();
+			Cursor = Cursors.Default;
+			lblStatus.Text = articleUpdater.Status == ArticleUpdateStatus.Updated ? "Artikeldata är uppdaterad (" + RegistryHelper.GetValue("CurrentSpecDataVersion", RegKey.DeploymentInfo) + ")." : "Artikeldata kunde inte uppdateras.";
+		}
+
+		private async void RunNetworkTest()
+		{
+			IStatusCheck[] checks = { new DnsCheck("DNS"), new HttpAccessCheck("HTTP"), new WebClientAccessCheck("Nedladdning"), new FtpAccessCheck("FTP") };
+			lblStatus.Text = "Nätverkstest pågår...";
+			await Task.Run(() => Task.WaitAll(checks.Select(check => check.Run()).ToArray()));
+			lblStatus.Text = "";
+			MessageBox.Show(string.Join(Environment.NewLine, checks.Select(check => string.Format("{0}: {1} {2}", check.Name, check.Status, check.Message))), "Nätverkstest");
 		}
 
 		private void ShowControl(Control control)
@@ -90,6 +134,7 @@ namespace VelmeNix
 			base.Name = "MainForm";
 			base.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "VelmeNix Euro";
+			this.Load += new System.EventHandler(MainForm_Load);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}

@@ -51,8 +51,11 @@ namespace VelmeNix.Tests
             new DeploymentManager().UpdateDatabaseStructure();
         }
 
-        [Fact]
-        public void WithoutALicenceTheActivationDialogRefusesASerialAndTheProgramEnds()
+        /// <summary>
+        /// Starts the program with no licence; a wrong serial is given in the activation dialog,
+        /// and the dialogs that showed are given back.
+        /// </summary>
+        public static System.Collections.Generic.List<string> RunProgramWithoutLicence()
         {
             TestEnvironment.Start();
             RegistryHelper.SetValue("LicenseNr", "", RegKey.License);
@@ -70,8 +73,15 @@ namespace VelmeNix.Tests
                 dialogs.AddRange(TestEnvironment.AnswerMessageBoxes(ok.PerformClick));
             };
             timer.Start();
-
             typeof(MainForm).Assembly.EntryPoint.Invoke(null, null);
+            timer.Dispose();
+            return dialogs;
+        }
+
+        [Fact]
+        public void WithoutALicenceTheActivationDialogRefusesASerialAndTheProgramEnds()
+        {
+            var dialogs = RunProgramWithoutLicence();
 
             Assert.Equal("Registrera produkt", dialogs[0]);
             Assert.Equal("Licensfil saknas: Licensfilen kan inte hittas. Kontakta BradaVan Support support@bradavan.example.", dialogs[1]);

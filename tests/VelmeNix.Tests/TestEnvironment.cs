@@ -34,10 +34,25 @@ namespace VelmeNix.Tests
         }
 
         /// <summary>
-        /// Runs the action on a thread of its own while every message box that shows is answered
-        /// with its default button; gives the texts of the boxes, caption first.
+        /// Handles window messages until the condition holds, ten seconds at most.
         /// </summary>
-        public static List<string> AnswerMessageBoxes(Action action)
+        public static bool PumpUntil(Func<bool> condition)
+        {
+            var until = DateTime.Now.AddSeconds(10);
+            while (!condition() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        /// <summary>
+        /// Runs the action while every message box that shows is answered
+        /// with its default button, then until as many boxes as asked for have shown; gives the
+        /// texts of the boxes, caption first.
+        /// </summary>
+        public static List<string> AnswerMessageBoxes(Action action, int boxes = 0)
         {
             var texts = new List<string>();
             var timer = new Timer { Interval = 100 };
@@ -53,7 +68,11 @@ namespace VelmeNix.Tests
                 }
             };
             timer.Start();
-            try { action(); }
+            try
+            {
+                action();
+                PumpUntil(() => texts.Count >= boxes);
+            }
             finally { timer.Dispose(); }
             return texts;
         }
