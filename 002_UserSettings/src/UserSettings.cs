@@ -1018,7 +1018,7 @@ namespace UserSettings
 			dgCompanyMachinecost.CaptionForeColor = Color.MidnightBlue;
 			dgCompanyMachinecost.CaptionVisible = false;
 			dgCompanyMachinecost.ColumnHeadersVisible = false;
-			dgCompanyMachinecost.DataMember = "Maskinkostnader";
+			dgCompanyMachinecost.DataMember = "";
 			dgCompanyMachinecost.FlatMode = true;
 			dgCompanyMachinecost.Font = new Font("Microsoft Sans Serif", 8F);
 			dgCompanyMachinecost.ForeColor = Color.MidnightBlue;

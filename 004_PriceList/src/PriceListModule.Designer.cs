@@ -133,6 +133,9 @@ namespace PriceList
       // 
       this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
       this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
+      this.imageList1.Images.Add((System.Drawing.Image)(resources.GetObject("BE_ORIGINAL_LOGO_18.jpg")));
+      this.imageList1.Images.Add((System.Drawing.Image)(resources.GetObject("STENA_ORIGINAL_LOGO_18.jpg")));
+      this.imageList1.Images.Add((System.Drawing.Image)(resources.GetObject("SELLEDOR_ORIGINAL_LOGO_18.jpg")));
       this.imageList1.Images.SetKeyName(0, "BE_ORIGINAL_LOGO_18.jpg");
       this.imageList1.Images.SetKeyName(1, "STENA_ORIGINAL_LOGO_18.jpg");
       this.imageList1.Images.SetKeyName(2, "SELLEDOR_ORIGINAL_LOGO_18.jpg");

@@ -34,6 +34,15 @@ namespace VelmeNix
 		{
 			_telemetryClient = telemetryClient;
 			InitializeComponent();
+			AddMenu("Inställningar",
+				MenuItem("Företagsinformation", () => ShowControl(new UserSettings.UserSettings("Settings", _specFilesPath, _telemetryClient))),
+				MenuItem("Kostnader", () => ShowControl(new UserSettings.UserSettings("Costs", _specFilesPath, _telemetryClient))),
+				MenuItem("Databas", () => ShowControl(new UserSettings.UserSettings("Database", _specFilesPath, _telemetryClient))),
+				MenuItem("Prisindex", () => ShowControl(new UserSettings.UserSettings("Priceindex", _specFilesPath, _telemetryClient))),
+				MenuItem("Övriga kostnader", () => ShowControl(new UserSettings.UserSettings("Standardtext", _specFilesPath, _telemetryClient))),
+				MenuItem("Maskinkostnader", () => ShowControl(new UserSettings.UserSettings("Machinecost", _specFilesPath, _telemetryClient))),
+				MenuItem("Standardspecifikation", () => ShowControl(new UserSettings.UserSettings("Steel", _specFilesPath, _telemetryClient))));
+			menuStrip1.Items.Add(MenuItem("Prislista", () => ShowControl(new PriceList.PriceListModule(_velmeNixPath, _telemetryClient))));
 		}
 
 		internal Control CurrentControl
