@@ -3335,10 +3335,10 @@ namespace UserSettings
 				};
 				// The style's MappingName must equal the DataTable name "costTable" for the grid
 				// to use it. Columns left out of the style are not shown.
-				dgMiscCost.TableStyles.Add(tablestyleWords);
 				tablestyleWords.GridColumnStyles.Clear();
 				tablestyleWords.GridColumnStyles.Add(wordcolStd0);
 				tablestyleWords.GridColumnStyles.Add(wordcolStd1);
+				dgMiscCost.TableStyles.Add(tablestyleWords);
 			}
 			catch (Exception exception)
 			{
@@ -3389,11 +3389,11 @@ namespace UserSettings
 					PreferredRowHeight = 16,
 					RowHeadersVisible = false
 				};
-				dgMiscActivity.TableStyles.Add(tablestyleWords);
 				tablestyleWords.GridColumnStyles.Clear();
 				tablestyleWords.GridColumnStyles.Add(wordcolStd0);
 				tablestyleWords.GridColumnStyles.Add(wordcolStd1);
 				tablestyleWords.GridColumnStyles.Add(wordcolStd2);
+				dgMiscActivity.TableStyles.Add(tablestyleWords);
 			}
 			catch (Exception exception)
 			{
@@ -3822,8 +3822,8 @@ namespace UserSettings
                         // Binding the combo box resets its text, so the stored supplier is set
                         // again after the list is bound, even though LoadCompanyStandardSpec set
                         // it earlier.
-                        cboSupplier.DataSource = _dsUserSetting;
-                        cboSupplier.DisplayMember = "Suppliers.Leverantor";
+                        cboSupplier.DataSource = _dsUserSetting.Tables["Suppliers"];
+                        cboSupplier.DisplayMember = "Leverantor";
                     }
                     catch (Exception exception)
                     {
