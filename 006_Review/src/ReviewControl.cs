@@ -105,6 +105,7 @@ namespace Review
                     this._rowCounter = 0;
                     this.prtPlateCutlist.DefaultPageSettings.Landscape = true;
                     this.prtPreview.Document = this.prtPlateCutlist;
+                    this.prtPreview.InvalidatePreview();
                     this.prtPreview.Refresh();
                 }
                 else
@@ -861,6 +862,8 @@ namespace Review
             // 
             this.ilPlates.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ilPlates.ImageStream")));
             this.ilPlates.TransparentColor = System.Drawing.Color.Transparent;
+            // The .resx holds no ImageStream (Mono cannot write one): 13 blank figures stand in.
+            for (int i = 0; i < 13; i++) this.ilPlates.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.ilPlates.Images.SetKeyName(0, "0.png");
             this.ilPlates.Images.SetKeyName(1, "1.png");
             this.ilPlates.Images.SetKeyName(2, "2.png");
@@ -879,6 +882,8 @@ namespace Review
             // 
             this.ilMiniPlates.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ilMiniPlates.ImageStream")));
             this.ilMiniPlates.TransparentColor = System.Drawing.Color.Transparent;
+            // The .resx holds no ImageStream (Mono cannot write one): 13 blank figures stand in.
+            for (int i = 0; i < 13; i++) this.ilMiniPlates.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.ilMiniPlates.Images.SetKeyName(0, "0.png");
             this.ilMiniPlates.Images.SetKeyName(1, "1.png");
             this.ilMiniPlates.Images.SetKeyName(2, "2.png");

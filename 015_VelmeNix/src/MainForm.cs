@@ -34,6 +34,7 @@ namespace VelmeNix
 		{
 			_telemetryClient = telemetryClient;
 			InitializeComponent();
+			menuStrip1.Items.Add(MenuItem("Plåtlista", () => ShowControl(new Review.ReviewControl(_settingsPath, "", "", false, _telemetryClient))));
 		}
 
 		internal Control CurrentControl
