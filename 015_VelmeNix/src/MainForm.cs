@@ -46,6 +46,7 @@ namespace VelmeNix
 				MenuItem("Övriga kostnader", () => ShowControl(new UserSettings.UserSettings("Standardtext", _specFilesPath, _telemetryClient))),
 				MenuItem("Maskinkostnader", () => ShowControl(new UserSettings.UserSettings("Machinecost", _specFilesPath, _telemetryClient))),
 				MenuItem("Standardspecifikation", () => ShowControl(new UserSettings.UserSettings("Steel", _specFilesPath, _telemetryClient))));
+			menuStrip1.Items.Add(MenuItem("Plåtlista", () => ShowControl(new Review.ReviewControl(_settingsPath, "", "", false, _telemetryClient))));
 			menuStrip1.Items.Add(MenuItem("Prislista", () => ShowControl(new PriceList.PriceListModule(_velmeNixPath, _telemetryClient))));
 			AddMenu("Verktyg",
 				MenuItem("Sök efter ny version", () => new UpdateHandler().CheckForUpdatedVersion(false, ShowNewVersion)),
