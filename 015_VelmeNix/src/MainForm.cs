@@ -34,6 +34,10 @@ namespace VelmeNix
 		{
 			_telemetryClient = telemetryClient;
 			InitializeComponent();
+			AddMenu("Förfrågan",
+				MenuItem("Ny", () => ShowControl(new InquireGUI.InquireGUI("ny", _settingsPath, _velmeNixPath, _specFilesPath, _telemetryClient))),
+				MenuItem("Revidera", () => ShowControl(new InquireGUI.InquireGUI("revidera", _settingsPath, _velmeNixPath, _specFilesPath, _telemetryClient))),
+				MenuItem("Konvertera", () => ShowControl(new InquireGUI.InquireGUI("konvertera", _settingsPath, _velmeNixPath, _specFilesPath, _telemetryClient))));
 		}
 
 		internal Control CurrentControl

@@ -12,7 +12,7 @@ using System.Threading;
 using VelmeNix.SpecObject;
 using VelmeNix.InquireObject;
 using VelmeNix.Extended;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Drawing;
 using System.Net.Mail;
@@ -42,7 +42,7 @@ namespace InquireGUI
 		#endregion
 
 		#region "global" variables
-		private SpecObject.Specification _theSpecObject = null;
+		private Specification _theSpecObject = null;
 		private string theSettingsPath = "";
 		private string theSteelDatabasePath = "";
 		private OleDbConnection _theSettingsConnection = null;
@@ -185,7 +185,7 @@ namespace InquireGUI
 		{
 			try
 			{
-				_theSpecObject = new SpecObject.Specification();
+				_theSpecObject = new Specification();
 
 				_theSpecObject.CompanyName = this._theInquire.CompanyName;
 				_theSpecObject.Supplier = this._theInquire.SupplierName;
@@ -1401,12 +1401,12 @@ namespace InquireGUI
 			Cursor.Current = Cursors.AppStarting;
 			Thread.Sleep(100);
 
-			string tempName = fileName.Substring(0, fileName.LastIndexOf(@"\")) + "\\tempFile.bin";
+			string tempName = fileName.Substring(0, fileName.LastIndexOf(Path.DirectorySeparatorChar)) + "\\tempFile.bin";
 
 			File.Copy(fileName, tempName);
 			File.Delete(fileName);
 
-			int j = fileName.LastIndexOf(@"\");
+			int j = fileName.LastIndexOf(Path.DirectorySeparatorChar);
 			string theTempName = fileName.Substring(j, (fileName.Length - j));
 
 			Crc32 crc = new Crc32();
@@ -2745,6 +2745,7 @@ namespace InquireGUI
             // ilCheckboxes
             // 
             this.ilCheckboxes.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ilCheckboxes.ImageStream")));
+            this.ilCheckboxes.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16) });
             this.ilCheckboxes.TransparentColor = System.Drawing.Color.Transparent;
             this.ilCheckboxes.Images.SetKeyName(0, "0.png");
             this.ilCheckboxes.Images.SetKeyName(1, "1.png");
