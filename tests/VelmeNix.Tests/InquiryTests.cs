@@ -112,8 +112,8 @@ namespace VelmeNix.Tests
         {
             Find<Button>(gui, "btnGetEuroFile").PerformClick();
             Find<RadioButton>(gui, wholeBeams ? "rbWholeBeams" : "rbFbMaterial").Checked = true;
-            var list = Find<ListView>(gui, "fileList");
-            list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == specPath).Selected = true;
+            foreach (ListViewItem item in Find<ListView>(gui, "fileList").Items)
+                item.Selected = item.SubItems[1].Text == specPath;
             return TestEnvironment.AnswerMessageBoxes(Find<Button>(gui, "OpenFile").PerformClick);
         }
 
