@@ -38,6 +38,12 @@ namespace VelmeNix
 		{
 			_telemetryClient = telemetryClient;
 			InitializeComponent();
+			AddMenu("Förfrågan",
+				MenuItem("Ny", () => ShowControl(new InquireGUI.InquireGUI("ny", _settingsPath, _velmeNixPath, _specFilesPath, _telemetryClient))),
+				MenuItem("Revidera", () => ShowControl(new InquireGUI.InquireGUI("revidera", _settingsPath, _velmeNixPath, _specFilesPath, _telemetryClient))),
+				MenuItem("Konvertera", () => ShowControl(new InquireGUI.InquireGUI("konvertera", _settingsPath, _velmeNixPath, _specFilesPath, _telemetryClient))));
+			menuStrip1.Items.Add(MenuItem("Plåtlista", () => ShowControl(new Review.ReviewControl(_settingsPath, "", "", false, _telemetryClient))));
+			menuStrip1.Items.Add(MenuItem("Prislista", () => ShowControl(new PriceList.PriceListModule(_velmeNixPath, _telemetryClient))));
 			AddMenu("Inställningar",
 				MenuItem("Företagsinformation", () => ShowControl(new UserSettings.UserSettings("Settings", _specFilesPath, _telemetryClient))),
 				MenuItem("Kostnader", () => ShowControl(new UserSettings.UserSettings("Costs", _specFilesPath, _telemetryClient))),
@@ -46,8 +52,6 @@ namespace VelmeNix
 				MenuItem("Övriga kostnader", () => ShowControl(new UserSettings.UserSettings("Standardtext", _specFilesPath, _telemetryClient))),
 				MenuItem("Maskinkostnader", () => ShowControl(new UserSettings.UserSettings("Machinecost", _specFilesPath, _telemetryClient))),
 				MenuItem("Standardspecifikation", () => ShowControl(new UserSettings.UserSettings("Steel", _specFilesPath, _telemetryClient))));
-			menuStrip1.Items.Add(MenuItem("Plåtlista", () => ShowControl(new Review.ReviewControl(_settingsPath, "", "", false, _telemetryClient))));
-			menuStrip1.Items.Add(MenuItem("Prislista", () => ShowControl(new PriceList.PriceListModule(_velmeNixPath, _telemetryClient))));
 			AddMenu("Verktyg",
 				MenuItem("Sök efter ny version", () => new UpdateHandler().CheckForUpdatedVersion(false, ShowNewVersion)),
 				MenuItem("Uppdatera databasen", () => RunService(new DeploymentManager().UpdateDatabase, "Databasen är uppdaterad.")),
