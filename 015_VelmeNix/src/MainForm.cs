@@ -140,7 +140,7 @@ namespace VelmeNix
 			this.lblStatus.Name = "lblStatus";
 			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			base.ClientSize = new System.Drawing.Size(1280, 860);
+			base.ClientSize = new System.Drawing.Size(1200, 800);
 			base.Controls.Add(this.panelMain);
 			base.Controls.Add(this.statusStrip1);
 			base.Controls.Add(this.menuStrip1);
