@@ -1,9 +1,13 @@
 using System;
 using System.Drawing;
+using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.ApplicationInsights;
 using Optimization;
 using Util;
+using VelmeNix.Deployment;
+using VelmeNix.Tools;
 
 namespace VelmeNix
 {
@@ -39,11 +43,65 @@ namespace VelmeNix
 				MenuItem("Ny", () => ShowControl(new CuttingOpt("New", _settingsPath, _velmeNixPath, _specFilesPath, _telemetryClient))),
 				MenuItem("Ändra", () => ShowControl(new CuttingOpt("Modify", _settingsPath, _velmeNixPath, _specFilesPath, _telemetryClient))),
 				MenuItem("Granska", () => ShowControl(new CuttingOpt("Granska", _settingsPath, _velmeNixPath, _specFilesPath, _telemetryClient))));
+			AddMenu("Förfrågan",
+				MenuItem("Ny", () => ShowControl(new InquireGUI.InquireGUI("ny", _settingsPath, _velmeNixPath, _specFilesPath, _telemetryClient))),
+				MenuItem("Revidera", () => ShowControl(new InquireGUI.InquireGUI("revidera", _settingsPath, _velmeNixPath, _specFilesPath, _telemetryClient))),
+				MenuItem("Konvertera", () => ShowControl(new InquireGUI.InquireGUI("konvertera", _settingsPath, _velmeNixPath, _specFilesPath, _telemetryClient))));
+			menuStrip1.Items.Add(MenuItem("Plåtlista", () => ShowControl(new Review.ReviewControl(_settingsPath, "", "", false, _telemetryClient))));
+			menuStrip1.Items.Add(MenuItem("Prislista", () => ShowControl(new PriceList.PriceListModule(_velmeNixPath, _telemetryClient))));
+			AddMenu("Inställningar",
+				MenuItem("Företagsinformation", () => ShowControl(new UserSettings.UserSettings("Settings", _specFilesPath, _telemetryClient))),
+				MenuItem("Kostnader", () => ShowControl(new UserSettings.UserSettings("Costs", _specFilesPath, _telemetryClient))),
+				MenuItem("Databas", () => ShowControl(new UserSettings.UserSettings("Database", _specFilesPath, _telemetryClient))),
+				MenuItem("Prisindex", () => ShowControl(new UserSettings.UserSettings("Priceindex", _specFilesPath, _telemetryClient))),
+				MenuItem("Övriga kostnader", () => ShowControl(new UserSettings.UserSettings("Standardtext", _specFilesPath, _telemetryClient))),
+				MenuItem("Maskinkostnader", () => ShowControl(new UserSettings.UserSettings("Machinecost", _specFilesPath, _telemetryClient))),
+				MenuItem("Standardspecifikation", () => ShowControl(new UserSettings.UserSettings("Steel", _specFilesPath, _telemetryClient))));
+			AddMenu("Verktyg",
+				MenuItem("Sök efter ny version", () => new UpdateHandler().CheckForUpdatedVersion(false, ShowNewVersion)),
+				MenuItem("Uppdatera databasen", () => RunService(new DeploymentManager().UpdateDatabase, "Databasen är uppdaterad.")),
+				MenuItem("Uppdatera artikeldata", UpdateArticles),
+				MenuItem("Återställ databasen", () => MessageBox.Show(new DeploymentManager().RestoreVelmeNixDatabase(), "Återställ databasen")),
+				MenuItem("Återställ artikeldata", () => RunService(new DeploymentManager().RestoreSpecData, "Artikeldata är återställd.")),
+				MenuItem("Nätverkstest", RunNetworkTest));
 		}
 
-		internal Control CurrentControl
+		private void MainForm_Load(object sender, EventArgs e)
 		{
-			get { return _currentControl; }
+			new UpdateHandler().CheckForUpdatedVersion(true, ShowNewVersion);
+		}
+
+		private void ShowNewVersion(string version, string message)
+		{
+			lblStatus.Text = message;
+		}
+
+		private void RunService(Action service, string doneMessage)
+		{
+			Cursor = Cursors.WaitCursor;
+			service();
+			Cursor = Cursors.Default;
+			lblStatus.Text = doneMessage;
+		}
+
+		private void UpdateArticles()
+		{
+			var articleUpdater = new ArticleUpdater();
+			Cursor = Cursors.WaitCursor;
+			articleUpdater.InitiateUpdater();
+			if (articleUpdater.Status == ArticleUpdateStatus.UpdateReady)
+				articleUpdater.Update();
+			Cursor = Cursors.Default;
+			lblStatus.Text = articleUpdater.Status == ArticleUpdateStatus.Updated ? "Artikeldata är uppdaterad (" + RegistryHelper.GetValue("CurrentSpecDataVersion", RegKey.DeploymentInfo) + ")." : "Artikeldata kunde inte uppdateras.";
+		}
+
+		private async void RunNetworkTest()
+		{
+			IStatusCheck[] checks = { new DnsCheck("DNS"), new HttpAccessCheck("HTTP"), new WebClientAccessCheck("Nedladdning"), new FtpAccessCheck("FTP") };
+			lblStatus.Text = "Nätverkstest pågår...";
+			await Task.Run(() => Task.WaitAll(checks.Select(check => check.Run()).ToArray()));
+			lblStatus.Text = "";
+			MessageBox.Show(string.Join(Environment.NewLine, checks.Select(check => string.Format("{0}: {1} {2}", check.Name, check.Status, check.Message))), "Nätverkstest");
 		}
 
 		private void ShowControl(Control control)
@@ -87,7 +145,7 @@ namespace VelmeNix
 			this.lblStatus.Name = "lblStatus";
 			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			base.ClientSize = new System.Drawing.Size(1280, 860);
+			base.ClientSize = new System.Drawing.Size(1200, 800);
 			base.Controls.Add(this.panelMain);
 			base.Controls.Add(this.statusStrip1);
 			base.Controls.Add(this.menuStrip1);
@@ -95,6 +153,7 @@ namespace VelmeNix
 			base.Name = "MainForm";
 			base.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "VelmeNix Euro";
+			this.Load += new System.EventHandler(MainForm_Load);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
