@@ -159,7 +159,6 @@ namespace Optimization
             // openFileCtrl
             //
             this.openFileCtrl.Dock = DockStyle.Fill;
-            this.openFileCtrl.FileDialogExtentionFilter = "Euro filer (*.euro)|*.euro";
             //
             // panelCover
             //
