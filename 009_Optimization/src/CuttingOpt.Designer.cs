@@ -22,7 +22,7 @@ namespace Optimization
             this.prtDoc = new PrintDocument();
             this.prtDoc2 = new PrintDocument();
             this.prtDoc3 = new PrintDocument();
-            this.prtPreview = new PrintPreviewControl();
+            this.prtPreview = new PreviewControl();
             this.prtPreview2 = new PrintPreviewDialog();
             this.prtDialog = new PrintDialog();
             this.beampainter = new Timer(this.components);
@@ -159,7 +159,6 @@ namespace Optimization
             // openFileCtrl
             //
             this.openFileCtrl.Dock = DockStyle.Fill;
-            this.openFileCtrl.FileDialogExtentionFilter = "Euro filer (*.euro)|*.euro";
             //
             // panelCover
             //
@@ -315,7 +314,6 @@ namespace Optimization
             this.txtEdit.Leave += new System.EventHandler(this.txtEdit_Leave);
             this.txtEdit.KeyUp += new KeyEventHandler(this.txtEdit_KeyUp);
             this.chkWeight.Text = "Visa vikt";
-            this.chkWeight.Checked = true;
             this.chkWeight.SetBounds(510, 20, 120, 22);
             SetButton(this.btnUpdatePurchase, "Visa inköpslista", 510, 50, 120, this.BtnUpdatePurchaseClick);
             SetButton(this.btnPreviewPurchase, "Förhandsgranska", 510, 80, 120, this.BtnPreviewPurchaseClick);
