@@ -19,7 +19,7 @@ namespace Spec.Exporters
             _folder = specificationFilePath;
         }
 
-        public string ExportCostSummary(SummaryReport report)
+        public void ExportCostSummary(SummaryReport report)
         {
             using (var wb = new XLWorkbook())
             {
@@ -46,11 +46,11 @@ namespace Spec.Exporters
                 }
                 ws.Cell(row, 1).Value = "Totalt";
                 ws.Cell(row, 2).Value = report.TotalCost;
-                return SaveAndOpen(wb, "Kostnadssammandrag.xlsx");
+                SaveAndOpen(wb, "Kostnadssammandrag.xlsx");
             }
         }
 
-        public string ExportDataGrid(ListView.ListViewItemCollection items, string header, string footer)
+        public void ExportDataGrid(ListView.ListViewItemCollection items, string header, string footer)
         {
             using (var wb = new XLWorkbook())
             {
@@ -64,7 +64,7 @@ namespace Spec.Exporters
                     row++;
                 }
                 if (footer.Length > 0) ws.Cell(row, 1).Value = footer;
-                return SaveAndOpen(wb, "Specifikation.xlsx");
+                SaveAndOpen(wb, "Specifikation.xlsx");
             }
         }
 
@@ -76,12 +76,11 @@ namespace Spec.Exporters
             return new KeyValuePair<string, IEnumerable<IItem>>(section.Name, items);
         }
 
-        private string SaveAndOpen(XLWorkbook wb, string fileName)
+        private void SaveAndOpen(XLWorkbook wb, string fileName)
         {
             string path = Path.Combine(_folder, fileName);
             wb.SaveAs(path);
             Process.Start(path);
-            return path;
         }
     }
 }

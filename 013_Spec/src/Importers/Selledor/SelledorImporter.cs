@@ -294,8 +294,7 @@ namespace Spec.Importers.Selledor
 
         private static Core.Range ReadSelledorExcel(string filePath)
         {
-            Type officeType = Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046"));
-            dynamic xlApp = Activator.CreateInstance(officeType);
+            dynamic xlApp = new Core.Application();
             // The third argument opens the workbook read-only.
             var wb = xlApp.Workbooks.Open(filePath, 0, true, 5, "", "", true, Core.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
         

@@ -60,7 +60,7 @@ namespace Spec.Importers.Tekla
         /// <summary>
         /// Converts the report file and lists its items; lines that could not be read are shown below.
         /// </summary>
-        public void Import(string filePath)
+        private void Import(string filePath)
         {
             listView1.Items.Clear();
             richTextBox1.Clear();
