@@ -15,7 +15,6 @@ namespace Spec.Importers.Tekla
 
         readonly SpecControl _entireSpecControl;
         readonly ListView _listViewSpec;
-        readonly TelemetryClient _telemetryClient;
 
         private RadioButton rbMaterialList;
         private RadioButton rbPartsList;
@@ -29,7 +28,6 @@ namespace Spec.Importers.Tekla
         {
             _entireSpecControl = entireSpecControl;
             _listViewSpec = listViewSpec;
-            _telemetryClient = telemetryClient;
             InitializeComponent();
         }
 
@@ -44,6 +42,7 @@ namespace Spec.Importers.Tekla
                 listView1.Columns.Add(header, 80);
             richTextBox1 = new RichTextBox { Location = new System.Drawing.Point(12, 348), Size = new System.Drawing.Size(688, 80), ReadOnly = true };
             openFileDialog1 = new OpenFileDialog { Filter = "Tekla-rapporter (*.xsr;*.txt)|*.xsr;*.txt|Alla filer (*.*)|*.*" };
+            openFileDialog1.FileOk += openFileDialog1_FileOk;
             btnOpen.Click += btnOpen_Click;
             btnAdd.Click += btnAdd_Click;
             Controls.AddRange(new Control[] { rbMaterialList, rbPartsList, btnOpen, btnAdd, listView1, richTextBox1 });
@@ -54,7 +53,12 @@ namespace Spec.Importers.Tekla
 
         private void btnOpen_Click(object sender, EventArgs e)
         {
-            if (openFileDialog1.ShowDialog(this) == DialogResult.OK) Import(openFileDialog1.FileName);
+            openFileDialog1.ShowDialog(this);
+        }
+
+        private void openFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            Import(openFileDialog1.FileName);
         }
 
         /// <summary>
