@@ -81,7 +81,7 @@ namespace VelmeNix.Tests
             {
                 var sheet = workbook.Worksheets.Add("Order");
                 sheet.Cell(1, 1).Value = "Rad";
-                foreach (var (article, mark, amount, length, row) in new[] { ("1020012", "P-101", 4, "5.400", 2), ("8010006", "P-102", 2, "2.350", 3), ("9999999", "P-103", 1, "1.000", 4), ("1020015", "P-104", 1, "12.000", 5) })
+                foreach (var (article, mark, amount, length, row) in new[] { ("1020012", "P-101", 4, "5.400", 2), ("8010006", "P-102", 2, "2.350", 3), ("9999999", "P-103", 1, "1.000", 4), ("1020015", "P-104", 1, "12.000", 5), ("1020012", "P-105", 1, "0", 6), ("1020012", "P-106", 0, "1.000", 7) })
                 {
                     sheet.Cell(row, 1).Value = row - 1;
                     sheet.Cell(row, 4).Value = mark;
@@ -101,7 +101,8 @@ namespace VelmeNix.Tests
 
                 Assert.Equal(new[] { "1020012", "P-101", "HEA", "200", "S355J2", "4", "5400", "A", "", "", "913,68", "24,624" }, Rows(list)[0]);
                 Assert.Equal(new[] { "8010006", "1020015" }, Rows(list).Skip(1).Select(r => r[0]));
-                Assert.Equal("Fel på rad 4. Artikel 9999999 hittades ej i VelmeNixs databas.", Field<RichTextBox>(dialog, "richTextBox1").Lines[0]);
+                Assert.Equal(new[] { "Fel på rad 4. Artikel 9999999 hittades ej i VelmeNixs databas.", "Fel på rad 6. Artikel 1020012 saknar längd.", "Fel på rad 7. Artikel 1020012 saknar antal." },
+                    Field<RichTextBox>(dialog, "richTextBox1").Lines.Take(3));
                 list.Items[1].Checked = false;
                 Field<Button>(dialog, "button3").PerformClick();
 
@@ -130,6 +131,22 @@ namespace VelmeNix.Tests
             Assert.Equal(new[] { "PLÅT", "10*200", "PA", "28,26" }, new[] { rows[1][1], rows[1][2], rows[1][5], rows[1][12] });
             Assert.Equal(new[] { "B1", "HEA", "200", "6000", "2" }, rows[2].Take(5));
             Assert.Equal(new[] { "C1", "UNP", "100", "S235JR", "38,16", "1,35" }, new[] { rows[3][0], rows[3][1], rows[3][2], rows[3][11], rows[3][12], rows[3][13] });
+        }
+
+        [Fact]
+        public void ATeklaLineThatCannotBeReadIsAFailedLineAndAFileTooShortForAReportIsRefused()
+        {
+            using (var material = ImportTekla("Material List", false, "HEA200  S355J2  4  5400  6.16  228.42", "HEA200  S355J2  fyra"))
+            {
+                Assert.Single(Field<ListView>(material, "listView1").Items);
+                Assert.Equal("Fel på rad 8. HEA200 S355J2 fyra", Field<RichTextBox>(material, "richTextBox1").Lines[0]);
+                var shortFile = Path.Combine(_folder, "short.txt");
+                File.WriteAllLines(shortFile, new[] { " TEKLA Structures  Material List", "HEA200  S355J2  4  5400  6.16  228.42" });
+                PickFile(material, shortFile);
+
+                Assert.Empty(Field<ListView>(material, "listView1").Items);
+                Assert.Equal("Filen kunde inte läsas som en Tekla-rapport.", Field<RichTextBox>(material, "richTextBox1").Text);
+            }
         }
 
         [Fact]
