@@ -54,8 +54,8 @@ namespace Spec
 			LoadMachines();
 			try {
 				_dsSupplier = _dbComponent.GetDataSet("SELECT * FROM Leverantorer ORDER BY Leverantor", "Supplier");
-				cboSupplier.DataSource = _dsSupplier;
-				cboSupplier.DisplayMember = "Supplier.Leverantor";
+				cboSupplier.DataSource = _dsSupplier.Tables["Supplier"];
+				cboSupplier.DisplayMember = "Leverantor";
 			} catch (Exception ex) {
 				// A failed supplier lookup is logged at Debug level and the control keeps loading
 				// with an empty supplier box.

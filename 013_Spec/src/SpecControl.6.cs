@@ -216,7 +216,7 @@ att du kan dubbelklicka i priskolumnen för att justera priset.");
         /// </summary>
         private void prtPrevCont_MouseWeel(object sender, MouseEventArgs e)
         {
-            if (!SystemInformation.MouseWheelPresent) return;
+            if (!SystemInformation.MouseWheelPresent || m_Position == null) return;
             // Integer division happens before the float assignment, so only whole notches count. A
             // delta of 120 with a notch of 120 gives 1, and a delta of 60 gives 0, so no scroll.
             float move = System.Math.Abs(e.Delta)/SystemInformation.MouseWheelScrollDelta;
@@ -236,7 +236,7 @@ att du kan dubbelklicka i priskolumnen för att justera priset.");
 
         private void GoToTop()
         {
-            m_SetPositionMethod.Invoke(prtPrevCont, new object[] {new Point(0, 0)});
+            m_SetPositionMethod?.Invoke(prtPrevCont, new object[] {new Point(0, 0)});
         }
 
         //Variables

@@ -1,0 +1,274 @@
+using System;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.ApplicationInsights;
+using Spec;
+using Util;
+using Xunit;
+
+namespace VelmeNix.Tests
+{
+    /// <summary>
+    /// The specification editor, driven through its own fields and handlers on a shown form.
+    /// </summary>
+    public class SpecTests : IDisposable
+    {
+        private const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        private readonly Form _form = new Form();
+        private SpecControl _spec;
+
+        public SpecTests()
+        {
+            TestEnvironment.Start();
+        }
+
+        /// <summary>Leaving the editor asks to save an unsaved spec; the tests have nothing to save.</summary>
+        public void Dispose()
+        {
+            if (_spec != null) _spec._hasSaved = true;
+            _form.Dispose();
+        }
+
+        private static string Setting(string name) => RegistryHelper.GetValue(name, RegKey.Paths);
+
+        private void Open(SpecControl spec)
+        {
+            if (_spec != null) _spec._hasSaved = true;
+            _spec = spec;
+            _form.Controls.Clear();
+            _form.Controls.Add(spec);
+            _form.Show();
+            Application.DoEvents();
+        }
+
+        private void Open(string mode) =>
+            Open(new SpecControl(Setting("SettingsDatabasePath"), Setting("VelmeNixDatabasePath"), Setting("SpecFilesPath"), mode, new TelemetryClient()));
+
+        private T F<T>(string name) => (T)typeof(SpecControl).GetField(name, All).GetValue(_spec);
+
+        private void Handler(string name) => typeof(SpecControl).GetMethod(name, All).Invoke(_spec, new object[] { null, EventArgs.Empty });
+
+        private void Text(string name, string text) => F<Control>(name).Text = text;
+
+        private void Pick(string name, string text)
+        {
+            var box = F<ComboBox>(name);
+            box.SelectedIndex = box.Items.Cast<object>().Select(box.GetItemText).ToList().IndexOf(text);
+        }
+
+        private void Tab(string name) => F<TabControl>("tcSpecInput").SelectedTab = F<TabPage>(name);
+
+        private string[][] Rows() => F<ListView>("listViewSpec").Items.Cast<ListViewItem>()
+            .Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
+
+        /// <summary>General settings for BE Group with price calculation, then "Till specifikation".</summary>
+        private void StartSpec()
+        {
+            Open("Spec");
+            Text("txtObjectName", "Hall 3");
+            Pick("cboSupplier", "BE Group Sverige AB");
+            F<RadioButton>("rbPriceCalcYes").Checked = true;
+            Handler("btnToSpec_Click");
+        }
+
+        private void AddSteel(string littra, string profile, string dimension, string quality, string length, string amount, string cutType, string kma = "0")
+        {
+            Tab("tabStandard");
+            Text("txtLittra", littra);
+            Pick("cboProfile", profile);
+            Pick("cboDimension", dimension);
+            Pick("cboQuality", quality);
+            Text("txtLength", length);
+            Text("txtAmount", amount);
+            Text("txtCuttingType", cutType);
+            Text("txtKMA", kma);
+            Handler("btnAddToGrid_Click");
+        }
+
+        /// <summary>Rows on the black steel, stainless, aluminium, own products, machine and group tabs.</summary>
+        private void AddRowsOnEveryTab()
+        {
+            StartSpec();
+            AddSteel("A1", "HEA", "200", "S355J2", "5400", "2", "A");
+            AddSteel(F<TextBox>("txtLittra").Text, "VKR", "100*100*5", "S355J2H", "2800", "4", "B", "45");
+            Tab("tabStainless");
+            Pick("cboRfProfile", "VKR RFR"); Pick("cboRfDimension", "40*40*2"); Pick("cboRfQuality", "1.4301");
+            Text("txtRfLength", "1000"); Text("txtRfAmount", "2"); Text("txtRfCuttingType", "A");
+            Handler("btnRfAddToGrid_Click");
+            Tab("tabAluminium");
+            Pick("cboAluProfile", "PLS AL"); Pick("cboAluDimension", "40*5"); Pick("cboAluQuality", "6063-T6");
+            Text("txtAluLength", "800"); Text("txtAluAmount", "3"); Text("txtAluCuttingType", "A");
+            Handler("btnAluAddToGrid_Click");
+            Tab("tabOwnProducts");
+            Pick("cboCat", "Infästningar"); Pick("cboProf", "Fotplåt"); Pick("cboDim", "200*200*15"); Pick("cboQual", "S355J2");
+            Text("txtLen", "1000"); Text("txtAmou", "4");
+            Handler("btnAddOwn_Click");
+            Tab("tabMachine");
+            Pick("cboMachine", "Bandsåg"); Text("txtMachineTime", "30"); Text("txtMachineAmount", "1");
+            Handler("btnAddMachine_Click");
+            Tab("tabGroup");
+            Text("txtGroupName", "Pelare");
+            Handler("btnAddGroupRow_Click");
+        }
+
+        [Fact]
+        public void ANewSpecificationTakesRowsFromEveryTabWithWeightsFromSpecDataAndOwn()
+        {
+            AddRowsOnEveryTab();
+
+            var rows = Rows();
+            Assert.Equal(new[] { "BlackSteel", "BlackSteel", "Stainless", "Aluminum", "OwnProfile", "Machine", "tabGroup" }, rows.Select(r => r[15]));
+            Assert.Equal(new[] { "A1", "HEA", "200", "5400", "2", "A" }, rows[0].Take(6));
+            Assert.Equal(new[] { "A2", "B", "45", "164,64" }, new[] { rows[1][0], rows[1][5], rows[1][6], rows[1][12] });
+            Assert.Equal("456,84", rows[0][12]);
+            Assert.Equal("18,84", rows[4][12]);
+            Assert.Equal("*Pelare", rows[6][0]);
+        }
+
+        [Fact]
+        public void ALengthOrCutTypeTheCodeRefusesIsRefusedAndARowWithoutQualityIsNotAdded()
+        {
+            StartSpec();
+            Text("txtLength", "12x");
+            Handler("txtLength_Leave");
+            Assert.Equal("", F<TextBox>("txtLength").Text);
+            Text("txtCuttingType", "Z");
+            var boxes = TestEnvironment.AnswerMessageBoxes(() => Handler("txtCuttingType_Leave"));
+            AddSteel("A1", "HEA", "200", "S355J2", "5400", "2", "A");
+            F<ComboBox>("cboQuality").Text = "";
+            boxes.AddRange(TestEnvironment.AnswerMessageBoxes(() => Handler("btnAddToGrid_Click")));
+
+            Assert.Contains(boxes, b => b.Contains("Angiven kaptyp är ej tillåten"));
+            Assert.Contains(boxes, b => b.Contains("Profil, Dimension, Antal eller kvalitet"));
+            Assert.Single(Rows());
+        }
+
+        [Fact]
+        public void TheListRowsMoveCopyPasteAndDeleteAndAnglesTurnToDegreesAndBack()
+        {
+            StartSpec();
+            AddSteel("A1", "HEA", "200", "S355J2", "5400", "2", "B", "20");
+            AddSteel("B1", "IPE", "200", "S355J2", "3100", "1", "A");
+            var list = F<ListView>("listViewSpec");
+
+            list.Items[1].Checked = true;
+            Handler("btnRowUp_Click");
+            Assert.Equal(new[] { "B1", "A1" }, Rows().Select(r => r[0]));
+            Handler("mnuCopy_Click");
+            Handler("mnuPaste_Click");
+            Assert.Equal(new[] { "B1", "A1", "B1" }, Rows().Select(r => r[0]));
+            list.Items[1].Checked = false;
+            list.Items[0].Checked = true;
+            Handler("btnDeleteSelected_Click");
+            Assert.Equal(new[] { "A1", "B1" }, Rows().Select(r => r[0]));
+
+            Handler("btnMm2Degr_Click");
+            Assert.Equal("G", Rows()[0][8]);
+            Assert.NotEqual("20", Rows()[0][6]);
+            Handler("btnDegr2mm_Click");
+            Assert.Equal(new[] { "20", "M" }, new[] { Rows()[0][6], Rows()[0][8].ToUpper() });
+        }
+
+        [Fact]
+        public void ThePriceCalculationFillsTheResultPanelFromSpecDataAndTheSettings()
+        {
+            AddRowsOnEveryTab();
+            Handler("btnShowResult_Click");
+
+            var steel = F<ListView>("lvResult").Items.Cast<ListViewItem>().ToDictionary(i => i.Text, i => Parse.StringToFloat(i.SubItems[8].Text));
+            Assert.Equal(6943.97f, steel["HEA 200"], 1);
+            Assert.Equal(2700.10f, steel["VKR 100*100*5"], 1);
+            Assert.Equal(10023.67f, Parse.StringToFloat(F<Label>("lblSummarySteelPrice").Text), 0);
+            Assert.Equal(1002.37f, Parse.StringToFloat(F<Label>("lblIncreaseSteel").Text), 0);
+            Assert.Equal(225f, Parse.StringToFloat(F<Label>("lblSummaryMachineCost").Text), 1);
+            Assert.Equal(4710f, Parse.StringToFloat(F<Label>("lblSummaryOwn").Text), 1);
+            Assert.Equal("450,00", F<TextBox>("txtKrHour1").Text);
+            Assert.True(F<Panel>("panelResult").Visible);
+        }
+
+        [Fact]
+        public void ASavedSpecificationOpensAgainToReviseAndToReview()
+        {
+            var path = Path.Combine(Path.GetTempPath(), "revidera.euro");
+            File.Delete(path);
+            StartSpec();
+            AddSteel("A1", "HEA", "200", "S355J2", "5400", "2", "A");
+            AddSteel("B1", "IPE", "200", "S355J2", "3100", "1", "A");
+            Handler("btnShowResult_Click");
+            // Save As asks for the name in a dialog; the file then saves under it as a revision.
+            F<ObreTraFileControl.FileHistory>("fileHistory1").FilePath = path;
+            typeof(SpecControl).GetField("specMode", All).SetValue(_spec, Enum.Parse(typeof(SpecControl).GetField("specMode", All).FieldType, "Revise"));
+            Handler("btnSaveSpec_Click");
+
+            Open("Revidera");
+            var history = F<ObreTraFileControl.FileHistory>("fileHistory1");
+            history.FilePath = path;
+            history.OpenSelectedFile();
+            Assert.Equal("Hall 3", F<TextBox>("txtObjectName").Text);
+            Handler("btnToSpec_Click");
+            Assert.Equal(new[] { "A1", "B1" }, Rows().Select(r => r[0]));
+
+            Open("Granska");
+            history = F<ObreTraFileControl.FileHistory>("fileHistory1");
+            history.FilePath = path;
+            history.OpenSelectedFile();
+            Assert.Equal(2, F<VelmeNix.SpecObject.Specification>("_theSpecObject").thingGroupsArray.Cast<VelmeNix.SpecObject.ThingGroup>().Sum(g => g.theRowList.Count));
+            Assert.True(F<Panel>("panelOpenPreview").Visible);
+        }
+
+        [Fact]
+        public void EveryPrintPreviewRendersItsPagesWithZoomAndOrientation()
+        {
+            AddRowsOnEveryTab();
+            Handler("btnShowResult_Click");
+            var preview = F<PrintPreviewControl>("prtPrevCont");
+            foreach (var report in new[] { "rbIndata", "rbCostSummary", "rbWeights", "rbReport" })
+            {
+                F<RadioButton>(report).Checked = true;
+                Handler("btnShowPreview_Click");
+                var controller = new PreviewPrintController();
+                preview.Document.PrintController = controller;
+                preview.Document.Print();
+                Assert.True(controller.GetPreviewPageInfo().Length > 0, report);
+            }
+            Handler("toolStripMenuItem9_Click");
+            Handler("landskapToolStripMenuItem_Click");
+            Assert.Equal(2.0, preview.Zoom);
+            Assert.True(F<PrintDocument>("printDocIndata").DefaultPageSettings.Landscape);
+        }
+
+        private static Control Current(MainForm main) => (Control)typeof(MainForm).GetProperty("CurrentControl", All).GetValue(main);
+
+        [Fact]
+        public void TheMainWindowSwapsInTheOptimisationAndThePrintViewOnTheSavedFile()
+        {
+            var path = Path.Combine(Path.GetTempPath(), "navigera.euro");
+            FileTests.SaveSpecification(path);
+            using (var main = new MainForm(new TelemetryClient()))
+            {
+                main.Show();
+                var menu = (ToolStripMenuItem)main.MainMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Specifikation");
+                ((ToolStripMenuItem)menu.DropDownItems[1]).PerformClick();
+                _spec = (SpecControl)Current(main);
+                var history = F<ObreTraFileControl.FileHistory>("fileHistory1");
+                history.FilePath = path;
+                history.OpenSelectedFile();
+
+                Handler("btnNavigateToOptimization_Click");
+                Assert.IsType<Optimization.CuttingOpt>(Current(main));
+
+                ((ToolStripMenuItem)menu.DropDownItems[1]).PerformClick();
+                _spec = (SpecControl)Current(main);
+                history = F<ObreTraFileControl.FileHistory>("fileHistory1");
+                history.FilePath = path;
+                history.OpenSelectedFile();
+                Handler("btnNavigateToPrint_Click");
+                Assert.IsType<SpecControl>(Current(main));
+                Assert.NotSame(_spec, Current(main));
+            }
+        }
+    }
+}
