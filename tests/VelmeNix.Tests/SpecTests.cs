@@ -240,7 +240,7 @@ namespace VelmeNix.Tests
             Assert.True(F<PrintDocument>("printDocIndata").DefaultPageSettings.Landscape);
         }
 
-        private static Control Current(MainForm main) => (Control)typeof(MainForm).GetProperty("CurrentControl", All).GetValue(main);
+        private static Control Current(MainForm main) => (Control)typeof(MainForm).GetField("_currentControl", All).GetValue(main);
 
         [Fact]
         public void TheMainWindowSwapsInTheOptimisationAndThePrintViewOnTheSavedFile()
