@@ -141,6 +141,9 @@ namespace VelmeNix
 				case Global.VelmeNixPart.CNCGen:
 					ShowControl(new CuttingOpt(_settingsPath, _velmeNixPath, _specFilesPath, fileName, "", _telemetryClient));
 					break;
+				case Global.VelmeNixPart.Forfragan:
+					ShowControl(new InquireGUI.InquireGUI("ny", _settingsPath, _velmeNixPath, _specFilesPath, _telemetryClient));
+					break;
 			}
 		}
 
