@@ -564,7 +564,7 @@ namespace Spec {
 						var sfWriter = new ObreTraFileControl.FileWriter();
 						sfWriter.SaveFile(sf.FileName, serverPath, _theSpecObject);
 						var tmpSpecPath = sf.FileName;
-						tmpSpecPath = tmpSpecPath.Substring(0, tmpSpecPath.LastIndexOf("\\") + 1);
+						tmpSpecPath = tmpSpecPath.Substring(0, tmpSpecPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
 						UpdateFilePath(tmpSpecPath);
 						_hasSaved = true;
 						_globalFileName = sf.FileName;
