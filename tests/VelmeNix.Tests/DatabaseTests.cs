@@ -48,25 +48,17 @@ namespace VelmeNix.Tests
         }
 
         [Fact]
-        public void PositionalParametersAndSelectIntoFromAnotherFile()
+        public void TablesAreCopiedFromAnotherDatabaseFile()
         {
             var copy = Path.Combine(Path.GetTempPath(), "copy.mdb");
             File.Copy(Util.RegistryHelper.GetValue("SettingsDatabasePath", Util.RegKey.Paths), copy, true);
+
             VelmeNix.DeploymentManager.insertTables(VelmeNixPath, copy, new System.Collections.Generic.List<string> { "Leverantorer" });
-            using (var connection = new Jet.OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + copy))
-            {
-                connection.Open();
-                var command = new Jet.OleDbCommand("SELECT Leverantor FROM Leverantorer WHERE LeverantorID = ? OR Leverantor = ?", connection);
-                command.Parameters.AddWithValue("@b", 3);
-                command.Parameters.AddWithValue("@a", "Selledor AB");
-                using (var reader = command.ExecuteReader())
-                {
-                    Assert.True(reader.Read());
-                    Assert.Equal("Selledor AB", reader.GetString(0));
-                    Assert.True(reader.Read());
-                    Assert.Equal("Stena Stål AB", reader.GetValue(0));
-                }
-            }
+
+            using (var db = new Util.DB("Data Source=" + copy, Util.DB.Database.Local))
+                Assert.Equal(new[] { "BE Group Sverige AB", "Selledor AB", "Stena Stål AB" }, db.GetStringAryFromSql("SELECT Leverantor FROM Leverantorer ORDER BY LeverantorID"));
+            // A table that is there already is not copied again.
+            Assert.ThrowsAny<Exception>(() => VelmeNix.DeploymentManager.insertTables(VelmeNixPath, copy, new System.Collections.Generic.List<string> { "Leverantorer" }));
         }
 
         [Fact]
