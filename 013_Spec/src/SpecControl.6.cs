@@ -323,6 +323,7 @@ att du kan dubbelklicka i priskolumnen för att justera priset.");
             // page in landscape.
             prtPrintMasses.DefaultPageSettings.Landscape = true;
             prtPrevCont.Document = prtPrintMasses;
+            prtPrevCont.InvalidatePreview();
             // Refresh makes the preview render the document again from page one using the counters
             // reset above.
             prtPrevCont.Refresh();

@@ -834,6 +834,7 @@ namespace Spec
                 ResetCostSummary();
                 this.printDocIndata.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
                 this.prtPrevCont.Document = printDocIndata;
+                this.prtPrevCont.InvalidatePreview();
                 this.prtPrevCont.Refresh();
             }
             catch (Exception ex){
@@ -879,6 +880,7 @@ namespace Spec
 
             prtLandscapeDoc.DefaultPageSettings.Landscape = true;
             prtPrevCont.Document = prtLandscapeDoc;
+            prtPrevCont.InvalidatePreview();
 
             //Gets doc first time
             prtPrevCont.Refresh();
@@ -898,6 +900,7 @@ namespace Spec
             //Begin preview
             prtPortraitDoc.DefaultPageSettings.Landscape = false;
             prtPrevCont.Document = prtPortraitDoc;
+            prtPrevCont.InvalidatePreview();
             prtPrevCont.Refresh();
         }
         #endregion

@@ -190,7 +190,7 @@ namespace VelmeNix.Tests
         }
 
         [Fact]
-        public void ASavedSpecificationOpensAgainToReviseAndToReview()
+        public void ASpecificationSavedAsOpensAgainToReviseAndToReviewEachReport()
         {
             var path = Path.Combine(Path.GetTempPath(), "revidera.euro");
             File.Delete(path);
@@ -198,9 +198,23 @@ namespace VelmeNix.Tests
             AddSteel("A1", "HEA", "200", "S355J2", "5400", "2", "A");
             AddSteel("B1", "IPE", "200", "S355J2", "3100", "1", "A");
             Handler("btnShowResult_Click");
-            // Save As asks for the name in a dialog; the file then saves under it as a revision.
-            F<ObreTraFileControl.FileHistory>("fileHistory1").FilePath = path;
-            typeof(SpecControl).GetField("specMode", All).SetValue(_spec, Enum.Parse(typeof(SpecControl).GetField("specMode", All).FieldType, "Revise"));
+            // Save As takes the name from its dialog; Save then writes under that name. The upload
+            // after Save As reaches only the local server.
+            using var server = new LocalServer();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().Select(f => f.GetType().GetField("owner", All)?.GetValue(f)).OfType<FileDialog>().FirstOrDefault();
+                if (dialog == null) return;
+                timer.Stop();
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", All).GetValue(dialog)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", All).GetValue(dialog)).PerformClick();
+            };
+            timer.Start();
+            Handler("btnSaveSpecAs_Click");
+            timer.Dispose();
+            Assert.True(File.Exists(path));
+            File.Delete(path);
             Handler("btnSaveSpec_Click");
 
             Open("Revidera");
@@ -217,6 +231,17 @@ namespace VelmeNix.Tests
             history.OpenSelectedFile();
             Assert.Equal(2, F<VelmeNix.SpecObject.Specification>("_theSpecObject").thingGroupsArray.Cast<VelmeNix.SpecObject.ThingGroup>().Sum(g => g.theRowList.Count));
             Assert.True(F<Panel>("panelOpenPreview").Visible);
+            // The preview shows each chosen report, not the one shown before it.
+            PrintDocument shown = null;
+            foreach (var document in new[] { "prtLandscapeDoc", "prtPortraitDoc", "prtPrintMasses", "printDocIndata" })
+                F<PrintDocument>(document).PrintPage += (sender, e) => shown = (PrintDocument)sender;
+            foreach (var report in new[] { "rbReport", "rbIndata", "rbCostSummary", "rbWeights" })
+            {
+                shown = null;
+                F<RadioButton>(report).Checked = true;
+                TestEnvironment.PumpUntil(() => shown != null);
+                Assert.Same(F<PrintPreviewControl>("prtPrevCont").Document, shown);
+            }
         }
 
         [Fact]
