@@ -11,6 +11,7 @@ using Spec.Importers.Selledor;
 using Spec.Importers.Tekla;
 using Util;
 using Xunit;
+using static VelmeNix.Tests.TestEnvironment;
 
 namespace VelmeNix.Tests
 {
@@ -43,8 +44,6 @@ namespace VelmeNix.Tests
             _spec._hasSaved = true;
             _form.Dispose();
         }
-
-        private static string Setting(string name) => RegistryHelper.GetValue(name, RegKey.Paths);
 
         private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, All).GetValue(owner);
 

@@ -13,6 +13,7 @@ using Util;
 using VelmeNix.InquireObject;
 using VelmeNix.SpecObject;
 using Xunit;
+using static VelmeNix.Tests.TestEnvironment;
 
 namespace VelmeNix.Tests
 {
@@ -61,11 +62,6 @@ namespace VelmeNix.Tests
             form.Show();
             Application.DoEvents();
             return gui;
-        }
-
-        private static T Find<T>(Control control, string name) where T : Control
-        {
-            return (T)control.Controls.Find(name, true)[0];
         }
 
         private static object Field(InquireGUI.InquireGUI gui, string name)

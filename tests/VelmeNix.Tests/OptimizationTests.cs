@@ -14,13 +14,12 @@ using Optimizing;
 using Util;
 using VelmeNix.SpecObject;
 using Xunit;
+using static VelmeNix.Tests.TestEnvironment;
 
 namespace VelmeNix.Tests
 {
     public class OptimizationTests : IDisposable
     {
-        private static string Setting(string name) => RegistryHelper.GetValue(name, RegKey.Paths);
-
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "opt-" + Guid.NewGuid().ToString("N"));
         private readonly string _path;
         private readonly Form _form = new Form { Size = new Size(1300, 850) };

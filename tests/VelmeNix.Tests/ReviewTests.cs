@@ -7,6 +7,7 @@ using ObreTraFileControl;
 using Review;
 using VelmeNix.SpecObject;
 using Xunit;
+using static VelmeNix.Tests.TestEnvironment;
 
 namespace VelmeNix.Tests
 {
@@ -38,11 +39,6 @@ namespace VelmeNix.Tests
             ((Button)history.Controls.Find("OpenFile", true)[0]).PerformClick();
             Application.DoEvents();
             return review;
-        }
-
-        private static T Find<T>(Control review, string name) where T : Control
-        {
-            return (T)review.Controls.Find(name, true)[0];
         }
 
         [Fact]

@@ -8,6 +8,7 @@ using Microsoft.ApplicationInsights;
 using PriceList;
 using Util;
 using Xunit;
+using static VelmeNix.Tests.TestEnvironment;
 
 namespace VelmeNix.Tests
 {
@@ -40,11 +41,6 @@ namespace VelmeNix.Tests
             _form.Show();
             Application.DoEvents();
             return control;
-        }
-
-        private static T Find<T>(Control page, string name) where T : Control
-        {
-            return (T)page.Controls.Find(name, true).Single();
         }
 
         private static DataTable Grid(Control page, string name)

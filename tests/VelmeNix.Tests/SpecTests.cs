@@ -8,6 +8,7 @@ using Microsoft.ApplicationInsights;
 using Spec;
 using Util;
 using Xunit;
+using static VelmeNix.Tests.TestEnvironment;
 
 namespace VelmeNix.Tests
 {
@@ -31,8 +32,6 @@ namespace VelmeNix.Tests
             if (_spec != null) _spec._hasSaved = true;
             _form.Dispose();
         }
-
-        private static string Setting(string name) => RegistryHelper.GetValue(name, RegKey.Paths);
 
         private void Open(SpecControl spec)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Util;
@@ -21,6 +22,15 @@ namespace VelmeNix.Tests
         public static string SeedFolder => AppDomain.CurrentDomain.BaseDirectory;
 
         public static string DataFolder => RegistryHelper.GetValue("ProgramData", RegKey.Paths);
+
+        /// <summary>A value under the Paths key, as the program reads its database and file paths.</summary>
+        public static string Setting(string name) => RegistryHelper.GetValue(name, RegKey.Paths);
+
+        /// <summary>The one control of that name inside the control.</summary>
+        public static T Find<T>(Control control, string name) where T : Control
+        {
+            return (T)control.Controls.Find(name, true).Single();
+        }
 
         /// <summary>
         /// First-time setup and the database migration, as Program.Main runs them, on fresh databases.
