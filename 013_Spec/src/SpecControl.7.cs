@@ -322,8 +322,7 @@ namespace Spec
           case TypeOfArticle.OwnProfile:
             var weightAndSurface = GetOwnWeightAndSurface(aProfile, aDimension, aLength, aAmount, aQuality);
             aWeight = weightAndSurface[0];
-            // Both entries read index 0, so the surface for own products equals their weight.
-            surface = weightAndSurface[0];
+            surface = weightAndSurface[1];
             break;
           case TypeOfArticle.Machine:
             aWeight = 0;

@@ -123,7 +123,7 @@ namespace VelmeNix.Tests
             Assert.Equal(new[] { "A1", "HEA", "200", "5400", "2", "A" }, rows[0].Take(6));
             Assert.Equal(new[] { "A2", "B", "45", "164,64" }, new[] { rows[1][0], rows[1][5], rows[1][6], rows[1][12] });
             Assert.Equal("456,84", rows[0][12]);
-            Assert.Equal("18,84", rows[4][12]);
+            Assert.Equal(new[] { "18,84", "0,08" }, rows[4].Skip(12).Take(2));
             Assert.Equal("*Pelare", rows[6][0]);
         }
 
