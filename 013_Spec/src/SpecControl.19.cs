@@ -485,9 +485,8 @@ namespace Spec
 		#region Paint handling
 
         private void tabCtrl_SelectedIndexChanged(object sender, EventArgs e) {
-			// Paint data is reloaded whenever the paint tab is selected, matched by its title
-			// text. Renaming the tab breaks this.
-			if (tabCtrl.SelectedTab.Text == "Målningsbehandling") FillPaintStuffz();
+			// Paint data is reloaded whenever the paint tab is selected.
+			if (tabCtrl.SelectedTab == tabPaint) FillPaintStuffz();
 		}
 
         private void cboPaintOption_SelectedIndexChanged(object sender, EventArgs e) {

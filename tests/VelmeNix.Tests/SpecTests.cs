@@ -125,6 +125,13 @@ namespace VelmeNix.Tests
             Assert.Equal("456,84", rows[0][12]);
             Assert.Equal(new[] { "18,84", "0,08" }, rows[4].Skip(12).Take(2));
             Assert.Equal("*Pelare", rows[6][0]);
+
+            // The paint list fills when the paint choice and then its tab follow the supplier.
+            Open("Spec");
+            Pick("cboSupplier", "Stena Stål AB");
+            F<RadioButton>("rbPaintManual").Checked = true;
+            F<TabControl>("tabCtrl").SelectedTab = F<TabPage>("tabPaint");
+            Assert.Equal(new[] { "Blästring och grundmålning" }, F<ComboBox>("cboPaintOption").Items.Cast<string>());
         }
 
         [Fact]
