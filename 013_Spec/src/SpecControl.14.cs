@@ -82,7 +82,7 @@ namespace Spec
 
                             // Discount is a percentage of the total, for example 1000 with
                             // Discount 15 gives 850.
-                            discount = totalPrice - (totalPrice * (_theSpecObject.Discount / 100));
+                            discount = totalPrice - (totalPrice * (_theSpecObject.Discount / 100f));
                         }
                         else if (_theSpecObject.Supplier == "Selledor AB" && !HasSupplierDiscount())
                         {

@@ -193,6 +193,9 @@ namespace VelmeNix.Tests
             Assert.Equal(4710f, Parse.StringToFloat(F<Label>("lblSummaryOwn").Text), 1);
             Assert.Equal("450,00", F<TextBox>("txtKrHour1").Text);
             Assert.True(F<Panel>("panelResult").Visible);
+
+            Text("txtResultDiscount", "5");
+            Assert.Equal(9522.49f, Parse.StringToFloat(F<Label>("lblTotalResult").Text), 0);
         }
 
         [Fact]
