@@ -251,6 +251,13 @@ namespace VelmeNix.Tests
                 TestEnvironment.PumpUntil(() => shown != null);
                 Assert.Same(F<PrintPreviewControl>("prtPrevCont").Document, shown);
             }
+
+            // The print view, made on the file as the main window makes it, exports beside the file.
+            var summary = Path.Combine(Path.GetTempPath(), "Kostnadssammandrag.xlsx");
+            File.Delete(summary);
+            Open(new SpecControl(Setting("SettingsDatabasePath"), Setting("VelmeNixDatabasePath"), Setting("SpecFilesPath"), path, "", new TelemetryClient()));
+            Handler("btnExportToExcel_Click");
+            Assert.True(File.Exists(summary));
         }
 
         [Fact]

@@ -16,7 +16,7 @@ namespace Spec.Exporters
 
         public SpecExport(string specificationFilePath)
         {
-            _folder = specificationFilePath;
+            _folder = File.Exists(specificationFilePath) ? Path.GetDirectoryName(specificationFilePath) : specificationFilePath;
         }
 
         public void ExportCostSummary(SummaryReport report)
