@@ -4,6 +4,7 @@ namespace Review
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;
+    using System.Globalization;
     using System.IO;
     using Util;
     using VelmeNix.SpecObject;
@@ -24,7 +25,7 @@ namespace Review
                 for (int i = 0; i < labels.Length; i++)
                 {
                     sheet.Cell(i + 1, 1).Value = labels[i];
-                    sheet.Cell(i + 1, 2).Value = workOrderData[i];
+                    Put(sheet.Cell(i + 1, 2), workOrderData[i]);
                 }
 
                 string[] headers = { "LITTRA", "PROFIL", "DIMENSION", "LÄNGD", "ANTAL", "KVALITET", "KAPTYP", "A", "B", "ANMÄRKNING" };
@@ -37,21 +38,25 @@ namespace Review
                 int rowNr = 7;
                 foreach (SpecRow row in plateRows)
                 {
-                    sheet.Cell(rowNr, 1).Value = row.Littra;
-                    sheet.Cell(rowNr, 2).Value = row.Profile;
-                    sheet.Cell(rowNr, 3).Value = row.Dimension;
+                    Put(sheet.Cell(rowNr, 1), row.Littra);
+                    Put(sheet.Cell(rowNr, 2), row.Profile);
+                    Put(sheet.Cell(rowNr, 3), row.Dimension);
                     sheet.Cell(rowNr, 4).Value = row.Length;
                     sheet.Cell(rowNr, 5).Value = row.Quantity;
-                    sheet.Cell(rowNr, 6).Value = row.Quality;
-                    sheet.Cell(rowNr, 7).Value = row.K;
-                    sheet.Cell(rowNr, 8).Value = row.KMA;
-                    sheet.Cell(rowNr, 9).Value = row.KMB;
-                    sheet.Cell(rowNr, 10).Value = row.Remark;
+                    Put(sheet.Cell(rowNr, 6), row.Quality);
+                    Put(sheet.Cell(rowNr, 7), row.K);
+                    Put(sheet.Cell(rowNr, 8), row.KMA);
+                    Put(sheet.Cell(rowNr, 9), row.KMB);
+                    Put(sheet.Cell(rowNr, 10), row.Remark);
                     rowNr++;
                 }
                 workbook.SaveAs(fileName);
             }
             Process.Start(fileName);
         }
+
+        /// <summary>A number in the current culture goes in as a number, other text as text.</summary>
+        private static void Put(IXLCell cell, object value) =>
+            cell.SetValue(double.TryParse(value as string, NumberStyles.Number, CultureInfo.CurrentCulture, out double number) ? number : value);
     }
 }

@@ -166,11 +166,13 @@ namespace VelmeNix.Tests
             using (var workbook = new XLWorkbook(list))
             {
                 Assert.Equal(new[] { "B1", "HEA", "200", "6000", "2" }, Enumerable.Range(1, 5).Select(c => workbook.Worksheet(1).Cell(1, c).GetString()));
+                Assert.Equal(XLDataType.Number, workbook.Worksheet(1).Cell(1, 13).DataType);
             }
             using (var workbook = new XLWorkbook(summary))
             {
                 var sheet = workbook.Worksheet(1);
                 Assert.Equal("Hall 9", sheet.Cell(1, 1).GetString());
+                Assert.Equal(DateTime.Now.ToShortDateString(), sheet.Cell(3, 1).Value);
                 Assert.Equal("Totalt", sheet.LastRowUsed().Cell(1).GetString());
                 Assert.True(sheet.LastRowUsed().Cell(2).GetDouble() > 0);
             }

@@ -223,6 +223,7 @@ namespace VelmeNix.Tests
             {
                 var row = book.Worksheet(1).Row(3);
                 Assert.Equal(new object[] { "HEA", 12000.0, 2.0, 1016.0 }, new[] { row.Cell(1).Value, row.Cell(4).Value, row.Cell(5).Value, row.Cell(7).Value });
+                Assert.Equal(new object[] { 42.3, 42.3, 14.7, 22.4 }, Enumerable.Range(2, 4).Select(r => book.Worksheet(1).Cell(r, 8).Value));
             }
         }
 

@@ -89,7 +89,7 @@ namespace VelmeNix.Tests
                 var review = Open(form, 3);
                 Find<TextBox>(review, "txtWorkOrder").Text = "AO 4711";
                 Find<TextBox>(review, "txtCustomer").Text = "Bygg AB";
-                Find<TextBox>(review, "txtDeliverytime").Text = "v. 12";
+                Find<TextBox>(review, "txtDeliverytime").Text = "2025-05-20";
                 Find<TextBox>(review, "txtWorkOrderNote").Text = "Ring före leverans";
                 var before = Directory.GetFiles(TestEnvironment.DataFolder, "*.xlsx");
                 Find<Button>(review, "btnExportPlateList").PerformClick();
@@ -98,7 +98,7 @@ namespace VelmeNix.Tests
                 using (var workbook = new XLWorkbook(file))
                 {
                     var sheet = workbook.Worksheet(1);
-                    Assert.Equal(new[] { "AO 4711", "v. 12", "Bygg AB", "Ring före leverans" }, Enumerable.Range(1, 4).Select(r => sheet.Cell(r, 2).GetString()));
+                    Assert.Equal(new[] { "AO 4711", "2025-05-20", "Bygg AB", "Ring före leverans" }, Enumerable.Range(1, 4).Select(r => sheet.Cell(r, 2).GetString()));
                     Assert.Equal(new[] { "P1", "P2", "P3", "" }, Enumerable.Range(7, 4).Select(r => sheet.Cell(r, 1).GetString()));
                     Assert.Equal(new[] { "PLÅT", "10*200", "301", "2", "S355J2+N", "F", "45", "30", "Kantslipas" }, Enumerable.Range(2, 9).Select(c => sheet.Cell(7, c).GetString()));
                 }
