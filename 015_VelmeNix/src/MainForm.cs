@@ -113,6 +113,8 @@ namespace VelmeNix
 		{
 			if (_currentControl != null)
 			{
+				// Focus leaves the page first, as a click elsewhere would, so its Leave handlers run.
+				ActiveControl = menuStrip1;
 				panelMain.Controls.Remove(_currentControl);
 				_currentControl.Dispose();
 			}

@@ -194,22 +194,28 @@ namespace VelmeNix.Tests
         [Fact]
         public void TheStandardSpecShowsTheSuppliersAndIsWrittenAndReadBack()
         {
-            var page = Open("Steel");
-            var suppliers = Find<ComboBox>(page, "cboSupplier");
-            Assert.Equal(new[] { "BE Group Sverige AB", "Selledor AB", "Stena Stål AB" }, suppliers.Items.Cast<object>().Select(suppliers.GetItemText));
+            using (var main = new MainForm(new TelemetryClient()))
+            {
+                main.Show();
+                var menu = (ToolStripMenuItem)main.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Inställningar");
+                var item = menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Standardspecifikation");
+                item.PerformClick();
+                var suppliers = Find<ComboBox>(main, "cboSupplier");
+                Assert.Equal(new[] { "BE Group Sverige AB", "Selledor AB", "Stena Stål AB" }, suppliers.Items.Cast<object>().Select(suppliers.GetItemText));
 
-            Find<RadioButton>(page, "rbCutDiagonal").Checked = true;
-            Find<TextBox>(page, "txtSawWidth").Text = "4";
-            Find<TextBox>(page, "txtOvermeasure").Text = "120";
-            suppliers.Text = "Stena Stål AB";
-            Raise(Find<GroupBox>(page, "grbStandarSpec"), "OnLeave");
+                Find<RadioButton>(main, "rbCutDiagonal").Checked = true;
+                Find<TextBox>(main, "txtOvermeasure").Text = "120";
+                suppliers.Text = "Stena Stål AB";
+                Find<TextBox>(main, "txtSawWidth").Focus();
+                Find<TextBox>(main, "txtSawWidth").Text = "4";
+                // Going on through the menu leaves the page; the new page reads StdSpec.bin back.
+                item.PerformClick();
 
-            Assert.Equal(new[] { "4", "120" }, File.ReadAllLines(Path.Combine(TestEnvironment.DataFolder, "default.ini")));
-            // A new page reads StdSpec.bin back through its binder.
-            page = Open("Steel");
-            Assert.True(Find<RadioButton>(page, "rbCutDiagonal").Checked);
-            Assert.Equal("Stena Stål AB", Find<ComboBox>(page, "cboSupplier").Text);
-            Assert.Equal("4", Find<TextBox>(page, "txtSawWidth").Text);
+                Assert.Equal(new[] { "4", "120" }, File.ReadAllLines(Path.Combine(TestEnvironment.DataFolder, "default.ini")));
+                Assert.True(Find<RadioButton>(main, "rbCutDiagonal").Checked);
+                Assert.Equal("Stena Stål AB", Find<ComboBox>(main, "cboSupplier").Text);
+                Assert.Equal("4", Find<TextBox>(main, "txtSawWidth").Text);
+            }
         }
 
         [Fact]
