@@ -123,8 +123,15 @@ namespace VelmeNix.Tests
             Assert.Equal(new[] { "A1", "HEA", "200", "5400", "2", "A" }, rows[0].Take(6));
             Assert.Equal(new[] { "A2", "B", "45", "164,64" }, new[] { rows[1][0], rows[1][5], rows[1][6], rows[1][12] });
             Assert.Equal("456,84", rows[0][12]);
-            Assert.Equal("18,84", rows[4][12]);
+            Assert.Equal(new[] { "18,84", "0,08" }, rows[4].Skip(12).Take(2));
             Assert.Equal("*Pelare", rows[6][0]);
+
+            // The paint list fills when the paint choice and then its tab follow the supplier.
+            Open("Spec");
+            Pick("cboSupplier", "Stena Stål AB");
+            F<RadioButton>("rbPaintManual").Checked = true;
+            F<TabControl>("tabCtrl").SelectedTab = F<TabPage>("tabPaint");
+            Assert.Equal(new[] { "Blästring och grundmålning" }, F<ComboBox>("cboPaintOption").Items.Cast<string>());
         }
 
         [Fact]
@@ -186,6 +193,9 @@ namespace VelmeNix.Tests
             Assert.Equal(4710f, Parse.StringToFloat(F<Label>("lblSummaryOwn").Text), 1);
             Assert.Equal("450,00", F<TextBox>("txtKrHour1").Text);
             Assert.True(F<Panel>("panelResult").Visible);
+
+            Text("txtResultDiscount", "5");
+            Assert.Equal(9522.49f, Parse.StringToFloat(F<Label>("lblTotalResult").Text), 0);
         }
 
         [Fact]
@@ -241,6 +251,13 @@ namespace VelmeNix.Tests
                 TestEnvironment.PumpUntil(() => shown != null);
                 Assert.Same(F<PrintPreviewControl>("prtPrevCont").Document, shown);
             }
+
+            // The print view, made on the file as the main window makes it, exports beside the file.
+            var summary = Path.Combine(Path.GetTempPath(), "Kostnadssammandrag.xlsx");
+            File.Delete(summary);
+            Open(new SpecControl(Setting("SettingsDatabasePath"), Setting("VelmeNixDatabasePath"), Setting("SpecFilesPath"), path, "", new TelemetryClient()));
+            Handler("btnExportToExcel_Click");
+            Assert.True(File.Exists(summary));
         }
 
         [Fact]
