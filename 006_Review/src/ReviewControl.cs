@@ -226,6 +226,8 @@ namespace Review
                     // share prtPlateCutlist, so the printer chosen there is used.
                     if (this.prtDialog.ShowDialog() == DialogResult.OK)
                     {
+                        // Mono's preview leaves its own print controller on the document.
+                        this.prtPlateCutlist.PrintController = new StandardPrintController();
                         this.prtPlateCutlist.Print();
                     }
                 }

@@ -527,10 +527,12 @@ namespace Optimization
                 prtDialog.Document = prtDoc;
                 prtDialog.Document.DocumentName = "Kaplista";
 
-                // A preview under Mono leaves its own print controller on the document.
-                prtDoc.PrintController = new StandardPrintController();
                 if (prtDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    // Mono's preview leaves its own print controller on the document.
+                    prtDoc.PrintController = new StandardPrintController();
                     prtDoc.Print();
+                }
             }
             catch (Exception e)
             {
@@ -541,7 +543,7 @@ namespace Optimization
         private void CreatePageHead()
         {
             pageHead = new PageHeader(prtPreview.CreateGraphics());
-            pageHead.WorkOrderDescription.PageWidth = (int) prtDoc.DefaultPageSettings.PrintableArea.Width - prtDoc.DefaultPageSettings.Margins.Left - prtDoc.DefaultPageSettings.Margins.Right;
+            pageHead.WorkOrderDescription.PageWidth = prtDoc.DefaultPageSettings.Bounds.Width - prtDoc.DefaultPageSettings.Margins.Left - prtDoc.DefaultPageSettings.Margins.Right;
             pageHead.WorkOrderDescription.Title = txtWorkOrderNote.Text;
             pageHead.WorkOrder.Title = txtWorkOrder.Text;
             pageHead.DeliveryTime.Title = txtDeliverytime.Text;
@@ -567,6 +569,8 @@ namespace Optimization
                 _sid = 0;
                 _pagecnt = 0;
                 prtDoc.DefaultPageSettings.Landscape = rbLandscape.Checked;
+                // Mono's preview keeps a print controller that an earlier preview left on the document.
+                prtDoc.PrintController = new StandardPrintController();
                 prtPreview.Document = prtDoc;
                 prtPreview.InvalidatePreview(); // Mono keeps the old pages when Document is set again.
                 prtPreview.Refresh();

@@ -62,10 +62,12 @@ namespace Optimization {
 
                 prtDialog.Document = prtDoc2;
                 prtDialog.Document.DocumentName = "Inköpslista";
-                // A preview under Mono leaves its own print controller on the document.
-                prtDoc2.PrintController = new System.Drawing.Printing.StandardPrintController();
                 if (prtDialog.ShowDialog() == DialogResult.OK)
+                {
+                    // Mono's preview leaves its own print controller on the document.
+                    prtDoc2.PrintController = new System.Drawing.Printing.StandardPrintController();
                     prtDoc2.Print();
+                }
             }
             catch (Exception e)
             {
@@ -790,6 +792,82 @@ namespace Optimization {
 
             if (destructiveBehavior)
                 MessageBox.Show(this, @"Felaktigt angivna värden i inköpslistan återställdes" + "\n" + @"Endast numeriska tal är tillåtna.", @"Felaktigt värde", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /* Print Plate List Routine */
+
+        /// <summary>
+        /// Prints the spec's plates, as AddPlates reads them, under the work order header. _oid and
+        /// _sid keep the group and the row where the next page starts.
+        /// </summary>
+        private void PrtDoc3PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e) {
+            try {
+                if (_pagecnt == 0)
+                    CreatePageHead();
+                var br = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
+                var bgc = new System.Drawing.SolidBrush(System.Drawing.Color.Gainsboro);
+                var linePen = new System.Drawing.Pen(System.Drawing.Brushes.Gray, 1);
+                float xPos = 80;
+                float leftMargin = 60;
+                float rightMargin = e.PageBounds.Right - 60.0f;
+                float aBottom = e.PageBounds.Height - 100.0f;
+
+                e.Graphics.DrawString(_companyName, _headerFont, br, leftMargin, xPos - 30.0f);
+                e.Graphics.DrawString(_theSpec.ObjectName, _defaultFont, br, leftMargin, xPos);
+                e.Graphics.DrawString("Plåtlista", _headerFont, br, leftMargin, xPos + 20.0f);
+                e.Graphics.DrawString(DateTime.Now.ToShortDateString(), _defaultFont, br, rightMargin - 100.0f, xPos + 20.0f);
+                xPos += 50;
+
+                // The work order header, as the cut list prints it.
+                if (pageHead.ShowHeader) {
+                    int rows = pageHead.WorkOrder.HasValue || pageHead.DeliveryTime.HasValue ? 1 : 0;
+                    e.Graphics.DrawString(pageHead.WorkOrder.Title, _defaultFont, br, leftMargin + 5, xPos + 5);
+                    e.Graphics.DrawString(pageHead.DeliveryTime.Title, _defaultFont, br, rightMargin - pageHead.DeliveryTime.Length - 20, xPos + 5);
+                    if (pageHead.Customer.HasValue)
+                        e.Graphics.DrawString(pageHead.Customer.Title, _defaultFont, br, leftMargin + 5, xPos + 25 * rows++ + 5);
+                    int j = 0;
+                    foreach (string row in pageHead.WorkOrderDescription.TextAreaRows)
+                        e.Graphics.DrawString(row, _defaultFont, br, leftMargin + 5, xPos + 25 * rows + 5 + 12 * j++);
+                    e.Graphics.DrawRectangle(linePen, leftMargin, xPos, rightMargin - leftMargin, 25 * pageHead.TotalRowsUsed() + 5);
+                    xPos += 25 * pageHead.TotalRowsUsed() + 20;
+                }
+
+                e.Graphics.DrawString("PROFIL - DIMENSION (KVALITET)", _defaultFont, br, leftMargin, xPos);
+                e.Graphics.DrawString("ANTAL", _defaultFont, br, leftMargin + 505, xPos);
+                e.Graphics.DrawString("LÄNGD", _defaultFont, br, leftMargin + 585, xPos);
+                e.Graphics.DrawLine(linePen, leftMargin, xPos + 22, rightMargin, xPos + 22);
+                xPos += 30;
+
+                // Sidfot & Datum
+                _pagecnt++;
+                e.Graphics.DrawString(@"Datum: " + DateTime.Now.ToShortDateString(), _defaultFont, br, leftMargin + 10.0f, aBottom - 25.0f);
+                e.Graphics.DrawString(@"Sida: " + _pagecnt.ToString(), _defaultFont, br, rightMargin - 100.0f, aBottom - 25.0f);
+                e.Graphics.DrawRectangle(linePen, leftMargin, aBottom - 30, rightMargin - leftMargin, 30);
+
+                int i = 0;
+                for (; _oid < _theSpec.thingGroupsArray.Count; _oid++, _sid = 0) {
+                    var rowList = ((VelmeNix.SpecObject.ThingGroup)_theSpec.thingGroupsArray[_oid]).theRowList;
+                    for (; _sid < rowList.Count; _sid++) {
+                        var plate = (VelmeNix.SpecObject.SpecRow)rowList[_sid];
+                        if (plate.Category != "Plåt")
+                            continue;
+                        // The page is full: the next page starts at this plate.
+                        if (xPos + 25 * i > aBottom - 55) {
+                            e.HasMorePages = true;
+                            return;
+                        }
+                        if (i % 2 == 0)
+                            e.Graphics.FillRectangle(bgc, leftMargin, xPos + 25 * i - 2, rightMargin - leftMargin, 25);
+                        e.Graphics.DrawString(plate.Profile + " - " + plate.Dimension + @" (" + plate.Quality + @")", _defaultFont, br, leftMargin, xPos + 25 * i);
+                        e.Graphics.DrawString(plate.Quantity.ToString(), _defaultFont, br, leftMargin + 505, xPos + 25 * i);
+                        e.Graphics.DrawString(plate.Length.ToString(), _defaultFont, br, leftMargin + 585, xPos + 25 * i);
+                        i++;
+                    }
+                }
+                e.HasMorePages = false;
+            } catch (Exception ex) {
+                logger.Debug(ex);
+            }
         }
 
         private void PrtDocPrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e) {

@@ -414,6 +414,8 @@ namespace Optimization
 
                 _pagecnt = 0;
                 // Shows the cut list document in a fixed 600x700 preview window.
+                // Mono's preview keeps a print controller that an earlier preview left on the document.
+                prtDoc.PrintController = new StandardPrintController();
                 prtPreview2.Document = prtDoc;
                 prtPreview2.SetDesktopBounds(0, 0, 600, 700);
                 prtPreview2.ShowDialog();
@@ -468,6 +470,8 @@ namespace Optimization
                 _iRow = 0;
                 // The preview is reset to one page row for the purchase document.
                 prtPreview.Rows = 1;
+                // Mono's preview keeps a print controller that an earlier preview left on the document.
+                prtDoc2.PrintController = new StandardPrintController();
                 prtPreview.Document = prtDoc2;
                 prtPreview.InvalidatePreview(); // Mono keeps the old pages when Document is set again.
                 prtPreview.Refresh();
@@ -570,6 +574,8 @@ namespace Optimization
                     _theSpec.purchaseList.Clear();
                 _pagecnt = 0;
                 _iRow = 0;
+                // Mono's preview keeps a print controller that an earlier preview left on the document.
+                prtDoc2.PrintController = new StandardPrintController();
                 prtPreview2.Document = prtDoc2;
                 prtPreview2.SetDesktopBounds(0, 0, 600, 700);
                 prtPreview2.ShowDialog();

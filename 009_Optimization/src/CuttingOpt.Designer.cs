@@ -151,6 +151,7 @@ namespace Optimization
             this.prtDoc2.DocumentName = "Inköpslista";
             this.prtDoc2.PrintPage += new PrintPageEventHandler(this.PrtDoc2PrintPage);
             this.prtDoc3.DocumentName = "Plåtlista";
+            this.prtDoc3.PrintPage += new PrintPageEventHandler(this.PrtDoc3PrintPage);
             this.prtPreview2.Text = "Förhandsgranskning";
             this.prtDialog.UseEXDialog = true;
             this.beampainter.Interval = 50;

@@ -98,6 +98,8 @@ namespace Spec
                     printDialog.Document.DocumentName = "Indata";
                     if (printDialog.ShowDialog() == DialogResult.OK)
                     {
+                        // Mono's preview leaves its own print controller on the document.
+                        prtLandscapeDoc.PrintController = new StandardPrintController();
                         prtLandscapeDoc.Print();
                     }
                 }
@@ -124,6 +126,8 @@ namespace Spec
                     printDialog.Document.DocumentName = "Kostnader";
                     if (printDialog.ShowDialog() == DialogResult.OK)
                     {
+                        // Mono's preview leaves its own print controller on the document.
+                        prtPortraitDoc.PrintController = new StandardPrintController();
                         prtPortraitDoc.Print();
                     }
                 }
@@ -151,6 +155,8 @@ namespace Spec
                     printDialog.Document.DocumentName = "Vikter och mängder";
                     if (printDialog.ShowDialog() == DialogResult.OK)
                     {
+                        // Mono's preview leaves its own print controller on the document.
+                        prtPrintMasses.PrintController = new StandardPrintController();
                         prtPrintMasses.Print();
                     }
                 }
@@ -184,6 +190,8 @@ namespace Spec
                         {
                             report.Reset();
                         }
+                        // Mono's preview leaves its own print controller on the document.
+                        printDocIndata.PrintController = new StandardPrintController();
                         printDocIndata.Print();
                     }
                 }

@@ -184,28 +184,35 @@ namespace VelmeNix.Tests
         }
 
         [Fact]
-        public void PreviewRendersTheInquiryRows()
+        public void TheInquiryRowsPreviewAndPrintInAnyOrder()
         {
             var spec = MakeSpec();
             var gui = Show(NewGui("ny"));
             TakeSpec(gui, spec, false);
             Find<Button>(gui, "btnCreateList").PerformClick();
 
-            PreviewPageInfo[] pages = null;
-            var ticks = 0;
-            Drive(Find<Button>(gui, "button6").PerformClick, form =>
+            int PreviewPages()
             {
-                var preview = form as PrintPreviewDialog;
-                if (preview == null) return false;
-                pages = (PreviewPageInfo[])typeof(PrintPreviewControl).GetField("page_infos", Private).GetValue(preview.PrintPreviewControl);
-                if (pages == null && ++ticks < 50) return false;
-                preview.Close();
-                return true;
-            });
+                PreviewPageInfo[] pages = null;
+                var ticks = 0;
+                Drive(Find<Button>(gui, "button6").PerformClick, form =>
+                {
+                    var preview = form as PrintPreviewDialog;
+                    if (preview == null) return false;
+                    pages = (PreviewPageInfo[])typeof(PrintPreviewControl).GetField("page_infos", Private).GetValue(preview.PrintPreviewControl);
+                    if (pages == null && ++ticks < 50) return false;
+                    preview.Close();
+                    return true;
+                });
+                return pages.Length;
+            }
 
-            Assert.Single(pages);
+            Assert.Equal(1, PreviewPages());
             // The paint system list is filled as the rows are drawn: the first row has M1, the second none.
             Assert.Equal(new[] { "M1", null }, ((string[])Field(gui, "_paintSystem")).Take(2));
+            Assert.Equal(1, PreviewPages());
+            Assert.Equal((1, 1), Print((PrintDocument)Field(gui, "_prtDoc"), Find<Button>(gui, "button2").PerformClick));
+            Assert.Equal(1, PreviewPages());
         }
 
         [Fact]

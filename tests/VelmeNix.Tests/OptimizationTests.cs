@@ -83,20 +83,6 @@ namespace VelmeNix.Tests
         private static int[] Pieces(CuttingOpt opt) =>
             opt.GetOptBeams().Cast<int[,]>().Select(plan => plan.Cast<int>().Count(l => l > 0)).ToArray();
 
-        /// <summary>Runs the action while every modal dialog (print dialog, message box) is accepted.</summary>
-        private static void AcceptDialogs(Action action)
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
-            {
-                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f.AcceptButton != null);
-                (dialog?.AcceptButton as Button)?.PerformClick();
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Dispose(); }
-        }
-
         [Fact]
         public void OpeningASpecFromTheMenuOptimisesEveryBeamGroupAndStepsThroughThem()
         {
@@ -158,28 +144,27 @@ namespace VelmeNix.Tests
             ClickToolbar(opt, "Print");
             var template = (ComboBox)Field(opt, "cboPrintTemplate");
             var document = (PrintDocument)Field(opt, "prtDoc");
+            var preview = (PrintPreviewControl)Field(opt, "prtPreview");
+            ((TextBox)Field(opt, "txtWorkOrderNote")).Text = "Ring före leverans, lossas med kran";
             for (int layout = 0; layout < 3; layout++)
             {
                 template.SelectedIndex = layout;
-                Call(opt, "BtnUpdateClick");
-                var preview = (PrintPreviewControl)Field(opt, "prtPreview");
+                Assert.True(Preview(preview, () => Call(opt, "BtnUpdateClick")).Length > 0);
                 Assert.Same(document, preview.Document);
-                preview.Refresh();
+                // The note wraps at the page's width: it fits on one line.
+                Assert.Single(((PageHeader)Field(opt, "pageHead")).WorkOrderDescription.TextAreaRows);
                 Assert.All(((CutList)Field(opt, "_theList")).TheListGroups, g => Assert.True(g.Printed));
             }
             Assert.Equal(9, ((CutList)Field(opt, "_theList")).TheListGroups.Count);
 
-            PrintAction printed = PrintAction.PrintToPreview;
-            document.EndPrint += (sender, e) => printed = e.PrintAction;
-            AcceptDialogs(() => Call(opt, "BtnWorkOrderClick"));
-            Assert.NotEqual(PrintAction.PrintToPreview, printed);
+            var printed = Print(document, () => Call(opt, "BtnWorkOrderClick"));
+            Assert.Equal((1, Preview(preview, () => Call(opt, "BtnUpdateClick")).Length), printed);
 
             var purchases = (ListView)Field(opt, "lvPurchase");
             Assert.Equal(new[] { "6000 2 Balk", "12000 2 Balk", "6000 4 Balk", "6000 3 Balk", "400 4 P" },
                 purchases.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text + " " + i.SubItems[4].Text + " " + i.SubItems[6].Text));
-            Call(opt, "BtnUpdatePurchaseClick");
-            Assert.Same(Field(opt, "prtDoc2"), ((PrintPreviewControl)Field(opt, "prtPreview")).Document);
-            ((PrintPreviewControl)Field(opt, "prtPreview")).Refresh();
+            Assert.Single(Preview(preview, () => Call(opt, "BtnUpdatePurchaseClick")));
+            Assert.Same(Field(opt, "prtDoc2"), preview.Document);
             Assert.Equal(5, ((Specification)Field(opt, "_theSpec")).purchaseList.Count);
             var bounds = purchases.Items[1].Bounds;
             Call(opt, "LvPurchaseMouseDown", purchases, new MouseEventArgs(MouseButtons.Left, 2, bounds.X + 5, bounds.Y + 3, 0));
@@ -189,9 +174,14 @@ namespace VelmeNix.Tests
             Call(opt, "txtEdit_KeyUp", edit, new KeyEventArgs(Keys.Return));
             Assert.Equal("3", purchases.Items[1].SubItems[5].Text);
 
-            AcceptDialogs(() => Call(opt, "BtnPrintPurchaseClick"));
+            Assert.Equal((1, 1), Print(preview.Document, () => Call(opt, "BtnPrintPurchaseClick")));
             var spec = (Specification)Field(opt, "_theSpec");
             Assert.Equal(new[] { "HEA", "200", "S355J2", "12000", "2", "3" }, ((string[])spec.purchaseList[1]).Take(6));
+            Assert.Single(Preview(preview, () => Call(opt, "BtnUpdatePurchaseClick")));
+
+            // The work order's plate list: one page, not blank.
+            using (var page = new Bitmap(Preview(preview, () => Call(opt, "UpdateccClick")).Single().Image, 60, 85))
+                Assert.Contains(Enumerable.Range(0, 60 * 85), p => page.GetPixel(p % 60, p / 60).R < 250);
         }
 
         [Fact]

@@ -63,21 +63,15 @@ namespace VelmeNix.Tests
         }
 
         [Fact]
-        public void PrintingSendsEveryPageToThePrinterChosenInTheDialog()
+        public void PreviewThenPrintThenPreviewSendsEveryPageToThePrinterAndShowsThemAgain()
         {
             using (var form = new Form())
             {
                 var review = Open(form, 17);
-                var document = Find<PrintPreviewControl>(review, "prtPreview").Document;
-                int pages = 0;
-                document.PrintPage += (sender, e) => pages++;
-                var timer = new Timer { Interval = 300 };
-                timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().LastOrDefault(f => f != form && f.Visible)?.AcceptButton?.PerformClick();
-                timer.Start();
-                Find<Button>(review, "btnWorkOrder").PerformClick();
-                timer.Dispose();
-
-                Assert.Equal(2, pages);
+                var preview = Find<PrintPreviewControl>(review, "prtPreview");
+                Assert.Equal(2, Preview(preview, Find<Button>(review, "updatePlatCutlist").PerformClick).Length);
+                Assert.Equal((1, 2), Print(preview.Document, Find<Button>(review, "btnWorkOrder").PerformClick));
+                Assert.Equal(2, Preview(preview, Find<Button>(review, "updatePlatCutlist").PerformClick).Length);
             }
         }
 

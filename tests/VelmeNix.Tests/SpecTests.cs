@@ -261,19 +261,20 @@ namespace VelmeNix.Tests
         }
 
         [Fact]
-        public void EveryPrintPreviewRendersItsPagesWithZoomAndOrientation()
+        public void EveryReportPreviewsPrintsAndPreviewsAgainWithZoomAndOrientation()
         {
             AddRowsOnEveryTab();
             Handler("btnShowResult_Click");
+            // The print view, made on the saved spec as the main window makes it.
+            var path = Path.Combine(Path.GetTempPath(), "utskrift.euro");
+            new ObreTraFileControl.FileWriter().SaveFile(path, DataFolder, F<VelmeNix.SpecObject.Specification>("_theSpecObject"));
+            Open(new SpecControl(Setting("SettingsDatabasePath"), Setting("VelmeNixDatabasePath"), Setting("SpecFilesPath"), path, "", new TelemetryClient()));
             var preview = F<PrintPreviewControl>("prtPrevCont");
             foreach (var report in new[] { "rbIndata", "rbCostSummary", "rbWeights", "rbReport" })
             {
-                F<RadioButton>(report).Checked = true;
-                Handler("btnShowPreview_Click");
-                var controller = new PreviewPrintController();
-                preview.Document.PrintController = controller;
-                preview.Document.Print();
-                Assert.True(controller.GetPreviewPageInfo().Length > 0, report);
+                Assert.True(Preview(preview, () => F<RadioButton>(report).Checked = true).Length > 0, report);
+                var printed = Print(preview.Document, () => Handler("btnPrint_Click"));
+                Assert.Equal((1, Preview(preview, () => Handler("btnShowPreview_Click")).Length), printed);
             }
             Handler("toolStripMenuItem9_Click");
             Handler("landskapToolStripMenuItem_Click");

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -55,6 +57,51 @@ namespace VelmeNix.Tests
                 System.Threading.Thread.Sleep(20);
             }
             return condition();
+        }
+
+        /// <summary>Runs the action while a modal dialog's accept button (the print dialog's OK) is pressed.</summary>
+        public static void AcceptDialogs(Action action)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && f.AcceptButton != null);
+                (dialog?.AcceptButton as Button)?.PerformClick();
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+        }
+
+        /// <summary>
+        /// Runs the print with its print dialog answered OK; gives the jobs that the printers took
+        /// and the pages that the document printed.
+        /// </summary>
+        public static (int Jobs, int Pages) Print(PrintDocument document, Action print)
+        {
+            Func<int> jobs = () =>
+            {
+                var lpstat = Process.Start(new ProcessStartInfo("lpstat", "-W all -o") { RedirectStandardOutput = true, UseShellExecute = false });
+                return lpstat.StandardOutput.ReadToEnd().Split('\n').Count(line => line.Length > 0);
+            };
+            int before = jobs(), pages = 0;
+            PrintPageEventHandler count = (sender, e) => pages++;
+            document.PrintPage += count;
+            try { AcceptDialogs(print); }
+            finally { document.PrintPage -= count; }
+            return (jobs() - before, pages);
+        }
+
+        /// <summary>
+        /// Runs the action that shows the preview; gives the pages that the preview shows once it
+        /// has drawn, as Mono's PrintPreviewControl keeps them, or none when drawing them failed
+        /// (its error box is closed).
+        /// </summary>
+        public static PreviewPageInfo[] Preview(PrintPreviewControl preview, Action show)
+        {
+            var pages = typeof(PrintPreviewControl).GetField("page_infos", BindingFlags.NonPublic | BindingFlags.Instance);
+            AnswerMessageBoxes(() => { show(); preview.Refresh(); PumpUntil(() => pages.GetValue(preview) != null); });
+            return (PreviewPageInfo[])pages.GetValue(preview) ?? new PreviewPageInfo[0];
         }
 
         /// <summary>

@@ -1636,6 +1636,8 @@ namespace InquireGUI
 			_thePDlg.Height = this.Height;
 			_thePDlg.Width = (this.Height - (this.Height / 3));
 			this._firstPage = true;
+			// Mono's preview keeps a print controller that an earlier preview left on the document.
+			this._prtDoc.PrintController = new StandardPrintController();
 			_thePDlg.ShowDialog();
 		}
 
@@ -1908,6 +1910,8 @@ namespace InquireGUI
 					this._paintSystem = null;
 					this._paintSystem = new string[16];
 					this._prtDoc.PrinterSettings = printDialog.PrinterSettings;
+					// Mono's preview leaves its own print controller on the document.
+					this._prtDoc.PrintController = new StandardPrintController();
 					this._prtDoc.Print();
 				}
 			}
