@@ -820,14 +820,15 @@ namespace Optimization {
 
                 // The work order header, as the cut list prints it.
                 if (pageHead.ShowHeader) {
+                    var fTextMedium = new System.Drawing.Font("Arial", 8);
                     int rows = pageHead.WorkOrder.HasValue || pageHead.DeliveryTime.HasValue ? 1 : 0;
-                    e.Graphics.DrawString(pageHead.WorkOrder.Title, _defaultFont, br, leftMargin + 5, xPos + 5);
-                    e.Graphics.DrawString(pageHead.DeliveryTime.Title, _defaultFont, br, rightMargin - pageHead.DeliveryTime.Length - 20, xPos + 5);
+                    e.Graphics.DrawString(pageHead.WorkOrder.Title, fTextMedium, br, leftMargin + 5, xPos + 5);
+                    e.Graphics.DrawString(pageHead.DeliveryTime.Title, fTextMedium, br, rightMargin - pageHead.DeliveryTime.Length - 20, xPos + 5);
                     if (pageHead.Customer.HasValue)
-                        e.Graphics.DrawString(pageHead.Customer.Title, _defaultFont, br, leftMargin + 5, xPos + 25 * rows++ + 5);
+                        e.Graphics.DrawString(pageHead.Customer.Title, fTextMedium, br, leftMargin + 5, xPos + 25 * rows++ + 5);
                     int j = 0;
                     foreach (string row in pageHead.WorkOrderDescription.TextAreaRows)
-                        e.Graphics.DrawString(row, _defaultFont, br, leftMargin + 5, xPos + 25 * rows + 5 + 12 * j++);
+                        e.Graphics.DrawString(row, fTextMedium, br, leftMargin + 5, xPos + 25 * rows + 5 + 12 * j++);
                     e.Graphics.DrawRectangle(linePen, leftMargin, xPos, rightMargin - leftMargin, 25 * pageHead.TotalRowsUsed() + 5);
                     xPos += 25 * pageHead.TotalRowsUsed() + 20;
                 }
