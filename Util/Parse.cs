@@ -18,5 +18,14 @@ namespace Util
             float value;
             return float.TryParse(text.Replace(".", ",").Replace("\u00a0", " ").Trim(), NumberStyles.Float | NumberStyles.AllowThousands, nfi, out value) ? value : 0;
         }
+
+        /// <summary>
+        /// A text that is a number in the current culture as that number; any other value as it
+        /// is. The Excel exports write their cells through it, so no number turns into a date.
+        /// </summary>
+        public static object NumberOrText(object value)
+        {
+            return double.TryParse(value as string, NumberStyles.Number, CultureInfo.CurrentCulture, out double number) ? number : value;
+        }
     }
 }

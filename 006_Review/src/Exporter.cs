@@ -4,8 +4,7 @@ namespace Review
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;
-    using System.Globalization;
-    using System.IO;
+        using System.IO;
     using Util;
     using VelmeNix.SpecObject;
 
@@ -25,7 +24,7 @@ namespace Review
                 for (int i = 0; i < labels.Length; i++)
                 {
                     sheet.Cell(i + 1, 1).Value = labels[i];
-                    Put(sheet.Cell(i + 1, 2), workOrderData[i]);
+                    sheet.Cell(i + 1, 2).SetValue(Parse.NumberOrText(workOrderData[i]));
                 }
 
                 string[] headers = { "LITTRA", "PROFIL", "DIMENSION", "LÄNGD", "ANTAL", "KVALITET", "KAPTYP", "A", "B", "ANMÄRKNING" };
@@ -38,25 +37,21 @@ namespace Review
                 int rowNr = 7;
                 foreach (SpecRow row in plateRows)
                 {
-                    Put(sheet.Cell(rowNr, 1), row.Littra);
-                    Put(sheet.Cell(rowNr, 2), row.Profile);
-                    Put(sheet.Cell(rowNr, 3), row.Dimension);
+                    sheet.Cell(rowNr, 1).SetValue(Parse.NumberOrText(row.Littra));
+                    sheet.Cell(rowNr, 2).SetValue(Parse.NumberOrText(row.Profile));
+                    sheet.Cell(rowNr, 3).SetValue(Parse.NumberOrText(row.Dimension));
                     sheet.Cell(rowNr, 4).Value = row.Length;
                     sheet.Cell(rowNr, 5).Value = row.Quantity;
-                    Put(sheet.Cell(rowNr, 6), row.Quality);
-                    Put(sheet.Cell(rowNr, 7), row.K);
-                    Put(sheet.Cell(rowNr, 8), row.KMA);
-                    Put(sheet.Cell(rowNr, 9), row.KMB);
-                    Put(sheet.Cell(rowNr, 10), row.Remark);
+                    sheet.Cell(rowNr, 6).SetValue(Parse.NumberOrText(row.Quality));
+                    sheet.Cell(rowNr, 7).SetValue(Parse.NumberOrText(row.K));
+                    sheet.Cell(rowNr, 8).SetValue(Parse.NumberOrText(row.KMA));
+                    sheet.Cell(rowNr, 9).SetValue(Parse.NumberOrText(row.KMB));
+                    sheet.Cell(rowNr, 10).SetValue(Parse.NumberOrText(row.Remark));
                     rowNr++;
                 }
                 workbook.SaveAs(fileName);
             }
             Process.Start(fileName);
         }
-
-        /// <summary>A number in the current culture goes in as a number, other text as text.</summary>
-        private static void Put(IXLCell cell, object value) =>
-            cell.SetValue(double.TryParse(value as string, NumberStyles.Number, CultureInfo.CurrentCulture, out double number) ? number : value);
     }
 }

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Globalization;
 using System.IO;
 using ClosedXML.Excel;
+using Util;
 
 namespace Optimization
 {
@@ -68,13 +68,9 @@ namespace Optimization
         private static void WriteRow(IXLWorksheet sheet, int row, bool bold, params object[] values)
         {
             for (int i = 0; i < values.Length; i++)
-                Put(sheet.Cell(row, i + 1), values[i]);
+                sheet.Cell(row, i + 1).SetValue(Parse.NumberOrText(values[i]));
             sheet.Row(row).Style.Font.Bold = bold;
         }
-
-        /// <summary>A number in the current culture goes in as a number, other text as text.</summary>
-        private static void Put(IXLCell cell, object value) =>
-            cell.SetValue(double.TryParse(value as string, NumberStyles.Number, CultureInfo.CurrentCulture, out double number) ? number : value);
 
         private void Save(XLWorkbook book, string fileName)
         {

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using ClosedXML.Excel;
+using Util;
 using Spec.Models;
 
 namespace Spec.Exporters
@@ -25,9 +25,9 @@ namespace Spec.Exporters
             using (var wb = new XLWorkbook())
             {
                 var ws = wb.Worksheets.Add("Kostnadssammandrag");
-                Put(ws.Cell(1, 1), report.ObjectName);
-                Put(ws.Cell(2, 1), report.Company);
-                Put(ws.Cell(3, 1), report.Date);
+                ws.Cell(1, 1).SetValue(Parse.NumberOrText(report.ObjectName));
+                ws.Cell(2, 1).SetValue(Parse.NumberOrText(report.Company));
+                ws.Cell(3, 1).SetValue(Parse.NumberOrText(report.Date));
                 int row = 5;
                 var sections = new List<KeyValuePair<string, IEnumerable<IItem>>>
                 {
@@ -40,7 +40,7 @@ namespace Spec.Exporters
                     ws.Cell(row++, 1).Value = section.Key;
                     foreach (var item in section.Value)
                     {
-                        Put(ws.Cell(row, 1), item.Name);
+                        ws.Cell(row, 1).SetValue(Parse.NumberOrText(item.Name));
                         ws.Cell(row++, 2).Value = item.Cost;
                     }
                     row++;
@@ -57,14 +57,14 @@ namespace Spec.Exporters
             {
                 var ws = wb.Worksheets.Add("Specifikation");
                 int row = 1;
-                if (header.Length > 0) Put(ws.Cell(row++, 1), header);
+                if (header.Length > 0) ws.Cell(row++, 1).SetValue(Parse.NumberOrText(header));
                 foreach (ListViewItem item in items)
                 {
                     for (int col = 0; col < item.SubItems.Count; col++)
-                        Put(ws.Cell(row, col + 1), item.SubItems[col].Text);
+                        ws.Cell(row, col + 1).SetValue(Parse.NumberOrText(item.SubItems[col].Text));
                     row++;
                 }
-                if (footer.Length > 0) Put(ws.Cell(row, 1), footer);
+                if (footer.Length > 0) ws.Cell(row, 1).SetValue(Parse.NumberOrText(footer));
                 SaveAndOpen(wb, "Specifikation.xlsx");
             }
         }
@@ -76,10 +76,6 @@ namespace Spec.Exporters
             foreach (var addon in section.Addons) items.Add(addon);
             return new KeyValuePair<string, IEnumerable<IItem>>(section.Name, items);
         }
-
-        /// <summary>A number in the current culture goes in as a number, other text as text.</summary>
-        private static void Put(IXLCell cell, object value) =>
-            cell.SetValue(double.TryParse(value as string, NumberStyles.Number, CultureInfo.CurrentCulture, out double number) ? number : value);
 
         private void SaveAndOpen(XLWorkbook wb, string fileName)
         {
