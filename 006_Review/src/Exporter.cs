@@ -4,7 +4,7 @@ namespace Review
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;
-        using System.IO;
+    using System.IO;
     using Util;
     using VelmeNix.SpecObject;
 

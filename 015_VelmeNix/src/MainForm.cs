@@ -113,8 +113,10 @@ namespace VelmeNix
 		{
 			if (_currentControl != null)
 			{
-				// Focus leaves the page first, as a click elsewhere would, so its Leave handlers run.
+				// Focus leaves the page first, as a click elsewhere would, so its Leave handlers run;
+				// a handler that keeps the focus in the page keeps the page.
 				ActiveControl = menuStrip1;
+				if (ActiveControl != menuStrip1) { control.Dispose(); return; }
 				panelMain.Controls.Remove(_currentControl);
 				_currentControl.Dispose();
 			}

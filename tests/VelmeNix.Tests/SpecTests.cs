@@ -64,9 +64,9 @@ namespace VelmeNix.Tests
             .Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
 
         /// <summary>General settings for BE Group with price calculation, then "Till specifikation".</summary>
-        private void StartSpec()
+        private void StartSpec(SpecControl shown = null)
         {
-            Open("Spec");
+            if (shown == null) Open("Spec"); else _spec = shown;
             Text("txtObjectName", "Hall 3");
             Pick("cboSupplier", "BE Group Sverige AB");
             F<RadioButton>("rbPriceCalcYes").Checked = true;
@@ -293,7 +293,15 @@ namespace VelmeNix.Tests
             {
                 main.Show();
                 var menu = (ToolStripMenuItem)main.MainMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Specifikation");
-                ((ToolStripMenuItem)menu.DropDownItems[1]).PerformClick();
+                ((ToolStripMenuItem)menu.DropDownItems[0]).PerformClick();
+                StartSpec((SpecControl)Current(main));
+                AddSteel("A1", "HEA", "200", "S355J2", "6000", "2", "A");
+                // Leaving the unsaved spec asks to save it: Avbryt stays in it, Nej goes on.
+                Assert.Single(AnswerMessageBoxes(((ToolStripMenuItem)menu.DropDownItems[1]).PerformClick, 1, DialogResult.Cancel));
+                Assert.Same(_spec, Current(main));
+                Assert.Single(Rows());
+                AnswerMessageBoxes(((ToolStripMenuItem)menu.DropDownItems[1]).PerformClick, 1, DialogResult.No);
+                Assert.NotSame(_spec, Current(main));
                 _spec = (SpecControl)Current(main);
                 var history = F<ObreTraFileControl.FileHistory>("fileHistory1");
                 history.FilePath = path;

@@ -106,10 +106,10 @@ namespace VelmeNix.Tests
 
         /// <summary>
         /// Runs the action while every message box that shows is answered
-        /// with its default button, then until as many boxes as asked for have shown; gives the
-        /// texts of the boxes, caption first.
+        /// with its default button, or with the answer given, then until as many boxes as asked for
+        /// have shown; gives the texts of the boxes, caption first.
         /// </summary>
-        public static List<string> AnswerMessageBoxes(Action action, int boxes = 0)
+        public static List<string> AnswerMessageBoxes(Action action, int boxes = 0, DialogResult answer = DialogResult.None)
         {
             var texts = new List<string>();
             var timer = new Timer { Interval = 100 };
@@ -120,6 +120,7 @@ namespace VelmeNix.Tests
                     var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (text == null || !form.Visible) continue;
                     texts.Add(form.Text + ": " + text.GetValue(form));
+                    if (answer != DialogResult.None) form.DialogResult = answer;
                     form.Close();
                     break;
                 }
