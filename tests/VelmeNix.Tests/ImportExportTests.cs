@@ -45,8 +45,6 @@ namespace VelmeNix.Tests
             _form.Dispose();
         }
 
-        private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, All).GetValue(owner);
-
         private string[][] Rows(ListView list) => list.Items.Cast<ListViewItem>()
             .Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
 

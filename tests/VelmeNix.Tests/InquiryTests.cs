@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.ApplicationInsights;
 using ObreTraFileControl;
@@ -19,8 +18,6 @@ namespace VelmeNix.Tests
 {
     public class InquiryTests : IDisposable
     {
-        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "inquiry-" + Guid.NewGuid().ToString("N"));
 
         private readonly List<Form> _forms = new List<Form>();
@@ -62,45 +59,6 @@ namespace VelmeNix.Tests
             form.Show();
             Application.DoEvents();
             return gui;
-        }
-
-        private static object Field(InquireGUI.InquireGUI gui, string name)
-        {
-            return typeof(InquireGUI.InquireGUI).GetField(name, Private).GetValue(gui);
-        }
-
-        /// <summary>
-        /// Runs the action while the steps, in turn, are offered each open window until one takes
-        /// it; message boxes are answered as TestEnvironment does. Gives the message boxes' texts.
-        /// </summary>
-        private static List<string> Drive(Action action, params Func<Form, bool>[] steps)
-        {
-            var next = 0;
-            List<string> messages;
-            var timer = new Timer { Interval = 150 };
-            timer.Tick += (sender, e) =>
-            {
-                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
-                    if (next < steps.Length && steps[next](form)) next++;
-            };
-            timer.Start();
-            try { messages = TestEnvironment.AnswerMessageBoxes(action); }
-            finally { timer.Dispose(); }
-            Assert.Equal(steps.Length, next);
-            return messages;
-        }
-
-        /// <summary>Types the path into a file dialog and presses its Open/Save button.</summary>
-        private static Func<Form, bool> FileDialogAnswer(string path)
-        {
-            return form =>
-            {
-                var dialog = form.GetType().GetField("owner", Private)?.GetValue(form) as FileDialog;
-                if (dialog == null) return false;
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = path;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog)).PerformClick();
-                return true;
-            };
         }
 
         /// <summary>Picks the spec in the recent-files list as FB-material or whole beams.</summary>
@@ -199,7 +157,7 @@ namespace VelmeNix.Tests
                 {
                     var preview = form as PrintPreviewDialog;
                     if (preview == null) return false;
-                    pages = (PreviewPageInfo[])typeof(PrintPreviewControl).GetField("page_infos", Private).GetValue(preview.PrintPreviewControl);
+                    pages = Field<PreviewPageInfo[]>(preview.PrintPreviewControl, "page_infos");
                     if (pages == null && ++ticks < 50) return false;
                     preview.Close();
                     return true;

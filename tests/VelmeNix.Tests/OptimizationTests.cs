@@ -57,9 +57,6 @@ namespace VelmeNix.Tests
             return spec;
         }
 
-        private static object Field(object o, string name) =>
-            typeof(CuttingOpt).GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-
         private static void Call(CuttingOpt opt, string handler, object sender = null, EventArgs e = null) =>
             typeof(CuttingOpt).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(opt, new[] { sender, e ?? EventArgs.Empty });
 

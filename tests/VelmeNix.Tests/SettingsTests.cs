@@ -117,7 +117,7 @@ namespace VelmeNix.Tests
         public void AChosenDatabaseIsWrittenToTheRegistryAndAnotherFileIsIgnored()
         {
             var page = Open("Database");
-            var dialog = (OpenFileDialog)page.GetType().GetField("ofdSettingsDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+            var dialog = Field<OpenFileDialog>(page, "ofdSettingsDialog");
             var onFileOk = typeof(FileDialog).GetMethod("OnFileOk", BindingFlags.NonPublic | BindingFlags.Instance);
             var chosen = Path.Combine(TestEnvironment.DataFolder, "Kopia", "VelmeNix.mdb");
 

@@ -46,7 +46,7 @@ namespace VelmeNix.Tests
         private void Open(string mode) =>
             Open(new SpecControl(Setting("SettingsDatabasePath"), Setting("VelmeNixDatabasePath"), Setting("SpecFilesPath"), mode, new TelemetryClient()));
 
-        private T F<T>(string name) => (T)typeof(SpecControl).GetField(name, All).GetValue(_spec);
+        private T F<T>(string name) => Field<T>(_spec, name);
 
         private void Handler(string name) => typeof(SpecControl).GetMethod(name, All).Invoke(_spec, new object[] { null, EventArgs.Empty });
 
@@ -210,18 +210,7 @@ namespace VelmeNix.Tests
             // Save As takes the name from its dialog; Save then writes under that name. The upload
             // after Save As reaches only the local server.
             using var server = new LocalServer();
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
-            {
-                var dialog = Application.OpenForms.Cast<Form>().Select(f => f.GetType().GetField("owner", All)?.GetValue(f)).OfType<FileDialog>().FirstOrDefault();
-                if (dialog == null) return;
-                timer.Stop();
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", All).GetValue(dialog)).Text = path;
-                ((Button)typeof(FileDialog).GetField("openSaveButton", All).GetValue(dialog)).PerformClick();
-            };
-            timer.Start();
-            Handler("btnSaveSpecAs_Click");
-            timer.Dispose();
+            Assert.Empty(Drive(() => Handler("btnSaveSpecAs_Click"), FileDialogAnswer(path)));
             Assert.True(File.Exists(path));
             File.Delete(path);
             Handler("btnSaveSpec_Click");

@@ -21,6 +21,8 @@ namespace VelmeNix.Tests
     /// </summary>
     public static class TestEnvironment
     {
+        private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
         public static string SeedFolder => AppDomain.CurrentDomain.BaseDirectory;
 
         public static string DataFolder => RegistryHelper.GetValue("ProgramData", RegKey.Paths);
@@ -33,6 +35,12 @@ namespace VelmeNix.Tests
         {
             return (T)control.Controls.Find(name, true).Single();
         }
+
+        /// <summary>A field of the object, private ones too.</summary>
+        public static object Field(object owner, string name) =>
+            owner.GetType().GetField(name, Private | BindingFlags.Public).GetValue(owner);
+
+        public static T Field<T>(object owner, string name) => (T)Field(owner, name);
 
         /// <summary>
         /// First-time setup and the database migration, as Program.Main runs them, on fresh databases.
@@ -99,9 +107,43 @@ namespace VelmeNix.Tests
         /// </summary>
         public static PreviewPageInfo[] Preview(PrintPreviewControl preview, Action show)
         {
-            var pages = typeof(PrintPreviewControl).GetField("page_infos", BindingFlags.NonPublic | BindingFlags.Instance);
+            var pages = typeof(PrintPreviewControl).GetField("page_infos", Private);
             AnswerMessageBoxes(() => { show(); preview.Refresh(); PumpUntil(() => pages.GetValue(preview) != null); });
             return (PreviewPageInfo[])pages.GetValue(preview) ?? new PreviewPageInfo[0];
+        }
+
+        /// <summary>
+        /// Runs the action while the steps, in turn, are offered each open window until one takes
+        /// it; message boxes are answered as AnswerMessageBoxes does. Gives the message boxes' texts.
+        /// </summary>
+        public static List<string> Drive(Action action, params Func<Form, bool>[] steps)
+        {
+            var next = 0;
+            List<string> messages;
+            var timer = new Timer { Interval = 150 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                    if (next < steps.Length && steps[next](form)) next++;
+            };
+            timer.Start();
+            try { messages = AnswerMessageBoxes(action); }
+            finally { timer.Dispose(); }
+            Assert.Equal(steps.Length, next);
+            return messages;
+        }
+
+        /// <summary>Types the path into a file dialog and presses its Open/Save button.</summary>
+        public static Func<Form, bool> FileDialogAnswer(string path)
+        {
+            return form =>
+            {
+                var dialog = form.GetType().GetField("owner", Private)?.GetValue(form) as FileDialog;
+                if (dialog == null) return false;
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(dialog)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", Private).GetValue(dialog)).PerformClick();
+                return true;
+            };
         }
 
         /// <summary>
@@ -117,7 +159,7 @@ namespace VelmeNix.Tests
             {
                 foreach (Form form in Application.OpenForms)
                 {
-                    var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    var text = form.GetType().GetField("msgbox_text", Private);
                     if (text == null || !form.Visible) continue;
                     texts.Add(form.Text + ": " + text.GetValue(form));
                     if (answer != DialogResult.None) form.DialogResult = answer;
