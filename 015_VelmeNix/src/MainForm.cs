@@ -114,9 +114,11 @@ namespace VelmeNix
 			if (_currentControl != null)
 			{
 				// Focus leaves the page first, as a click elsewhere would, so its Leave handlers run;
-				// a handler that keeps the focus in the page keeps the page.
+				// a handler that keeps the focus in the page keeps the page, save for a spec that is
+				// saved: a field's Leave may move the focus within it, and only Avbryt in its save
+				// prompt, which leaves it unsaved, refuses.
 				ActiveControl = menuStrip1;
-				if (ActiveControl != menuStrip1) { control.Dispose(); return; }
+				if (ActiveControl != menuStrip1 && !(_currentControl is SpecControl spec && spec._hasSaved)) { control.Dispose(); return; }
 				panelMain.Controls.Remove(_currentControl);
 				_currentControl.Dispose();
 			}

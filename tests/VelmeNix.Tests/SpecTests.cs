@@ -295,6 +295,17 @@ namespace VelmeNix.Tests
                 var history = F<ObreTraFileControl.FileHistory>("fileHistory1");
                 history.FilePath = path;
                 history.OpenSelectedFile();
+                // A saved spec goes at the first click, also where a field's Leave moves the focus within it.
+                // (The test file has no misc cost texts, so the result warns of each of them.)
+                AnswerMessageBoxes(() => { Handler("btnToSpec_Click"); Handler("btnShowResult_Click"); });
+                main.ActiveControl = F<Control>("txtGivenSteelPrice");
+                Text("txtGivenSteelPrice", "15000");
+                Assert.Empty(AnswerMessageBoxes(((ToolStripMenuItem)menu.DropDownItems[1]).PerformClick));
+                Assert.NotSame(_spec, Current(main));
+                _spec = (SpecControl)Current(main);
+                history = F<ObreTraFileControl.FileHistory>("fileHistory1");
+                history.FilePath = path;
+                history.OpenSelectedFile();
 
                 Handler("btnNavigateToOptimization_Click");
                 Assert.IsType<Optimization.CuttingOpt>(Current(main));
