@@ -280,6 +280,14 @@ namespace VelmeNix.Tests
             FileTests.SaveSpecification(path);
             using (var main = new MainForm(new TelemetryClient()))
             {
+                // Revidera's page opens the file through its recent-files list.
+                void OpenInShownSpec()
+                {
+                    _spec = (SpecControl)Current(main);
+                    var history = F<ObreTraFileControl.FileHistory>("fileHistory1");
+                    history.FilePath = path;
+                    history.OpenSelectedFile();
+                }
                 main.Show();
                 var menu = (ToolStripMenuItem)main.MainMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Specifikation");
                 ((ToolStripMenuItem)menu.DropDownItems[0]).PerformClick();
@@ -291,10 +299,7 @@ namespace VelmeNix.Tests
                 Assert.Single(Rows());
                 AnswerMessageBoxes(((ToolStripMenuItem)menu.DropDownItems[1]).PerformClick, 1, DialogResult.No);
                 Assert.NotSame(_spec, Current(main));
-                _spec = (SpecControl)Current(main);
-                var history = F<ObreTraFileControl.FileHistory>("fileHistory1");
-                history.FilePath = path;
-                history.OpenSelectedFile();
+                OpenInShownSpec();
                 // A saved spec goes at the first click, also where a field's Leave moves the focus within it.
                 // (The test file has no misc cost texts, so the result warns of each of them.)
                 AnswerMessageBoxes(() => { Handler("btnToSpec_Click"); Handler("btnShowResult_Click"); });
@@ -302,19 +307,13 @@ namespace VelmeNix.Tests
                 Text("txtGivenSteelPrice", "15000");
                 Assert.Empty(AnswerMessageBoxes(((ToolStripMenuItem)menu.DropDownItems[1]).PerformClick));
                 Assert.NotSame(_spec, Current(main));
-                _spec = (SpecControl)Current(main);
-                history = F<ObreTraFileControl.FileHistory>("fileHistory1");
-                history.FilePath = path;
-                history.OpenSelectedFile();
+                OpenInShownSpec();
 
                 Handler("btnNavigateToOptimization_Click");
                 Assert.IsType<Optimization.CuttingOpt>(Current(main));
 
                 ((ToolStripMenuItem)menu.DropDownItems[1]).PerformClick();
-                _spec = (SpecControl)Current(main);
-                history = F<ObreTraFileControl.FileHistory>("fileHistory1");
-                history.FilePath = path;
-                history.OpenSelectedFile();
+                OpenInShownSpec();
                 Handler("btnNavigateToPrint_Click");
                 Assert.IsType<SpecControl>(Current(main));
                 Assert.NotSame(_spec, Current(main));
