@@ -86,6 +86,8 @@ namespace PriceList
 
           string[] row = new string[6];
           lvPrice.BeginUpdate();
+          try
+          {
           while (dr.Read())
           {
             row[0] = dr.GetString((dr.GetOrdinal("dimension")));
@@ -115,6 +117,12 @@ namespace PriceList
               supplerImage = 2;
             }
             lvPrice.Items.Add("", supplerImage).SubItems.AddRange(row);            
+          }
+          }
+          catch
+          {
+            lvPrice.EndUpdate();
+            throw;
           }
         }
       }
