@@ -327,14 +327,16 @@ namespace Review
             // A full row is 56 units high and a mini row is 30. The mini setting also picks the
             // small figure images.
             int rowHeight = 56;
-            // The note's height pushes the first row down by whole 56-unit row slots. Example: 2
-            // lines give 40 / 56 = 0, and 6 lines (reduced to 5) give 100 / 56 = 1. rowIndex is
-            // raised before each row is drawn, so the first row uses slot rowIndex + 1.
-            int rowIndex = (noteLines * 20) / 56;
+            // The lines after the first two push the first row down by whole row slots of
+            // rowHeight. Example with 30-unit rows: 2 lines give 0, and 6 lines (reduced to 5)
+            // give 60 / 30 = 2. rowIndex is raised before each row is drawn, so the first row uses
+            // slot rowIndex + 1.
+            int rowIndex;
             if (this.chkMini.Checked)
             {
                 rowHeight = 30;
             }
+            rowIndex = ((noteLines - 2) * 20) / rowHeight;
             group = null;
             row = null;
             while (this._groupCounter < this._theSpec.thingGroupsArray.Count)
@@ -508,10 +510,9 @@ namespace Review
                 {
                     foreach (SpecRow row in group.theRowList)
                     {
-                        // Export takes only rows whose upper-cased category equals "PLÅT" exactly.
-                        // The plate check and the page renderer instead accept any category that
-                        // contains it.
-                        if (row.Category.ToUpper() != "PLÅT")
+                        // Export takes rows whose upper-cased category contains "PLÅT", the same
+                        // rule as the plate check and the page renderer.
+                        if (row.Category.ToUpper().IndexOf("PLÅT") == -1)
                             continue;
 
                         plateSpecRows.Add(row);
