@@ -117,7 +117,7 @@ namespace Optimization
 
                 // Each piece advances by its length plus one saw width. The 1-pixel step after
                 // each piece separates neighbouring pieces visually.
-                while (bi < beamSet.GetUpperBound(0) && beamSet[idx, bi] > 0)
+                while (bi <= beamSet.GetUpperBound(1) && beamSet[idx, bi] > 0)
                 {
                     _totalLength += beamSet[idx, bi];
                     end += (beamSet[idx, bi] + cut.SawWidth) * _fx;
@@ -284,7 +284,7 @@ namespace Optimization
                 x = 5f;
                 float end = 0f;
 
-                while (bi < beamSet.GetUpperBound(0) && beamSet[idx, bi] > 0)
+                while (bi <= beamSet.GetUpperBound(1) && beamSet[idx, bi] > 0)
                 {
                     _totalLength += beamSet[idx, bi];
                     end += (beamSet[idx, bi] + cut.SawWidth) * _fx;
@@ -425,6 +425,8 @@ namespace Optimization
             catch (OptimizationException e)
             {
                 logger.Debug(e);
+                _optArr = null;
+                _waste = new int[1, 2];
                 return _arrayDecoy;
             }
 
