@@ -527,6 +527,8 @@ namespace Optimization {
                                 {
                                     MessageBox.Show(this, @"Ett fel upstod" + "\n" + @"Optimeringen kan ej slutföras", @"Optimeringsfel", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 }
+                                if (movedToNewBeam && destinationRow > originRow)
+                                    destinationRow--;
                                 Trim(destinationRow);
                                 // When the origin bar was removed, originRow now holds the next
                                 // bar, which the move did not change, so it is not trimmed.
