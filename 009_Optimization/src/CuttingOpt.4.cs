@@ -274,6 +274,7 @@ namespace Optimization
                      }
                      iRow++;
                      iRowHeight = iRow * 25;
+                     if (iRowTop == 0) iRowTop = iRowHeight + iMarginTop - 3;
 
 
                      // Draw light blue colored rows above every second row
@@ -606,6 +607,7 @@ namespace Optimization
                      }
                      iRow++;
                      iRowHeight = iRow * 25;
+                     if (iRowTop == 0) iRowTop = iRowHeight + iMarginTop - 3;
 
 
                      // Draw light blue colored rows above every second row
