@@ -112,11 +112,13 @@ namespace Optimization
 
                     // After 75 characters without a break, a newline is inserted after the last
                     // space. Setting i to that position makes the loop's i++ step past the
-                    // inserted '\n', so it is not counted again. If the note has no space yet,
-                    // LastSpacePos is 0 and the break goes at the very start.
+                    // inserted '\n', so it is not counted again. If the current line has no
+                    // space, the break goes at the current position.
                     if (i2 == 75)
                     {
                         // break one line and insert line feed
+                        if (LastSpacePos <= i - i2 + 1)
+                            LastSpacePos = i; // No space on this line, break here
                         arabelinen = arabelinen.Insert(LastSpacePos, "\n"); // Break at space
                         i = LastSpacePos;
                         // Each wrapped line must be counted, because the box below and all group

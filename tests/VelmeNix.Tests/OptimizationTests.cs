@@ -142,6 +142,10 @@ namespace VelmeNix.Tests
             var template = (ComboBox)Field(opt, "cboPrintTemplate");
             var document = (PrintDocument)Field(opt, "prtDoc");
             var preview = (PrintPreviewControl)Field(opt, "prtPreview");
+            // Version 1 breaks a word longer than a line where the line ends.
+            template.SelectedIndex = 0;
+            ((TextBox)Field(opt, "txtWorkOrderNote")).Text = new string('x', 80);
+            Assert.NotEmpty(Preview(preview, () => Call(opt, "BtnUpdateClick")));
             ((TextBox)Field(opt, "txtWorkOrderNote")).Text = "Ring före leverans, lossas med kran";
             for (int layout = 0; layout < 3; layout++)
             {
