@@ -17,6 +17,7 @@ namespace Jet
         private static readonly Regex Top = new Regex(@"^(\s*SELECT\s+(?:DISTINCT\s+)?)TOP\s+(\d+)\s+", RegexOptions.IgnoreCase);
         private static readonly Regex DateFunction = new Regex(@"\bDate\(\s*\)", RegexOptions.IgnoreCase);
         private static readonly Regex NowFunction = new Regex(@"\bNow\(\s*\)", RegexOptions.IgnoreCase);
+        private static readonly Regex IsNullFunction = new Regex(@"\bIsNull\(([^()]*)\)", RegexOptions.IgnoreCase);
         private static readonly Regex Ddl = new Regex(@"^\s*(CREATE|ALTER)\s+TABLE\b", RegexOptions.IgnoreCase);
         // A text type after a column name; Memo is LongText in Jet DDL too, which SQLite keeps as text.
         private static readonly Regex TextType = new Regex(@"(?<=[\w\]]\s+)(Memo|LongText|Text|VarChar|Char)\b(\s*\(\s*\d+\s*\))?", RegexOptions.IgnoreCase);
@@ -35,8 +36,9 @@ namespace Jet
 
         /// <summary>
         /// Jet SQL to SQLite SQL: "strings" become 'strings', #dates# become date strings,
-        /// Date()/Now() the current date and time, SELECT TOP n a LIMIT n; in CREATE/ALTER TABLE
-        /// text columns compare without case, as in Jet. Text inside '...' and [...] stays as it is.
+        /// Date()/Now() the current date and time, IsNull(x) (x IS NULL), SELECT TOP n a LIMIT n;
+        /// in CREATE/ALTER TABLE text columns compare without case, as in Jet. Text inside '...'
+        /// and [...] stays as it is.
         /// </summary>
         internal static string Translate(string sql)
         {
@@ -83,7 +85,7 @@ namespace Jet
 
         private static void AppendCode(StringBuilder result, StringBuilder code, bool ddl)
         {
-            string s = DateFunction.Replace(code.ToString(), "(date('now','localtime'))");
+            string s = IsNullFunction.Replace(DateFunction.Replace(code.ToString(), "(date('now','localtime'))"), "(($1) IS NULL)");
             if (ddl) s = TextType.Replace(s, m => (m.Groups[1].Value.Equals("Memo", StringComparison.OrdinalIgnoreCase) ? "LongText" : m.Value) + " COLLATE NOCASE");
             result.Append(NowFunction.Replace(s, "(datetime('now','localtime'))"));
             code.Clear();

@@ -122,7 +122,7 @@ namespace VelmeNix.Tests
         {
             var gui = Show(NewGui("ny"));
             string[] tree = null, contacts = null;
-            Drive(Find<Button>(gui, "btnSearch").PerformClick, form =>
+            void PickContact(int contact) => Drive(Find<Button>(gui, "btnSearch").PerformClick, form =>
             {
                 if (!(form is InqueryGUI.searchSupplier)) return false;
                 var suppliers = Find<TreeView>(form, "tvSuppliers");
@@ -130,15 +130,22 @@ namespace VelmeNix.Tests
                 suppliers.SelectedNode = suppliers.Nodes[0].Nodes[0];
                 var list = Find<ListView>(form, "lvContacts");
                 contacts = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-                list.Items[1].Selected = true;
+                list.Items[contact].Selected = true;
                 Find<Button>(form, "btnOk").PerformClick();
                 return true;
             });
+            PickContact(1);
 
             Assert.Equal(new[] { "BE Group Sverige AB: Malmö", "Stena Stål AB: Göteborg" }, tree);
             Assert.Equal(new[] { "Erik Svensson", "Maria Lind" }, contacts);
             Assert.Equal(new[] { "BE Group Sverige AB", "Box 100", "201 20 Malmö", "Maria Lind", "040-10 10 12", "040-10 10 11", "maria.lind@be.example" },
                 new[] { "txtSuplierName", "txtSupplierAddress", "txtSupplierPostAddress", "txtHandlingOfficer", "txtSupplierPhone", "txtSupplierFax", "txtSupplierEMail" }.Select(n => Find<TextBox>(gui, n).Text));
+
+            // A contact without an e-mail is found too.
+            using (var db = new Util.DB(Util.DB.Database.VelmeNix))
+                db.NonQuery("UPDATE ForetagskontaktPersoner SET Epost = NULL WHERE Kontaktnamn = 'Erik Svensson'");
+            PickContact(0);
+            Assert.Equal(new[] { "Erik Svensson", "" }, new[] { "txtHandlingOfficer", "txtSupplierEMail" }.Select(n => Find<TextBox>(gui, n).Text));
         }
 
         [Fact]

@@ -61,13 +61,13 @@ namespace InqueryGUI
                 }
                 OleDbDataReader Data = DBCommand.ExecuteReader();
 
-                // Unfilled slots stay null, and the loop below stops at the first null, so null
-                // marks the end of the read names.
-                string[] theSuppliers = new string[100];
+                // The list holds only the read names; the loop below also stops at a null
+                // entry.
+                List<string> theSuppliers = new List<string>();
                 j = 0;
                 while (Data.Read())
                 {
-                    theSuppliers[j] = Data["Foretagsnamn"].ToString();
+                    theSuppliers.Add(Data["Foretagsnamn"].ToString());
                     j++;
                 }
 
@@ -95,11 +95,11 @@ namespace InqueryGUI
                     }
                     Data = DBCommand.ExecuteReader();
 
-                    string[] theCity = new string[100];
+                    List<string> theCity = new List<string>();
                     i = 0;
                     while (Data.Read())
                     {
-                        theCity[i] = Data["Ort"].ToString();
+                        theCity.Add(Data["Ort"].ToString());
                         i++;
                     }
 
@@ -150,7 +150,7 @@ namespace InqueryGUI
                     string TheSelectedContact = lvContacts.SelectedItems[0].Text;
                     string TheEmail = lvContacts.SelectedItems[0].SubItems[3].Text;
 
-                    OleDbCommand DBCommand = new OleDbCommand("SELECT ForetagsKontakt.Foretagsnamn, ForetagsKontakt.Postadress, ForetagsKontakt.Postnr, ForetagsKontakt.Ort, ForetagskontaktPersoner.Kontaktnamn, ForetagskontaktPersoner.Telefon, ForetagskontaktPersoner.Fax, ForetagskontaktPersoner.Epost FROM ForetagskontaktPersoner INNER JOIN ForetagsKontakt ON ForetagskontaktPersoner.KontaktID = ForetagsKontakt.KontaktID WHERE (((ForetagskontaktPersoner.Kontaktnamn)=?) AND ((ForetagskontaktPersoner.Epost)=?))", theDBConnection);
+                    OleDbCommand DBCommand = new OleDbCommand("SELECT ForetagsKontakt.Foretagsnamn, ForetagsKontakt.Postadress, ForetagsKontakt.Postnr, ForetagsKontakt.Ort, ForetagskontaktPersoner.Kontaktnamn, ForetagskontaktPersoner.Telefon, ForetagskontaktPersoner.Fax, ForetagskontaktPersoner.Epost FROM ForetagskontaktPersoner INNER JOIN ForetagsKontakt ON ForetagskontaktPersoner.KontaktID = ForetagsKontakt.KontaktID WHERE (((ForetagskontaktPersoner.Kontaktnamn)=?) AND (IIf(IsNull(ForetagskontaktPersoner.Epost),'',ForetagskontaktPersoner.Epost)=?))", theDBConnection);
                     DBCommand.Parameters.AddWithValue("@Kontaktnamn", TheSelectedContact);
                     DBCommand.Parameters.AddWithValue("@Epost", TheEmail);
 
