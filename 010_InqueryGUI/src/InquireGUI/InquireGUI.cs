@@ -224,7 +224,7 @@ namespace InquireGUI
 					OleDbCommand _theComm = new OleDbCommand("SELECT DISTINCT kategori FROM SpecData WHERE profil = ?", _theConn);
 					_theComm.Parameters.AddWithValue("?", _row[1]);
 					_theConn.Open();
-					kategori = _theComm.ExecuteScalar().ToString();
+					kategori = Convert.ToString(_theComm.ExecuteScalar());
 					_theConn.Close();
 					_theSpecObject.addThingToGroup("Förfrågan",row, kategori);
 
@@ -291,6 +291,7 @@ namespace InquireGUI
 				{
 					try
 					{
+						myStream.Close();
 						this.filename = dlg.FileName;
 						int i = filename.LastIndexOf("\\") + 1;
 						string tempfileName = filename.Substring(i, (filename.Length - i));
