@@ -118,7 +118,8 @@ namespace ObreTraFileControl
             }
             catch (Exception e)
             {
-                log.Debug(e);
+                log.Error(e);
+                throw;
             }
         }
 
