@@ -87,6 +87,10 @@ namespace VelmeNix.Tests
                     sheet.Cell(row, 11).SetValue(length);
                     sheet.Cell(row, 19).Value = "A";
                 }
+                // A length given as a number, and a row without an amount.
+                sheet.Cell(5, 11).Value = 12000;
+                sheet.Cell(8, 5).SetValue("1020012");
+                sheet.Cell(8, 11).SetValue("1.000");
                 workbook.SaveAs(path);
             }
             using (var dialog = new SelledorImporter(_spec, SpecList, new TelemetryClient()))
@@ -98,8 +102,8 @@ namespace VelmeNix.Tests
 
                 Assert.Equal(new[] { "1020012", "P-101", "HEA", "200", "S355J2", "4", "5400", "A", "", "", "913,68", "24,624" }, Rows(list)[0]);
                 Assert.Equal(new[] { "8010006", "1020015" }, Rows(list).Skip(1).Select(r => r[0]));
-                Assert.Equal(new[] { "Fel på rad 4. Artikel 9999999 hittades ej i VelmeNixs databas.", "Fel på rad 6. Artikel 1020012 saknar längd.", "Fel på rad 7. Artikel 1020012 saknar antal." },
-                    Field<RichTextBox>(dialog, "richTextBox1").Lines.Take(3));
+                Assert.Equal(new[] { "Fel på rad 4. Artikel 9999999 hittades ej i VelmeNixs databas.", "Fel på rad 6. Artikel 1020012 saknar längd.", "Fel på rad 7. Artikel 1020012 saknar antal.", "Fel på rad 8. Artikel 1020012 saknar antal." },
+                    Field<RichTextBox>(dialog, "richTextBox1").Lines.Take(4));
                 list.Items[1].Checked = false;
                 Field<Button>(dialog, "button3").PerformClick();
 

@@ -71,7 +71,7 @@ namespace Spec.Importers.Selledor
             var temporaryItem = new SelledorItem
             {
                 ArticleNumber = articleNumber_l == null ? "" : articleNumber_l.ToString(),
-                Length = length_l == null ? "" : ((int)Math.Ceiling(float.Parse(length_l.Replace(".", "")))).ToString(),
+                Length = length_l == null ? "" : ((int)Math.Ceiling(float.Parse(length_l.ToString().Replace(".", "")))).ToString(),
                 Amount = amount_l == null ? "" : amount_l.ToString(),
                 CutType = cutType_l == null ? "" : cutType_l.ToString(),
                 CutAngleA = cutAngleA_l == null ? "" : cutAngleA_l.ToString(),
@@ -82,12 +82,12 @@ namespace Spec.Importers.Selledor
             item = temporaryItem;
 
             // Rows with zero or negative length are rejected before the database lookup.
-            if (float.Parse(item.Length) <= 0)
+            if (item.Length == "" || float.Parse(item.Length) <= 0)
             {
                 throw new SelledorException("Artikel " + item.ArticleNumber + " saknar längd.");
             }
 
-            if (float.Parse(item.Amount) <= 0)
+            if (item.Amount == "" || float.Parse(item.Amount) <= 0)
             {
                 throw new SelledorException("Artikel " + item.ArticleNumber + " saknar antal.");
             }
