@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 
@@ -63,9 +64,10 @@ namespace Spec.Importers.Tekla
 
         public static string MultiplicateWeightAndSurface(string input, string amt)
         {
-            // Both parses use the current culture and throw on empty or malformed text; a
+            // The weight accepts a comma or a point as decimal separator; the amount uses the current
+            // culture. Both parses throw on empty or malformed text; a
             // fractional amount also throws.
-            var dinput = float.Parse(input);
+            var dinput = float.Parse(input.Replace(',', '.'), CultureInfo.InvariantCulture);
             var damt = int.Parse(amt);
 
             return string.Format("{0:N2}", dinput*damt);
