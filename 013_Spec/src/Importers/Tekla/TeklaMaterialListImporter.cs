@@ -9,8 +9,8 @@ namespace Spec.Importers.Tekla
     public class TeklaMaterialListImporter : ITeklaImporter
     {
         /// <summary>
-        /// This dictionary lives on the instance and is never cleared, so reusing one importer
-        /// keeps earlier failures and a repeated line number makes Add throw.
+        /// This dictionary lives on the instance and is cleared at the start of each conversion;
+        /// each response receives its own copy.
         /// </summary>
         private readonly Dictionary<int, string> _failedLines = new Dictionary<int, string>();
 
@@ -29,6 +29,7 @@ namespace Spec.Importers.Tekla
                 throw new System.ArgumentOutOfRangeException("lines");
             }
 
+            _failedLines.Clear();
             List<TeklaItem> items = new List<TeklaItem>();
             for (int i = 0; i < lines.Length; i++)
             {
@@ -120,7 +121,7 @@ namespace Spec.Importers.Tekla
             return new TeklaResponse
             {
                 TeklaItems = items,
-                FailedLines = _failedLines
+                FailedLines = new Dictionary<int, string>(_failedLines)
             };
         }
 
