@@ -10,8 +10,8 @@ namespace Spec.Importers.Tekla
     public class TeklaPartsListImporter : ITeklaImporter
     {
         /// <summary>
-        /// The failed-line dictionary belongs to the instance and is never cleared, so a second
-        /// Convert call on the same importer can throw on a repeated index.
+        /// The failed-line dictionary belongs to the instance and is cleared at the start of each
+        /// Convert call; each response receives its own copy.
         /// </summary>
         private readonly Dictionary<int, string> _failedLines = new Dictionary<int, string>();
 
@@ -29,6 +29,8 @@ namespace Spec.Importers.Tekla
             {
                 throw new System.ArgumentOutOfRangeException("lines");
             }
+
+            _failedLines.Clear();
 
             List<TeklaItem> items = new List<TeklaItem>();
             for (int i = 0; i < lines.Length; i++)
@@ -98,7 +100,7 @@ namespace Spec.Importers.Tekla
             return new TeklaResponse
             {
                 TeklaItems = items,
-                FailedLines = _failedLines
+                FailedLines = new Dictionary<int, string>(_failedLines)
             };
         }
 
