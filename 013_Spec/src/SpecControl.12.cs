@@ -55,9 +55,13 @@ namespace Spec
                         row[8] = r.V;
                         if (r.M != null)
                             row[9] = r.M;
+                        else
+                            row[9] = "";
                         row[10] = r.C;
                         if (r.Quality != null)
                             row[11] = r.Quality;
+                        else
+                            row[11] = "";
                         row[12] = r.Weight.ToString();
                         row[13] = r.Surface.ToString();
                         row[14] = r.Remark;
@@ -357,7 +361,7 @@ namespace Spec
                 if (_theSpecObject.WasteCalculation == 1) //app.
                     _theSpecObject.SetTheHourCostAry(2, _theSpecObject.GetTheHourCostAry(2));
                 else if (_theSpecObject.WasteCalculation == 2) //inaktiv
-                    _theSpecObject.SetTheHourCostAry(2, (Parse.StringToFloat(_theSpecObject.GetTheHourCostAry(2)) / 100 * _theSpecObject.TotalWeight * Parse.StringToFloat(txtSpillStuff.Text)).ToString());
+                    _theSpecObject.SetTheHourCostAry(2, txtWaste.Text);
                 else if (_theSpecObject.WasteCalculation == 0 && Parse.StringToFloat(txtWaste.Text) > 0)
                     _theSpecObject.SetTheHourCostAry(2, txtWaste.Text);
 
