@@ -755,9 +755,11 @@ namespace Spec
         private void txtResultDiscount_TextChanged(object sender, EventArgs e) {
 			var _sDiscount = txtResultDiscount.Text;	
 			if (string.IsNullOrWhiteSpace(_sDiscount)) _sDiscount = "0";
-			// Blank counts as 0. Non-integer text throws here because, unlike
-			// TxtDiscount_TextChanged, this is not wrapped.
-			_theSpecObject.Discount = int.Parse(_sDiscount);
+			// Blank counts as 0. Non-integer text also counts as 0, as in
+			// TxtDiscount_TextChanged.
+			int discount;
+			if (!int.TryParse(_sDiscount, out discount)) discount = 0;
+			_theSpecObject.Discount = discount;
 			UpdateSteelPriceIncludingDiscount();
 			UpdateResult();
 		}
@@ -765,7 +767,9 @@ namespace Spec
         private void txtResultDiscount_Leave(object sender, EventArgs e) {
 			var sDiscount = txtResultDiscount.Text;
 			if (string.IsNullOrWhiteSpace(txtResultDiscount.Text)) { txtResultDiscount.Text = "0"; sDiscount = "0"; }
-			_theSpecObject.Discount = int.Parse(sDiscount);
+			int discount;
+			if (!int.TryParse(sDiscount, out discount)) { txtResultDiscount.Text = "0"; discount = 0; }
+			_theSpecObject.Discount = discount;
 			UpdateSteelPriceIncludingDiscount();
 			UpdateResult();
 		}
