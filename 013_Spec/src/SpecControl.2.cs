@@ -262,6 +262,11 @@ namespace Spec
                     report.OwnProductSection.AddonsPrinted = true;
                 }
 
+                if (this.NextPage(e, !report.OwnProductSection.AddonsPrinted))
+                {
+                    return;
+                }
+
                 if (this._caret_Y != top)
                 {
                     this.NewLine(3);
@@ -384,6 +389,11 @@ namespace Spec
                     printSectionSum(e, string.Format("{0:N0}", report.MachineSection.TotalCost), right, this._caret_Y, sectionRightPost);
 
                     report.MachineSection.AddonsPrinted = true;
+                }
+
+                if (this.NextPage(e, !report.MachineSection.AddonsPrinted))
+                {
+                    return;
                 }
 
                 if (this._caret_Y != top)
