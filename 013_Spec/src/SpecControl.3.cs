@@ -339,7 +339,7 @@ namespace Spec
                 font = new Font("Calibri", 10, FontStyle.Bold);
 
 			// special treatment som vi kan print ordbrytning med i under verkstads text
-			var lines = report.Description.Split(' ');
+			var lines = formattedString.Split(' ');
 
 			var xy = new Point(X, Y);
             const TextFormatFlags stringFormat = TextFormatFlags.NoPadding;
