@@ -180,6 +180,10 @@ namespace Spec
                                         _thingGroupCounter++;
                                         _printedRows = _printedRows + 2;
                                     }
+                                    else if (_rowLists == 0)
+                                    {
+                                        break;
+                                    }
                                 }
                                 else
                                 {
@@ -193,6 +197,7 @@ namespace Spec
                             catch (Exception ex)
                             {
                                 _theLogger.Debug(ex, "Groupname/headlines, 156", true);
+                                break;
                             }
 
                             // Set on every pass of the skip loop. It is cleared only after a part
@@ -1108,65 +1113,68 @@ namespace Spec
                 {
                     try
                     {
-                        y += 30;
-                        ev.Graphics.DrawString(
-                            "Total vikt",
-                            _headFont,
-                            Brushes.Black,
-                            30,
-                            y
-                            );
-                        // Grand totals come from the specification object, not from the sums built
-                        // while printing.
-                        ev.Graphics.DrawString(
-                            _theSpecObject.TotalWeight.ToString() + "kg",
-                            _headFont,
-                            Brushes.Black,
-                            120,
-                            y
-                            );
-                        ev.Graphics.DrawString(
-                            "Total yta",
-                            _headFont,
-                            Brushes.Black,
-                            30,
-                            y + 20
-                            );
-                        ev.Graphics.DrawString(
-                            _theSpecObject.TotalSurface.ToString() + "m² ",
-                            _headFont,
-                            Brushes.Black,
-                            120,
-                            y + 20
-                            );
-                        ev.Graphics.DrawString(
-                            "Kg per m²",
-                            _headFont,
-                            Brushes.Black,
-                            30,
-                            y + 40
-                            );
-                        // A total surface of zero would give a division by zero or a non-number
-                        // result, so a fixed text is shown instead.
-                        if (_theSpecObject.TotalSurface != 0)
+                        if (_paintCounter == 0)
                         {
+                            y += 30;
                             ev.Graphics.DrawString(
-                                string.Format("{0:N0}", _theSpecObject.TotalWeight / _theSpecObject.TotalSurface) + "Kg/m²",
+                                "Total vikt",
+                                _headFont,
+                                Brushes.Black,
+                                30,
+                                y
+                                );
+                            // Grand totals come from the specification object, not from the sums built
+                            // while printing.
+                            ev.Graphics.DrawString(
+                                _theSpecObject.TotalWeight.ToString() + "kg",
                                 _headFont,
                                 Brushes.Black,
                                 120,
-                                y + 40
+                                y
                                 );
-                        }
-                        else
-                        {
                             ev.Graphics.DrawString(
-                                "0.0 Kg/m²",
+                                "Total yta",
+                                _headFont,
+                                Brushes.Black,
+                                30,
+                                y + 20
+                                );
+                            ev.Graphics.DrawString(
+                                _theSpecObject.TotalSurface.ToString() + "m² ",
                                 _headFont,
                                 Brushes.Black,
                                 120,
+                                y + 20
+                                );
+                            ev.Graphics.DrawString(
+                                "Kg per m²",
+                                _headFont,
+                                Brushes.Black,
+                                30,
                                 y + 40
                                 );
+                            // A total surface of zero would give a division by zero or a non-number
+                            // result, so a fixed text is shown instead.
+                            if (_theSpecObject.TotalSurface != 0)
+                            {
+                                ev.Graphics.DrawString(
+                                    string.Format("{0:N0}", _theSpecObject.TotalWeight / _theSpecObject.TotalSurface) + "Kg/m²",
+                                    _headFont,
+                                    Brushes.Black,
+                                    120,
+                                    y + 40
+                                    );
+                            }
+                            else
+                            {
+                                ev.Graphics.DrawString(
+                                    "0.0 Kg/m²",
+                                    _headFont,
+                                    Brushes.Black,
+                                    120,
+                                    y + 40
+                                    );
+                            }
                         }
                         if (_ownProductsPrinted)
                         {// This happenes when there are products present in the specification for a project
@@ -1273,6 +1281,11 @@ namespace Spec
                             // surface in column 1.
                             if (_theSpecObject.paintGridContents[_paintCounter, 0] != null && _theSpecObject.paintGridContents[_paintCounter, 1] != null)
                             {
+                                if (_printedRows >= 24)
+                                {
+                                    _morepages = true;
+                                    break;
+                                }
                                 ev.Graphics.DrawString(
                                     "Målningssystem " + (_paintCounter + 1),
                                     _headFont,

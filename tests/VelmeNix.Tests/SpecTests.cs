@@ -269,6 +269,23 @@ namespace VelmeNix.Tests
             Handler("landskapToolStripMenuItem_Click");
             Assert.Equal(2.0, preview.Zoom);
             Assert.True(F<PrintDocument>("printDocIndata").DefaultPageSettings.Landscape);
+
+            // Two groups of own products alone.
+            StartSpec();
+            foreach (var group in new[] { "Pelare", "Balk" })
+            {
+                Tab("tabGroup");
+                Text("txtGroupName", group);
+                Handler("btnAddGroupRow_Click");
+                Tab("tabOwnProducts");
+                Pick("cboCat", "Infästningar"); Pick("cboProf", "Fotplåt"); Pick("cboDim", "200*200*15"); Pick("cboQual", "S355J2");
+                Text("txtLen", "1000"); Text("txtAmou", "4");
+                Handler("btnAddOwn_Click");
+            }
+            Handler("btnShowResult_Click");
+            new ObreTraFileControl.FileWriter().SaveFile(path, DataFolder, F<VelmeNix.SpecObject.Specification>("_theSpecObject"));
+            Open(new SpecControl(Setting("SettingsDatabasePath"), Setting("VelmeNixDatabasePath"), Setting("SpecFilesPath"), path, "", new TelemetryClient()));
+            Assert.NotEmpty(Preview(F<PrintPreviewControl>("prtPrevCont"), () => F<RadioButton>("rbIndata").Checked = true));
         }
 
         private static Control Current(MainForm main) => (Control)typeof(MainForm).GetField("_currentControl", All).GetValue(main);
