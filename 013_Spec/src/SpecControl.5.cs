@@ -152,7 +152,7 @@ namespace Spec
                         // fraction is dropped.
                         if (!string.IsNullOrWhiteSpace(sumAry[_rowListCounter, 2].ToString()))
                         {
-                            count = (int.Parse(sumAry[_rowListCounter, 2].ToString()) / 1000);
+                            count = ((int)sumAry[_rowListCounter, 2] / 1000);
                         }
 
                         ev.Graphics.DrawString(count.ToString().PadLeft(2, ' ') + "m á ", _docFont, Brushes.Black, 440, yPos);
@@ -161,7 +161,7 @@ namespace Spec
                         // Per-metre cost is whole metres times the price per metre, for example 6
                         // m × 120 kr/m = 720 kr. The printed row total comes from column 7
                         // instead.
-                        _costValue = int.Parse(sumAry[_rowListCounter, 2].ToString()) / 1000;
+                        _costValue = (int)sumAry[_rowListCounter, 2] / 1000;
                         _costValue *= sumAry[_rowListCounter, 6];
                         ev.Graphics.DrawString(string.Format("{0:N0}",
                             sumAry[_rowListCounter, 7]).PadLeft(11, ' '), _docFont, Brushes.Black, 658, yPos);
@@ -467,7 +467,7 @@ namespace Spec
                                             _tempAdd += _tempval;
                                             // The running cost adds the row price and the
                                             // addition.
-                                            _costValue = _tempAdd + _costValue +
+                                            _costValue = _costValue +
                                                          _theSpecObject.getThingGroup(_ownGroupCounter).getOwn(_tmpOwnProductsCounter).rowPrice +
                                                          _theSpecObject.getThingGroup(_ownGroupCounter).getOwn(_tmpOwnProductsCounter).rowAddition;
                                             ev.Graphics.DrawString(String.Format("{0:N1}", _tempval) + " % av " + String.Format("{0:N0}", _theSpecObject.getThingGroup(_ownGroupCounter).getOwn(_tmpOwnProductsCounter).rowPrice) + " kr ", _docFont, Brushes.Black, 330,
@@ -528,7 +528,7 @@ namespace Spec
                                             }
                                             _tempval *= 100;
                                             _tempAdd += _tempval;
-                                            _costValue = _tempAdd + _costValue +
+                                            _costValue = _costValue +
                                                          _theSpecObject.getThingGroup(_ownGroupCounter).getOwn(_tmpOwnProductsCounter).rowPrice +
                                                          _theSpecObject.getThingGroup(_ownGroupCounter).getOwn(_tmpOwnProductsCounter).rowAddition;
                                             ev.Graphics.DrawString(String.Format("{0:N1}", _tempval) + " % av " + String.Format("{0:N0}", _theSpecObject.getThingGroup(_ownGroupCounter).getOwn(_tmpOwnProductsCounter).rowPrice) + " kr ", _docFont, Brushes.Black, 330,
@@ -636,7 +636,7 @@ namespace Spec
                                             }
                                             _tempval *= 100;
                                             _tempAdd += _tempval;
-                                            _costValue = _tempAdd + _costValue +
+                                            _costValue = _costValue +
                                                          _theSpecObject.getThingGroup(_ownGroupCounter).getOwn(_tmpOwnProductsCounter).rowPrice +
                                                          _theSpecObject.getThingGroup(_ownGroupCounter).getOwn(_tmpOwnProductsCounter).rowAddition;
                                             ev.Graphics.DrawString(String.Format("{0:N1}", _tempval) + " % av " + String.Format("{0:N0}", _theSpecObject.getThingGroup(_ownGroupCounter).getOwn(_tmpOwnProductsCounter).rowPrice) + " kr ", _docFont, Brushes.Black, 330,
@@ -772,16 +772,17 @@ namespace Spec
 
                             if (_printedRows >= 37)
                             {
+                                _morepages = true;
                                 break;
                             }
 
                             // When the current group is exhausted, move to the next one and skip
-                            // every following "*" group that has no machines.
+                            // every following group that has no machines.
                             if (_theSpecObject.getThingGroup(_machineGroupCounter).theMachines.Count == _tmpMachineCounter)
                             {
                                 _machineGroupCounter++;
                                 _tmpMachineCounter = 0;
-                                while (_theSpecObject.getThingGroup(_machineGroupCounter).GroupName.StartsWith("*") && _theSpecObject.getThingGroup(_machineGroupCounter).theMachines.Count == 0)
+                                while (_theSpecObject.getThingGroup(_machineGroupCounter).theMachines.Count == 0)
                                 {
                                     _machineGroupCounter++;
                                 }
@@ -869,7 +870,7 @@ namespace Spec
                             _machineCostCalcPrinted = true;
 
                         }
-                        else
+                        else if (!_morepages)
                         {
                             ev.Graphics.DrawString("Summa", _docFont, Brushes.Black, 600, yPos + 110);
                             ev.Graphics.DrawLine(pen, 660, yPos + 100, 750, yPos + 100);
@@ -896,13 +897,14 @@ namespace Spec
 
                             if (_printedRows >= 37)
                             {
+                                _morepages = true;
                                 break;
                             }
                             if (_theSpecObject.getThingGroup(_machineGroupCounter).theMachines.Count == _tmpMachineCounter)
                             {
                                 _machineGroupCounter++;
                                 _tmpMachineCounter = 0;
-                                while (_theSpecObject.getThingGroup(_machineGroupCounter).GroupName.StartsWith("*") && _theSpecObject.getThingGroup(_machineGroupCounter).theMachines.Count == 0)
+                                while (_theSpecObject.getThingGroup(_machineGroupCounter).theMachines.Count == 0)
                                 {
                                     _machineGroupCounter++;
                                 }
@@ -984,7 +986,7 @@ namespace Spec
                             _machineCostCalcPrinted = true;
 
                         }
-                        else
+                        else if (!_morepages)
                         {
                             ev.Graphics.DrawString("Summa", _docFont, Brushes.Black, 600, yPos + 110);
                             ev.Graphics.DrawLine(pen, 660, yPos + 100, 750, yPos + 100);
@@ -1488,7 +1490,10 @@ namespace Spec
                     {
                         ev.Graphics.DrawString("Målning", _headFont, Brushes.Black, 30, yPos);
                         ev.Graphics.DrawLine(pen, 30, yPos + 18, 640, yPos + 18);
-                        _costValues = 0;
+                        if (_paintCounter == 0)
+                        {
+                            _costValues = 0;
+                        }
 
 
                         if (_theSpecObject.paintGridContents.Length != 0)
@@ -1581,98 +1586,101 @@ namespace Spec
                             }
                         }
                         yPos -= 20;
-                        // Hour cost slot 7 is paint labour hours. The labour line is skipped when
-                        // it reads "0,00".
-                        if (_theSpecObject.GetTheHourCostAry(7) != "0,00")
+                        if (!_morepages)
                         {
-                            ev.Graphics.DrawString("Arbetskostnad", _docFont, Brushes.Black, 30, yPos + 40);
-                            ev.Graphics.DrawString(
-                                String.Format("{0:N2}", Convert.StringToFloat(_theSpecObject.GetTheHourCostAry(7))) + " timmar á",
-                                _docFont, Brushes.Black, 330, yPos + 40);
-                            ev.Graphics.DrawString(_theSpecObject.GetTheHourCostAry(5) + " kr/timma ", _docFont,
-                                Brushes.Black, 460, yPos + 40);
-                            ev.Graphics.DrawString(String.Format("{0:N0}", _theSpecObject.PaintTotalHourCost).PadLeft(10, ' '), _docFont, Brushes.Black,
-                            658, yPos + 40);
-
-                            _printedRows++;
-
-                        }
-                        #region Målningsrabatt
-                        try
-                        {
-                            // A painting discount is drawn only when PaintDiscount is negative.
-                            // The percentage is taken of the paint material sum before labour is
-                            // added.
-                            if (_theSpecObject.PaintDiscount < 0)
+                            // Hour cost slot 7 is paint labour hours. The labour line is skipped when
+                            // it reads "0,00".
+                            if (_theSpecObject.GetTheHourCostAry(7) != "0,00")
                             {
-                                ev.Graphics.DrawString("Målningsrabatt ", _docFont, Brushes.Black, 30, yPos + 60);
-                                ev.Graphics.DrawString(_theSpecObject.PaintDiscount + " % av " +
-                                                       String.Format("{0:N2}", _costValues) + " kr", _docFont,
-                                    Brushes.Black, 330, yPos + 60);
-                                _tempPaintDiscount = _costValues * (_theSpecObject.PaintDiscount / 100);
+                                ev.Graphics.DrawString("Arbetskostnad", _docFont, Brushes.Black, 30, yPos + 40);
+                                ev.Graphics.DrawString(
+                                    String.Format("{0:N2}", Convert.StringToFloat(_theSpecObject.GetTheHourCostAry(7))) + " timmar á",
+                                    _docFont, Brushes.Black, 330, yPos + 40);
+                                ev.Graphics.DrawString(_theSpecObject.GetTheHourCostAry(5) + " kr/timma ", _docFont,
+                                    Brushes.Black, 460, yPos + 40);
+                                ev.Graphics.DrawString(String.Format("{0:N0}", _theSpecObject.PaintTotalHourCost).PadLeft(10, ' '), _docFont, Brushes.Black,
+                                658, yPos + 40);
 
-                                if (_tempPaintDiscount < 0.001)
+                                _printedRows++;
+
+                            }
+                            #region Målningsrabatt
+                            try
+                            {
+                                // A painting discount is drawn only when PaintDiscount is positive.
+                                // The percentage is taken of the paint material sum before labour is
+                                // added.
+                                if (_theSpecObject.PaintDiscount > 0)
+                                {
+                                    ev.Graphics.DrawString("Målningsrabatt ", _docFont, Brushes.Black, 30, yPos + 60);
+                                    ev.Graphics.DrawString(_theSpecObject.PaintDiscount + " % av " +
+                                                           String.Format("{0:N2}", _costValues) + " kr", _docFont,
+                                        Brushes.Black, 330, yPos + 60);
+                                    _tempPaintDiscount = _costValues * (_theSpecObject.PaintDiscount / 100);
+
+                                    if (_tempPaintDiscount < 0.001)
+                                    {
+                                        _tempPaintDiscount = 0;
+
+                                    }
+                                    ev.Graphics.DrawString(String.Format("{0:N0}", _tempPaintDiscount).PadLeft(10, ' '), _docFont,
+                                    Brushes.Black, 658, yPos + 60);
+                                }
+                                else
                                 {
                                     _tempPaintDiscount = 0;
-
+                                    // Without a discount line, the following lines move up by 20 to
+                                    // close the gap.
+                                    yPos -= 20;
                                 }
-                                ev.Graphics.DrawString(String.Format("{0:N0}", _tempPaintDiscount).PadLeft(10, ' '), _docFont,
-                                Brushes.Black, 658, yPos + 60);
-                                _tempPaintDiscount = _costValues - _tempPaintDiscount;
+
                             }
-                            else
+                            catch (Exception ex)
                             {
-                                // Without a discount line, the following lines move up by 20 to
-                                // close the gap.
-                                yPos -= 20;
+                                _theLogger.Debug(ex, "Painting discount, 2455", true);
+                            }
+                            #endregion
+                            // Labour is added and the discount subtracted before the markup, so the
+                            // markup applies to materials minus discount plus labour.
+                            _costValues += _theSpecObject.PaintTotalHourCost - _tempPaintDiscount;
+                            ev.Graphics.DrawString("Påslag", _docFont, Brushes.Black, 30, yPos + 80);
+                            ev.Graphics.DrawString(_theSpecObject.priceIncrease[2] + " % av " +
+                                String.Format("{0:N2}", _costValues) + " kr", _docFont, Brushes.Black, 330,
+                                yPos + 80);
+                            // Painting markup uses priceIncrease[2].
+                            _tempval = _theSpecObject.priceIncrease[2] / 100;
+
+                            try
+                            {
+                                _tempval *= _costValues;
+                                _tempAdd = _tempval + _tempAdd;
+                            }
+                            catch (Exception ex)
+                            {
+                                _theLogger.Debug(ex, "Paint add 2474", true);
                             }
 
-                        }
-                        catch (Exception ex)
-                        {
-                            _theLogger.Debug(ex, "Painting discount, 2455", true);
-                        }
-                        #endregion
-                        // Labour is added before the markup, so the markup applies to materials
-                        // plus labour.
-                        _costValues += _theSpecObject.PaintTotalHourCost;
-                        ev.Graphics.DrawString("Påslag", _docFont, Brushes.Black, 30, yPos + 80);
-                        ev.Graphics.DrawString(_theSpecObject.priceIncrease[2] + " % av " +
-                            String.Format("{0:N2}", _costValues) + " kr", _docFont, Brushes.Black, 330,
-                            yPos + 80);
-                        // Painting markup uses priceIncrease[2].
-                        _tempval = _theSpecObject.priceIncrease[2] / 100;
+                            ev.Graphics.DrawString(string.Format("{0:N0}", _tempval).PadLeft(10, ' '),
+                                _docFont, Brushes.Black, 658, yPos + 80);
+                            // The painting sum adds the markup.
+                            _costValues = _costValues + _tempval;
 
-                        try
-                        {
-                            _tempval *= _costValues;
-                            _tempAdd = _tempval + _tempAdd;
+                            ev.Graphics.DrawString("Summa", _docFont, Brushes.Black, 600, yPos + 110);
+                            ev.Graphics.DrawLine(pen, 660, yPos + 100, 750, yPos + 100);
+                            ev.Graphics.DrawString(string.Format("{0:N0}", _costValues).PadLeft(10, ' '),
+                                _headFont, Brushes.Black, 658, yPos + 110);
+                            _costValue = _costValues + _costValue;
+                            // The 8-row allowance for the painting block is counted only when files
+                            // has an entry at the final paint index.
+                            if (files.Length > _paintCounter && files[_paintCounter] != null)
+                            {
+                                _printedRows += 8;
+                            }
+
+                            yPos += 40 + 110;
+
+                            _paintingCalcPrinted = true;
                         }
-                        catch (Exception ex)
-                        {
-                            _theLogger.Debug(ex, "Paint add 2474", true);
-                        }
-
-                        ev.Graphics.DrawString(string.Format("{0:N0}", _tempval).PadLeft(10, ' '),
-                            _docFont, Brushes.Black, 658, yPos + 80);
-                        // The painting sum adds the discount result and the markup.
-                        _costValues = _costValues + _tempPaintDiscount + _tempval;
-
-                        ev.Graphics.DrawString("Summa", _docFont, Brushes.Black, 600, yPos + 110);
-                        ev.Graphics.DrawLine(pen, 660, yPos + 100, 750, yPos + 100);
-                        ev.Graphics.DrawString(string.Format("{0:N0}", _costValues).PadLeft(10, ' '),
-                            _headFont, Brushes.Black, 658, yPos + 110);
-                        _costValue = _costValues + _costValue;
-                        // The 8-row allowance for the painting block is counted only when files
-                        // has an entry at the final paint index.
-                        if (files[_paintCounter] != null)
-                        {
-                            _printedRows += 8;
-                        }
-
-                        yPos += 40 + 110;
-
-                        _paintingCalcPrinted = true;
 
                     }
                     else
@@ -1765,86 +1773,89 @@ namespace Spec
                             }
                         }
                         yPos -= 20;
-                        if (_theSpecObject.GetTheHourCostAry(7) != "0,00")
+                        if (!_morepages)
                         {
-                            ev.Graphics.DrawString("Arbetskostnad", _docFont, Brushes.Black, 30, yPos + 40);
-                            ev.Graphics.DrawString(
-                                String.Format("{0:N2}", Convert.StringToFloat(_theSpecObject.GetTheHourCostAry(7))) + " timmar á",
-                                _docFont, Brushes.Black, 330, yPos + 40);
-                            ev.Graphics.DrawString(_theSpecObject.GetTheHourCostAry(5) + " kr/timma ", _docFont,
-                                Brushes.Black, 460, yPos + 40);
-                            ev.Graphics.DrawString(String.Format("{0:N0}", _theSpecObject.PaintTotalHourCost).PadLeft(10, ' '), _docFont, Brushes.Black,
-                                658, yPos + 40);
-                            _printedRows++;
+                            if (_theSpecObject.GetTheHourCostAry(7) != "0,00")
+                            {
+                                ev.Graphics.DrawString("Arbetskostnad", _docFont, Brushes.Black, 30, yPos + 40);
+                                ev.Graphics.DrawString(
+                                    String.Format("{0:N2}", Convert.StringToFloat(_theSpecObject.GetTheHourCostAry(7))) + " timmar á",
+                                    _docFont, Brushes.Black, 330, yPos + 40);
+                                ev.Graphics.DrawString(_theSpecObject.GetTheHourCostAry(5) + " kr/timma ", _docFont,
+                                    Brushes.Black, 460, yPos + 40);
+                                ev.Graphics.DrawString(String.Format("{0:N0}", _theSpecObject.PaintTotalHourCost).PadLeft(10, ' '), _docFont, Brushes.Black,
+                                    658, yPos + 40);
+                                _printedRows++;
 
-                        }
-                        if (_theSpecObject.PaintDiscount < 0)
-                        {
-                            ev.Graphics.DrawString("Målningsrabatt ", _docFont, Brushes.Black, 30, yPos + 60);
-                            ev.Graphics.DrawString(_theSpecObject.PaintDiscount + " % av " +
-                                                   String.Format("{0:N2}", _costValues) + " kr", _docFont,
-                                Brushes.Black, 330, yPos + 60);
+                            }
+                            if (_theSpecObject.PaintDiscount > 0)
+                            {
+                                ev.Graphics.DrawString("Målningsrabatt ", _docFont, Brushes.Black, 30, yPos + 60);
+                                ev.Graphics.DrawString(_theSpecObject.PaintDiscount + " % av " +
+                                                       String.Format("{0:N2}", _costValues) + " kr", _docFont,
+                                    Brushes.Black, 330, yPos + 60);
+                                #region Summation
+                                try
+                                {
+                                    _tempPaintDiscount = _costValues * (_theSpecObject.PaintDiscount / 100);
+
+                                    if (_tempPaintDiscount < 0.001)
+                                    {
+                                        _tempPaintDiscount = 0;
+
+                                    }
+                                    ev.Graphics.DrawString(String.Format("{0:N0}", _tempPaintDiscount).PadLeft(10, ' '), _docFont,
+                                    Brushes.Black, 658, yPos + 60);
+                                }
+                                catch (Exception ex)
+                                {
+                                    _theLogger.Debug(ex, "Painting discount, 2609", true);
+                                }
+                                #endregion
+                            }
+                            else
+                            {
+                                _tempPaintDiscount = 0;
+                                yPos -= 20;
+                            }
+                            _costValues += _theSpecObject.PaintTotalHourCost - _tempPaintDiscount;
+                            ev.Graphics.DrawString("Påslag", _docFont, Brushes.Black, 30, yPos + 80);
+                            ev.Graphics.DrawString(_theSpecObject.priceIncrease[2] + " % av " +
+                                String.Format("{0:N2}", _costValues) + " kr", _docFont, Brushes.Black, 330,
+                                yPos + 80);
+                            _tempval = _theSpecObject.priceIncrease[2] / 100;
                             #region Summation
                             try
                             {
-                                _tempPaintDiscount = _costValues * (_theSpecObject.PaintDiscount / 100);
-
-                                if (_tempPaintDiscount < 0.001)
-                                {
-                                    _tempPaintDiscount = 0;
-
-                                }
-                                ev.Graphics.DrawString(String.Format("{0:N0}", _tempPaintDiscount).PadLeft(10, ' '), _docFont,
-                                Brushes.Black, 658, yPos + 60);
-                                _tempPaintDiscount = _costValues - _tempPaintDiscount;
+                                _tempval *= _costValues;
+                                _tempAdd = _tempval + _tempAdd;
                             }
                             catch (Exception ex)
                             {
-                                _theLogger.Debug(ex, "Painting discount, 2609", true);
+                                _theLogger.Debug(ex, "Paint cost 2633", true);
                             }
                             #endregion
-                        }
-                        else
-                        {
-                            yPos -= 20;
-                        }
-                        _costValues += _theSpecObject.PaintTotalHourCost;
-                        ev.Graphics.DrawString("Påslag", _docFont, Brushes.Black, 30, yPos + 80);
-                        ev.Graphics.DrawString(_theSpecObject.priceIncrease[2] + " % av " +
-                            String.Format("{0:N2}", _costValues) + " kr", _docFont, Brushes.Black, 330,
-                            yPos + 80);
-                        _tempval = _theSpecObject.priceIncrease[2] / 100;
-                        #region Summation
-                        try
-                        {
-                            _tempval *= _costValues;
-                            _tempAdd = _tempval + _tempAdd;
-                        }
-                        catch (Exception ex)
-                        {
-                            _theLogger.Debug(ex, "Paint cost 2633", true);
-                        }
-                        #endregion
-                        ev.Graphics.DrawString(string.Format("{0:N0}", _tempval).PadLeft(10, ' '),
-                            _docFont, Brushes.Black, 658, yPos + 80);
-                        _costValues = _costValues + _tempPaintDiscount + _tempval;
+                            ev.Graphics.DrawString(string.Format("{0:N0}", _tempval).PadLeft(10, ' '),
+                                _docFont, Brushes.Black, 658, yPos + 80);
+                            _costValues = _costValues + _tempval;
 
-                        ev.Graphics.DrawString("Summa", _docFont, Brushes.Black, 600, yPos + 110);
-                        ev.Graphics.DrawLine(pen, 660, yPos + 100, 750, yPos + 100);
-                        ev.Graphics.DrawString(string.Format("{0:N0}", _costValues).PadLeft(10, ' '),
-                            _headFont, Brushes.Black, 658, yPos + 110);
-                        _costValue = _costValues + _costValue;
-                        // The bounds check keeps files from being indexed past its length after
-                        // the grid is walked.
-                        if (files.Length > _paintCounter)
-                        {
-                            if (files[_paintCounter] != null)
+                            ev.Graphics.DrawString("Summa", _docFont, Brushes.Black, 600, yPos + 110);
+                            ev.Graphics.DrawLine(pen, 660, yPos + 100, 750, yPos + 100);
+                            ev.Graphics.DrawString(string.Format("{0:N0}", _costValues).PadLeft(10, ' '),
+                                _headFont, Brushes.Black, 658, yPos + 110);
+                            _costValue = _costValues + _costValue;
+                            // The bounds check keeps files from being indexed past its length after
+                            // the grid is walked.
+                            if (files.Length > _paintCounter)
                             {
-                                _printedRows += 8;
+                                if (files[_paintCounter] != null)
+                                {
+                                    _printedRows += 8;
+                                }
                             }
+                            _paintingCalcPrinted = true;
+                            yPos += 40 + 110;
                         }
-                        _paintingCalcPrinted = true;
-                        yPos += 40 + 110;
                         #endregion
                     }
                 }
@@ -1906,8 +1917,8 @@ namespace Spec
                                             yPos + 20);
                                         ev.Graphics.DrawString(String.Format("{0:N0}", _theSpecObject.miscCostVal[_aryCounter]).PadLeft(10, ' '), _docFont,
                                             Brushes.Black, 658, yPos + 20);
-                                        // Misc values are parsed as whole numbers from their text.
-                                        _tempval = _tempval + int.Parse(_theSpecObject.miscCostVal[_aryCounter] + "");
+                                        // Misc values are counted as whole numbers.
+                                        _tempval = _tempval + (int)_theSpecObject.miscCostVal[_aryCounter];
                                         yPos += _docFont.GetHeight() + 5;
                                         _aryCounter++;
 
@@ -1977,7 +1988,7 @@ namespace Spec
                                                _theSpecObject.miscActivityVal[_compareArrayCounter];
 
                                     yPos += _docFont.GetHeight() + 5;
-                                    _tempval += int.Parse(_theSpecObject.miscCostVal[_compareArrayCounter] + "");
+                                    _tempval += (int)_theSpecObject.miscCostVal[_compareArrayCounter];
                                     _compareArrayCounter++;
                                     _printedRows++;
                                 }
@@ -2058,7 +2069,7 @@ namespace Spec
                                             yPos + 20);
                                         ev.Graphics.DrawString(String.Format("{0:N0}", _theSpecObject.miscCostVal[_aryCounter]).PadLeft(10, ' '), _docFont,
                                             Brushes.Black, 658, yPos + 20);
-                                        _tempval = _tempval + int.Parse(_theSpecObject.miscCostVal[_aryCounter] + "");
+                                        _tempval = _tempval + (int)_theSpecObject.miscCostVal[_aryCounter];
 
                                         yPos += _docFont.GetHeight() + 5;
                                         _aryCounter++;
@@ -2132,11 +2143,11 @@ namespace Spec
 
 
                                     yPos += _docFont.GetHeight() + 5;
-                                    _tempval += int.Parse(_theSpecObject.miscCostVal[_compareArrayCounter] + "");
+                                    _tempval += (int)_theSpecObject.miscCostVal[_compareArrayCounter];
                                     _compareArrayCounter++;
                                     _printedRows++;
                                 }
-                                while (_theSpecObject.miscActivityVal[_compareArrayCounter] + "" == "0.0")
+                                while (_theSpecObject.miscActivityVal[_compareArrayCounter] + "" == "0")
                                 {
                                     _compareArrayCounter++;
                                     if (_compareArrayCounter == 14)
