@@ -642,6 +642,7 @@ att du kan dubbelklicka i priskolumnen för att justera priset.");
                 }
                 else if (!chkCutStatedInDegrees.Checked)
                 {
+                    _theSpecObject.CutAngleInDegrees = false;
                     cboV.Text = @"M";
                     cboAluV.Text = @"M";
                     cboRfV.Text = @"M";
@@ -815,13 +816,13 @@ att du kan dubbelklicka i priskolumnen för att justera priset.");
                 float cost = 0;
                 try
                 {
-                    // A cost that fails to parse is still added after the message, with a cost of
-                    // 0. That entry then ends the list shown by RefreshLbPaint.
-                    cost = Parse.StringToFloat(costStuff);
+                    // A cost that fails to parse shows a message, and the paint is not added.
+                    cost = float.Parse(costStuff);
                 }
                 catch (FormatException ex)
                 {
                     MessageBox.Show(string.Format("Målningskostnaden har fel format. Använd endast siffror. Använd decimalkomma.\n{0}", ex.Message));
+                    return;
                 }
                 _theSpecObject.AddToPaintingSet(paintStuff, cost);
             }
