@@ -124,7 +124,7 @@ namespace Spec
                         aW = Parse.StringToFloat(dim[0]);
 
                     float aH;
-                    if (!string.IsNullOrWhiteSpace(dim[1]) && Validation.IsNumerical(dim[1], true))
+                    if (dim.Length > 1 && !string.IsNullOrWhiteSpace(dim[1]) && Validation.IsNumerical(dim[1], true))
                         aH = Parse.StringToFloat(dim[1]);
                     else
                         aH = length;
