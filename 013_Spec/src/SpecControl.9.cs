@@ -108,7 +108,7 @@ namespace Spec
                     if (_theFData[i, 1] > 0.0)
                     {
                         _theFData[i, 5] = GetSteelDiscount(_theSData[i, 0], _theFData[i, 0]);
-                        if (_theSpecObject.SteelPriceKrm && !_steelCategory.ToUpper().StartsWith("PLÅT"))
+                        if (_theSpecObject.SteelPriceKrm && !_theSpecObject.Supplier.StartsWith("Selledor") && !_steelCategory.ToUpper().StartsWith("PLÅT"))
                         {
                             _theFData[i, 5] = (_theFData[i, 5] * _theFData[i, 0])/(_theFData[i, 2] / 1000f);
                         }
@@ -130,7 +130,7 @@ namespace Spec
                     if (_theFData[i, 1] > 0.0)
                     {
                         _theFData[i, 8] = GetDiscount(_theSData[i, 0], _theSData[i, 2], _theFData[i, 0], _theFData[i, 1]);
-                        if (_theSpecObject.SteelPriceKrm && !_steelCategory.ToUpper().StartsWith("PLÅT"))
+                        if (_theSpecObject.SteelPriceKrm && !_discountIsPercent && !_steelCategory.ToUpper().StartsWith("PLÅT"))
                         {
                             _theFData[i, 8] = (_theFData[i, 8] * _theFData[i, 0]) / (_theFData[i, 2] / 1000f);
                         }
@@ -201,9 +201,13 @@ namespace Spec
             _theLogger.Info("End -> FillResultListView()");
         }
 
+        // Set by GetDiscount when the table rate was a percentage of basePrice.
+        private bool _discountIsPercent;
+
         private float GetDiscount(string aProfil, string kvalitet, float aWeight, float basePrice)
         {
             float theDiscount = 0f;
+            _discountIsPercent = false;
             try
             {
                 string supplier = _theSpecObject.Supplier;
@@ -289,6 +293,7 @@ namespace Spec
                     }
                     else if (discAr[0, 0].EndsWith("%"))
                     {
+                        _discountIsPercent = true;
                         var tmpDiscount = Parse.StringToFloat(discAr[0, 0].Substring(0, discAr[0, 0].Length - 1));
                         if (discAr[0, 1].EndsWith("-"))
                         {
@@ -373,11 +378,11 @@ namespace Spec
                         theSqlValue = "SELECT stalARrabatt FROM SRabatter WHERE stalARkg > " + ((int)aWeight) + " AND leverantor = '" +
                                                         supplier + "'";
                         break;
-                    case "HålaProfiler":
+                    case "Hålprofiler":
                         theSqlValue = "SELECT stalHPrabatt FROM SRabatter WHERE stalHPkg > " + ((int)aWeight) + " AND leverantor = '" +
                                                         supplier + "'";
                         break;
-                    case "Kallformade aProfiler":
+                    case "Kallformade profiler":
                         theSqlValue = "SELECT stalKPrabatt FROM SRabatter WHERE stalKPkg > " + ((int)aWeight) + " AND leverantor = '" +
                                                         supplier + "'";
                         break;
