@@ -68,6 +68,7 @@ namespace Spec
 
 
             _tempMassesLength = 0;
+            _tempMassesLengthAdder = 0;
             _tempMassesQuantity = 0;
             _tempMassesSurface = 0;
             _tempMassesWeight = 0;
@@ -772,7 +773,7 @@ namespace Spec
 
 
                     ev.Graphics.DrawString("Total längd", _headFont, Brushes.Black, 50, yPos + 20);
-                    (ev.Graphics).DrawString(String.Format("{0:N0}", _tempMassesLength / 1000) + "m", _docFont, Brushes.Black, 150, yPos + 20);
+                    (ev.Graphics).DrawString(String.Format("{0:N0}", _tempMassesLengthAdder) + "m", _docFont, Brushes.Black, 150, yPos + 20);
 
 
                     ev.Graphics.DrawString("Total vikt", _headFont, Brushes.Black, 50, yPos + 40);
