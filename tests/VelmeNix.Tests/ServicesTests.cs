@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
@@ -124,12 +125,22 @@ namespace VelmeNix.Tests
         [Fact]
         public void UpdatingTheArticleDataReplacesSpecData()
         {
-            _server.Files["/download/version.txt"] = Encoding.UTF8.GetBytes("#artikeldata\r\nversion\t1.01\r\ncrc\t0\r\n");
-            _server.Files["/download/specdata.zql"] = Zip("specdata.sql",
+            var lines = new[]
+            {
                 "INSERT INTO Temp_SpecData (artikelnr, profil, dimension, langd, kvalitet, leverantor, kategori) VALUES ('BE-1040012', 'HEB', '400', 12000, 'S355J2', 'BE Group Sverige AB', 'Stålbalk')",
-                "INSERT INTO Temp_SpecData (artikelnr, profil, dimension, langd, kvalitet, leverantor, kategori) VALUES ('BE-1040006', 'HEB', '400', 6000, 'S355J2', 'BE Group Sverige AB', 'Stålbalk')");
+                "INSERT INTO Temp_SpecData (artikelnr, profil, dimension, langd, kvalitet, leverantor, kategori) VALUES ('BE-1040006', 'HEB', '400', 6000, 'S355J2', 'BE Group Sverige AB', 'Stålbalk')"
+            };
+            _server.Files["/download/specdata.zql"] = Zip("specdata.sql", lines);
 
+            // A file whose MD5 differs from the crc line is refused and SpecData stays.
+            _server.Files["/download/version.txt"] = Encoding.UTF8.GetBytes("#artikeldata\r\nversion\t1.01\r\ncrc\t0\r\n");
             Click("Uppdatera artikeldata", () => Status(_mainForm) != "");
+            Assert.Equal("Artikeldata kunde inte uppdateras.", Status(_mainForm));
+            Assert.Empty(Articles("artikelnr LIKE 'BE-1040%'"));
+
+            var crc = BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(string.Join("\r\n", lines))));
+            _server.Files["/download/version.txt"] = Encoding.UTF8.GetBytes("#artikeldata\r\nversion\t1.01\r\ncrc\t" + crc + "\r\n");
+            Click("Uppdatera artikeldata", () => Status(_mainForm).EndsWith("(1.01)."));
 
             Assert.Equal("Artikeldata är uppdaterad (1.01).", Status(_mainForm));
             Assert.Equal(new[] { "BE-1040006", "BE-1040012" }, Articles("1 = 1"));

@@ -55,6 +55,10 @@ namespace VelmeNix.Deployment
                 }
                 DownloadUpdateFile();
                 UnPackUpdateFile();
+                if (Status == ArticleUpdateStatus.Error)
+                {
+                    return;
+                }
                 CreateUpdateTable();
                 InsertIntoUpdateTable();
                 _logger.Info("Article update initiated");
@@ -78,6 +82,11 @@ namespace VelmeNix.Deployment
 
                 ClearTable("SpecData");
                 CopyTable("Temp_SpecData", "SpecData");
+                if (Status == ArticleUpdateStatus.Error)
+                {
+                    _logger.Info("Article update - Error");
+                    return;
+                }
 
                 _logger.Info("Article update - Updated");
                 RegistryHelper.SetValue("CurrentSpecDataVersion", LatestVersion, RegKey.DeploymentInfo);
@@ -212,6 +221,12 @@ namespace VelmeNix.Deployment
                 var fileHash = GetFileHash(Path.Combine(DownloadDirectory, "specdata.sql"));
                 _logger.Info(fileHash);
                 _logger.Info(UpdateFileCRC);
+                if (UpdateFileCRC != null && !string.Equals(fileHash.Replace("-", string.Empty),
+                    UpdateFileCRC.Replace("-", string.Empty), StringComparison.OrdinalIgnoreCase))
+                {
+                    _logger.Info("Article update - Error");
+                    Status = ArticleUpdateStatus.Error;
+                }
             }
             catch (Exception ex)
             {
@@ -372,6 +387,7 @@ namespace VelmeNix.Deployment
             }
             catch (Exception ex)
             {
+                Status = ArticleUpdateStatus.Error;
                 _logger.Debug(ex);
             }
         }
