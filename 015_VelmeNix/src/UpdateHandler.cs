@@ -157,6 +157,8 @@ namespace VelmeNix
             string path = SysPath.GetPath(SystemFolder.Personal);
         
             var fileServerUrl = RegistryHelper.GetValue("FileServerUrl", RegKey.DeploymentInfo);
+            if (string.IsNullOrEmpty(fileServerUrl))
+                fileServerUrl = "http://www.vendor.example/files";
             var fileUrl = fileServerUrl + "/" + this.releaseInfo.filename;
 
             Http.DownloadFile(fileUrl, path);
