@@ -588,10 +588,9 @@ namespace Spec
             thickness = Parse.StringToFloat(theD[0]);
             sThickness = theD[0];
           }
-          // A dimension without '*' or 'ø' has no second part, and theD[1] then throws
-          // IndexOutOfRange, leaving the weight at 0. An empty or non-numeric width falls back to
-          // the length, so "5*" with length 300 is treated as 5 x 300 x 300.
-          if (string.IsNullOrWhiteSpace(theD[1]) == false && Validation.IsNumerical(theD[1], true))
+          // A missing, empty or non-numeric width falls back to the length, so "5" or "5*" with
+          // length 300 is treated as 5 x 300 x 300.
+          if (theD.Length > 1 && string.IsNullOrWhiteSpace(theD[1]) == false && Validation.IsNumerical(theD[1], true))
           {
             width = Parse.StringToFloat(theD[1]);
           }
