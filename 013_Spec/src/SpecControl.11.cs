@@ -581,6 +581,8 @@ namespace Spec {
 					catch (Exception ex)
 					{
 						_theLogger.Debug(ex, Application.ProductVersion);
+						_hasSaved = false;
+						MessageBox.Show(this, "Ett fel upstod vid sparandet av filen", "Spara", MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return false;
 					}
 				}
