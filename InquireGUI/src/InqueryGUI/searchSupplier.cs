@@ -49,9 +49,6 @@ namespace InqueryGUI
         /// </summary>
         private void loadSupplierTreeView()
         {
-            int i = 0;
-            int j = 0;
-
             try
             {
                 OleDbCommand DBCommand = new OleDbCommand("SELECT Foretagsnamn FROM ForetagsKontakt GROUP By Foretagsnamn", theDBConnection);
@@ -61,14 +58,10 @@ namespace InqueryGUI
                 }
                 OleDbDataReader Data = DBCommand.ExecuteReader();
 
-                // The list holds only the read names; the loop below also stops at a null
-                // entry.
                 List<string> theSuppliers = new List<string>();
-                j = 0;
                 while (Data.Read())
                 {
                     theSuppliers.Add(Data["Foretagsnamn"].ToString());
-                    j++;
                 }
 
                 theDBConnection.Close();
@@ -79,10 +72,6 @@ namespace InqueryGUI
 
                 foreach (string theSupplier in theSuppliers)
                 {
-                    if (theSupplier == null)
-                    {
-                        break;
-                    }
                     tvSuppliers.Nodes.Add(theSupplier);
 
                     // OLE DB binds "?" markers by position, not by the parameter names, so
@@ -96,11 +85,9 @@ namespace InqueryGUI
                     Data = DBCommand.ExecuteReader();
 
                     List<string> theCity = new List<string>();
-                    i = 0;
                     while (Data.Read())
                     {
                         theCity.Add(Data["Ort"].ToString());
-                        i++;
                     }
 
                     theDBConnection.Close();
@@ -108,10 +95,6 @@ namespace InqueryGUI
 
                     foreach (string city in theCity)
                     {
-                        if (city == null)
-                        {
-                            break;
-                        }
                         tvSuppliers.Nodes[k].Nodes.Add(city);
                     }
                     k++;
