@@ -327,16 +327,15 @@ namespace Review
             // A full row is 56 units high and a mini row is 30. The mini setting also picks the
             // small figure images.
             int rowHeight = 56;
-            // The lines after the first two push the first row down by whole row slots of
-            // rowHeight. Example with 30-unit rows: 2 lines give 0, and 6 lines (reduced to 5)
-            // give 60 / 30 = 2. rowIndex is raised before each row is drawn, so the first row uses
-            // slot rowIndex + 1.
-            int rowIndex;
             if (this.chkMini.Checked)
             {
                 rowHeight = 30;
             }
-            rowIndex = ((noteLines - 2) * 20) / rowHeight;
+            // The lines after the first two push the first row down by whole row slots of
+            // rowHeight. Example with 30-unit rows: 2 lines give 0, and 6 lines (reduced to 5)
+            // give 60 / 30 = 2. rowIndex is raised before each row is drawn, so the first row uses
+            // slot rowIndex + 1.
+            int rowIndex = ((noteLines - 2) * 20) / rowHeight;
             group = null;
             row = null;
             while (this._groupCounter < this._theSpec.thingGroupsArray.Count)

@@ -64,9 +64,9 @@ namespace Spec.Importers.Tekla
 
         public static string MultiplicateWeightAndSurface(string input, string amt)
         {
-            // The weight accepts a comma or a point as decimal separator; the amount uses the current
-            // culture. Both parses throw on empty or malformed text; a
-            // fractional amount also throws.
+            // The weight accepts a comma or a point as decimal separator; the amount uses the
+            // current culture. Both parses throw on empty or malformed text; a fractional amount
+            // also throws.
             var dinput = float.Parse(input.Replace(',', '.'), CultureInfo.InvariantCulture);
             var damt = int.Parse(amt);
 
