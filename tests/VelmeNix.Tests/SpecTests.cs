@@ -46,6 +46,10 @@ namespace VelmeNix.Tests
         private void Open(string mode) =>
             Open(new SpecControl(Setting("SettingsDatabasePath"), Setting("VelmeNixDatabasePath"), Setting("SpecFilesPath"), mode, new TelemetryClient()));
 
+        /// <summary>The print view on the file, as the main window makes it.</summary>
+        private void OpenPrintView(string path) =>
+            Open(new SpecControl(Setting("SettingsDatabasePath"), Setting("VelmeNixDatabasePath"), Setting("SpecFilesPath"), path, "", new TelemetryClient()));
+
         private T F<T>(string name) => Field<T>(_spec, name);
 
         private void Handler(string name) => typeof(SpecControl).GetMethod(name, All).Invoke(_spec, new object[] { null, EventArgs.Empty });
@@ -87,6 +91,15 @@ namespace VelmeNix.Tests
             Handler("btnAddToGrid_Click");
         }
 
+        /// <summary>Four Fotplåt 200*200*15 of 1000 mm from the own products tab.</summary>
+        private void AddFootPlates()
+        {
+            Tab("tabOwnProducts");
+            Pick("cboCat", "Infästningar"); Pick("cboProf", "Fotplåt"); Pick("cboDim", "200*200*15"); Pick("cboQual", "S355J2");
+            Text("txtLen", "1000"); Text("txtAmou", "4");
+            Handler("btnAddOwn_Click");
+        }
+
         /// <summary>Rows on the black steel, stainless, aluminium, own products, machine and group tabs.</summary>
         private void AddRowsOnEveryTab()
         {
@@ -101,10 +114,7 @@ namespace VelmeNix.Tests
             Pick("cboAluProfile", "PLS AL"); Pick("cboAluDimension", "40*5"); Pick("cboAluQuality", "6063-T6");
             Text("txtAluLength", "800"); Text("txtAluAmount", "3"); Text("txtAluCuttingType", "A");
             Handler("btnAluAddToGrid_Click");
-            Tab("tabOwnProducts");
-            Pick("cboCat", "Infästningar"); Pick("cboProf", "Fotplåt"); Pick("cboDim", "200*200*15"); Pick("cboQual", "S355J2");
-            Text("txtLen", "1000"); Text("txtAmou", "4");
-            Handler("btnAddOwn_Click");
+            AddFootPlates();
             Tab("tabMachine");
             Pick("cboMachine", "Bandsåg"); Text("txtMachineTime", "30"); Text("txtMachineAmount", "1");
             Handler("btnAddMachine_Click");
@@ -244,7 +254,7 @@ namespace VelmeNix.Tests
             // The print view, made on the file as the main window makes it, exports beside the file.
             var summary = Path.Combine(Path.GetTempPath(), "Kostnadssammandrag.xlsx");
             File.Delete(summary);
-            Open(new SpecControl(Setting("SettingsDatabasePath"), Setting("VelmeNixDatabasePath"), Setting("SpecFilesPath"), path, "", new TelemetryClient()));
+            OpenPrintView(path);
             Handler("btnExportToExcel_Click");
             Assert.True(File.Exists(summary));
         }
@@ -257,7 +267,7 @@ namespace VelmeNix.Tests
             // The print view, made on the saved spec as the main window makes it.
             var path = Path.Combine(Path.GetTempPath(), "utskrift.euro");
             new ObreTraFileControl.FileWriter().SaveFile(path, DataFolder, F<VelmeNix.SpecObject.Specification>("_theSpecObject"));
-            Open(new SpecControl(Setting("SettingsDatabasePath"), Setting("VelmeNixDatabasePath"), Setting("SpecFilesPath"), path, "", new TelemetryClient()));
+            OpenPrintView(path);
             var preview = F<PrintPreviewControl>("prtPrevCont");
             foreach (var report in new[] { "rbIndata", "rbCostSummary", "rbWeights", "rbReport" })
             {
@@ -277,14 +287,11 @@ namespace VelmeNix.Tests
                 Tab("tabGroup");
                 Text("txtGroupName", group);
                 Handler("btnAddGroupRow_Click");
-                Tab("tabOwnProducts");
-                Pick("cboCat", "Infästningar"); Pick("cboProf", "Fotplåt"); Pick("cboDim", "200*200*15"); Pick("cboQual", "S355J2");
-                Text("txtLen", "1000"); Text("txtAmou", "4");
-                Handler("btnAddOwn_Click");
+                AddFootPlates();
             }
             Handler("btnShowResult_Click");
             new ObreTraFileControl.FileWriter().SaveFile(path, DataFolder, F<VelmeNix.SpecObject.Specification>("_theSpecObject"));
-            Open(new SpecControl(Setting("SettingsDatabasePath"), Setting("VelmeNixDatabasePath"), Setting("SpecFilesPath"), path, "", new TelemetryClient()));
+            OpenPrintView(path);
             Assert.NotEmpty(Preview(F<PrintPreviewControl>("prtPrevCont"), () => F<RadioButton>("rbIndata").Checked = true));
         }
 
