@@ -36,7 +36,7 @@ namespace ObreTraFileControl
             Specification euroFileSpecification;
             using (var s1 = new FileStream(euroFilePathTemp, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
-                var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new AllowedTypesBinder(typeof(Specification), typeof(System.Collections.ArrayList)) };
 
                 euroFileSpecification = (Specification)formatter.Deserialize(s1);
             }
@@ -48,7 +48,7 @@ namespace ObreTraFileControl
             {
                 using (var s2 = new FileStream(extendedFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
-                    var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new AllowedTypesBinder(typeof(Ext), typeof(System.Collections.ArrayList)) };
                     euroFileExtended = (Ext)formatter.Deserialize(s2);
                 }
             }

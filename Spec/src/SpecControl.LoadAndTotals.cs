@@ -394,7 +394,7 @@ namespace Spec
             try
             {
                 string programDataPath = RegistryHelper.GetValue("ProgramData", RegKey.Paths);
-                var reader = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                var reader = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new AllowedTypesBinder(typeof(VelmeNix.StandardSpec.StdSpec)) };
                 Stream stream = new FileStream($"{programDataPath}\\StdSpec.bin", FileMode.Open, FileAccess.Read, FileShare.None);
                 _theStdSpec = (VelmeNix.StandardSpec.StdSpec)reader.Deserialize(stream);
                 stream.Flush();

@@ -298,7 +298,7 @@ namespace InquireGUI
 
                         string fileTempPath = RegistryHelper.GetValue("ProgramData", RegKey.Paths);
                         this.unZip(filename, Path.Combine(fileTempPath, "eurofile.bin"));
-						IFormatter formatter = new BinaryFormatter();
+						IFormatter formatter = new BinaryFormatter { Binder = new AllowedTypesBinder(typeof(Inquire), typeof(System.Collections.ArrayList)) };
 
 						myStream = new FileStream(Path.Combine(fileTempPath, "eurofile.bin"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
