@@ -27,7 +27,7 @@ namespace UserSettings
 
 		private DataSet _dsActivity;
 		private DataSet _dsCost;
-		private StdSpec _theStdSpec;
+		private StdSpec _theStdSpec = new StdSpec();
 
 		private DataSet _dsUserSetting;
 		private DataSet _dsUserSetting1;
@@ -2490,6 +2490,7 @@ namespace UserSettings
 				MessageBox.Show(exception.Message + "\n\nDatabasen som ska användas har blivit flyttad från mappen ..\\VelmeNix Euro\\Database. \n Välj mapp som innehåller filen Settings.mdb.", "Databasfel", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				panelCompanyDatabase.Show();
 				_dbOpenFail = true;
+				_theSettingConnection.Close();
 			}
 			// Bindings are skipped when the Fill above or an earlier load has failed.
 			if (_dbOpenFail.Equals(false))
@@ -2566,6 +2567,7 @@ namespace UserSettings
 				_theLogger.Debug(exception);
 				MessageBox.Show(exception.Message + "\n\nDatabasen som ska användas har blivit flyttad från mappen ..\\VelmeNix Euro\\Database. \n Välj mapp som innehåller filen Settings.mdb.", "Databasfel", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				_dbOpenFail = true;
+				_theSettingConnection.Close();
 			}
 		}
 
@@ -2584,6 +2586,8 @@ namespace UserSettings
 				_theLogger.Debug(exception);
 				MessageBox.Show(exception.Message + "\n\nDatabasen som ska användas har blivit flyttad från mappen ..\\VelmeNix Euro\\Database.\n\n Välj mapp som innehåller filen Settings.mdb.", "Databasfel", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				_dbOpenFail = true;
+				_theSettingConnection.Close();
+				return;
 			}
 			// The ID column is hidden from the grid but kept in the table, because the generated
 			// update command needs a key column from the SELECT.
@@ -2604,6 +2608,9 @@ namespace UserSettings
 			catch (Exception exception)
 			{
 				_theLogger.Debug(exception);
+				MessageBox.Show(exception.Message + "\n\nDatabasen som ska användas har blivit flyttad från mappen ..\\VelmeNix Euro\\Database.\n\n Välj mapp som innehåller filen Settings.mdb.", "Databasfel", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				_theSettingConnection.Close();
+				return;
 			}
 			_dsCompanyGridUpdate.Tables["PaintingCosts"].Columns["malningskostnadID"].ColumnMapping = MappingType.Hidden;
 			// These are display names for the grid. CompanyPaintingCostUpdate must rename them
@@ -2631,6 +2638,8 @@ namespace UserSettings
 			{
 				_theLogger.Debug(exception);
 				MessageBox.Show(exception.Message);
+				_theSettingConnection.Close();
+				return;
 			}
 			_dsUserSetting1.Tables["PaintingCoef"].Columns["koeffID"].ColumnMapping = MappingType.Hidden;
 			_dsUserSetting1.Tables["PaintingCoef"].Columns["jtal"].ColumnName = "J-tal m²/m";
@@ -2656,6 +2665,8 @@ namespace UserSettings
 				_theLogger.Debug(exception);
 				MessageBox.Show(exception.Message + "\n\nDatabasen som ska användas har blivit flyttad från mappen ..\\VelmeNix Euro\\Database.\n\n Välj mapp som innehåller filen Settings.mdb.", "Databasfel", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				_dbOpenFail = true;
+				_theSettingConnection.Close();
+				return;
 			}
 			_dsJtal.Tables["Jnumber"].Columns["jtalID"].ColumnMapping = MappingType.Hidden;
 			_dsJtal.Tables["Jnumber"].Columns["jtal"].ColumnName = "J-Tal kg/m";
@@ -2679,6 +2690,7 @@ namespace UserSettings
 				_theLogger.Debug(exception);
 				MessageBox.Show(exception.Message + "\n\nDatabasen som ska användas har blivit flyttad från mappen ..\\VelmeNix Euro\\Database.\n\n Välj mapp som innehåller filen Settings.mdb.", "Databasfel", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				_dbOpenFail = true;
+				return;
 			}
 			finally
 			{
@@ -2708,6 +2720,8 @@ namespace UserSettings
 				_theLogger.Debug(exception);
 				MessageBox.Show(exception.Message + "\n\nDatabasen som ska användas har blivit flyttad från mappen ..\\VelmeNix Euro\\Database.\n\n Välj mapp som innehåller filen Settings.mdb.", "Databasfel", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				_dbOpenFail = true;
+				_theSettingConnection.Close();
+				return;
 			}
 			_dsPriceIndex2.Tables["PriceIndex2"].Columns["prisindex2ID"].ColumnMapping = MappingType.Hidden;
 			_dsPriceIndex2.Tables["PriceIndex2"].Columns["jtal"].ColumnMapping = MappingType.Hidden;
@@ -2731,6 +2745,8 @@ namespace UserSettings
 				_theLogger.Debug(exception);
 				MessageBox.Show(exception.Message + "\n\nDatabasen som ska användas har blivit flyttad från mappen ..\\VelmeNix Euro\\Database.\n\n Välj mapp som innehåller filen Settings.mdb.", "Databasfel", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				_dbOpenFail = true;
+				_theSettingConnection.Close();
+				return;
 			}
 			_dsPriceIndex3.Tables["PriceIndex3"].Columns["prisindex3ID"].ColumnMapping = MappingType.Hidden;
 			_dsPriceIndex3.Tables["PriceIndex3"].Columns["jtal"].ColumnMapping = MappingType.Hidden;
@@ -2754,6 +2770,8 @@ namespace UserSettings
 				_theLogger.Debug(exception);
 				MessageBox.Show(exception.Message + "\n\nDatabasen som ska användas har blivit flyttad från mappen ..\\VelmeNix Euro\\Database.\n\n Välj mapp som innehåller filen Settings.mdb.", "Databasfel", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				_dbOpenFail = true;
+				_theSettingConnection.Close();
+				return;
 			}
 			_dsPriceIndex4.Tables["PriceIndex4"].Columns["prisindex4ID"].ColumnMapping = MappingType.Hidden;
 			_dsPriceIndex4.Tables["PriceIndex4"].Columns["jtal"].ColumnMapping = MappingType.Hidden;
@@ -3026,6 +3044,7 @@ namespace UserSettings
 			{
 				_theLogger.Debug(exception);
 				MessageBox.Show(exception.Message, "Databasfel");
+				_theSettingConnection.Close();
 			}
 			LoadCompanyMachineCost();
 		}
@@ -3054,6 +3073,7 @@ namespace UserSettings
 			catch (Exception exception)
 			{
 				_theLogger.Debug(exception);
+				MessageBox.Show(exception.Message, "Databasfel");
 				if (_theSettingConnection.State == ConnectionState.Open)
 				{
 					_theSettingConnection.Close();
@@ -3140,7 +3160,7 @@ namespace UserSettings
 
 		private void SetNewEuroSpecDirectory()
 		{
-			ofBrowserDialog.ShowDialog();
+			if (ofBrowserDialog.ShowDialog() != DialogResult.OK) return;
 			try
 			{
 				string selectedPath = ofBrowserDialog.SelectedPath;
@@ -3196,8 +3216,7 @@ namespace UserSettings
 			{
 				var path = RegistryHelper.GetValue("ProgramData", RegKey.Paths);
 				// The binder limits what the file may instantiate to types from the StdSpec
-				// assembly and the core library. Anything else throws, is logged, and leaves
-				// _theStdSpec as it was.
+				// assembly. Anything else throws, is logged, and leaves _theStdSpec as it was.
 				IFormatter binaryFormatter = new BinaryFormatter { Binder = new StdSpecBinder() };
 				Stream readStream = new FileStream(string.Format("{0}\\StdSpec.bin", path), FileMode.Open, FileAccess.Read, FileShare.None);
 				_theStdSpec = (StdSpec)binaryFormatter.Deserialize(readStream);
@@ -3211,7 +3230,7 @@ namespace UserSettings
 		}
 
 		/// <summary>
-		/// Only lets the standard spec and framework types be read from the spec file.
+		/// Only lets the standard spec's own types be read from the spec file.
 		/// </summary>
 		private sealed class StdSpecBinder : SerializationBinder
 		{
@@ -3223,7 +3242,7 @@ namespace UserSettings
 			public override Type BindToType(string assemblyName, string typeName)
 			{
 				var requestedName = new AssemblyName(assemblyName).Name;
-				foreach (var assembly in new[] { typeof(StdSpec).Assembly, typeof(object).Assembly })
+				foreach (var assembly in new[] { typeof(StdSpec).Assembly })
 				{
 					if (assembly.GetName().Name == requestedName)
 					{
@@ -3409,82 +3428,112 @@ namespace UserSettings
 		int _numerical;
 		private void SaveActivityGrid()
 		{
-			_theSettingConnection.Open();
-			var myActivityConn = new OleDbCommand {Connection = _theSettingConnection};
-			for (int i = 0; i < _dsActivity.Tables["tabellen"].Rows.Count; i++)
+			try
 			{
-				// Rows are matched to the table by position: row i updates aktivitetID i + 1. The
-				// IDs must therefore run 1, 2, 3 in the order the rows were read.
-				int count = i + 1;
-				string act = _dsActivity.Tables["tabellen"].Rows[i][1].ToString();
-				string pcs = _dsActivity.Tables["tabellen"].Rows[i][2].ToString();
-				string price = _dsActivity.Tables["tabellen"].Rows[i][3].ToString();
-				if (pcs.Length > 0 && price.Length > 0)
-				{  
-					// When both quantity and price are given, both must parse as Int32, so "12.5"
-					// or "1 000" fails. The first invalid row stops the loop, and rows before it
-					// stay written because no transaction is used.
-					_isNum = Int32.TryParse(pcs, out _numerical);
-					_isNum2 = Int32.TryParse(price, out _numerical);
-					if (_isNum && _isNum2)
-					{
-						string sqlActivity =
-							"UPDATE Aktiviteter SET aktiviteter = ?, enhet = ?, kostnadPerEnhet = ? WHERE aktivitetID = ?";
-						myActivityConn.CommandText = sqlActivity;
-						myActivityConn.Parameters.Clear();
-						// OleDb binds ? placeholders by position and ignores the parameter names.
-						// The AddWithValue order must match the SET and WHERE order.
-						myActivityConn.Parameters.AddWithValue("@aktiviteter", act);
-						myActivityConn.Parameters.AddWithValue("@enhet", pcs);
-						myActivityConn.Parameters.AddWithValue("@kostnadPerEnhet", price);
-						myActivityConn.Parameters.AddWithValue("@aktivitetID", count);
-						myActivityConn.ExecuteNonQuery();
+				_theSettingConnection.Open();
+				var myActivityConn = new OleDbCommand {Connection = _theSettingConnection};
+				for (int i = 0; i < _dsActivity.Tables["tabellen"].Rows.Count; i++)
+				{
+					// Rows are matched to the table by position: row i updates aktivitetID i + 1. The
+					// IDs must therefore run 1, 2, 3 in the order the rows were read.
+					int count = i + 1;
+					string act = _dsActivity.Tables["tabellen"].Rows[i][1].ToString();
+					string pcs = _dsActivity.Tables["tabellen"].Rows[i][2].ToString();
+					string price = _dsActivity.Tables["tabellen"].Rows[i][3].ToString();
+					if (pcs.Length > 0 && price.Length > 0)
+					{  
+						// When both quantity and price are given, both must parse as Int32, so "12.5"
+						// or "1 000" fails. The first invalid row stops the loop, and rows before it
+						// stay written because no transaction is used.
+						_isNum = Int32.TryParse(pcs, out _numerical);
+						_isNum2 = Int32.TryParse(price, out _numerical);
+						if (_isNum && _isNum2)
+						{
+							string sqlActivity =
+								"UPDATE Aktiviteter SET aktiviteter = ?, enhet = ?, kostnadPerEnhet = ? WHERE aktivitetID = ?";
+							myActivityConn.CommandText = sqlActivity;
+							myActivityConn.Parameters.Clear();
+							// OleDb binds ? placeholders by position and ignores the parameter names.
+							// The AddWithValue order must match the SET and WHERE order.
+							myActivityConn.Parameters.AddWithValue("@aktiviteter", act);
+							myActivityConn.Parameters.AddWithValue("@enhet", pcs);
+							myActivityConn.Parameters.AddWithValue("@kostnadPerEnhet", price);
+							myActivityConn.Parameters.AddWithValue("@aktivitetID", count);
+							myActivityConn.ExecuteNonQuery();
+						}
+						else
+						{
+							MessageBox.Show("Du matade in ett felaktigt värde i någon kolumn.", "Aktiviter", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+							break;
+						}
 					}
 					else
 					{
-						MessageBox.Show("Du matade in ett felaktigt värde i någon kolumn.", "Aktiviter", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-						break;
-					}
-				}
-				else
-				{
-					// This branch is reached when quantity or price is empty. The row is written
-					// only when the price parses, so a row with an empty price is skipped without
-					// a message.
-					_isNum2 = Int32.TryParse(price, out _numerical);
-					if (_isNum2)
-					{
-						string sqlActivity =
-							"UPDATE Aktiviteter SET aktiviteter = ?, enhet = ?, kostnadPerEnhet = ? WHERE aktivitetID = ?";
-						myActivityConn.CommandText = sqlActivity;
-						myActivityConn.Parameters.Clear();
-						myActivityConn.Parameters.AddWithValue("@aktiviteter", act);
-						myActivityConn.Parameters.AddWithValue("@enhet", pcs);
-						myActivityConn.Parameters.AddWithValue("@kostnadPerEnhet", price);
-						myActivityConn.Parameters.AddWithValue("@aktivitetID", count);
-						myActivityConn.ExecuteNonQuery();
+						// This branch is reached when quantity or price is empty. The row is written
+						// only when the price parses, so a row with an empty price is skipped without
+						// a message.
+						_isNum2 = Int32.TryParse(price, out _numerical);
+						if (_isNum2)
+						{
+							string sqlActivity =
+								"UPDATE Aktiviteter SET aktiviteter = ?, enhet = ?, kostnadPerEnhet = ? WHERE aktivitetID = ?";
+							myActivityConn.CommandText = sqlActivity;
+							myActivityConn.Parameters.Clear();
+							myActivityConn.Parameters.AddWithValue("@aktiviteter", act);
+							myActivityConn.Parameters.AddWithValue("@enhet", pcs);
+							myActivityConn.Parameters.AddWithValue("@kostnadPerEnhet", price);
+							myActivityConn.Parameters.AddWithValue("@aktivitetID", count);
+							myActivityConn.ExecuteNonQuery();
+						}
 					}
 				}
 			}
-			_theSettingConnection.Close();
+			catch (Exception exception)
+			{
+				_theLogger.Debug(exception);
+				MessageBox.Show(exception.Message, "Databasfel");
+			}
+			finally
+			{
+				_theSettingConnection.Close();
+			}
 		}
 
 		private void SaveCostGrid()
 		{
-			_theSettingConnection.Open();
-			var mycostConn = new OleDbCommand {Connection = _theSettingConnection};
-			for (int i = 0; i < _dsCost.Tables["costTable"].Rows.Count; i++)
+			try
 			{
-				// Same positional rule: row i updates egnakostnaderID i + 1.
-				int count = i + 1;
-				string act = _dsCost.Tables["costTable"].Rows[i][1].ToString();
-				string price = _dsCost.Tables["costTable"].Rows[i][2].ToString();
-				// An empty price is written as it is. A non-empty price must parse as Int32, and
-				// the first failure stops the loop with earlier rows already saved.
-				if (price.Length > 0)
+				_theSettingConnection.Open();
+				var mycostConn = new OleDbCommand {Connection = _theSettingConnection};
+				for (int i = 0; i < _dsCost.Tables["costTable"].Rows.Count; i++)
 				{
-					_isNum = Int32.TryParse(price, out _numerical);
-					if (_isNum)
+					// Same positional rule: row i updates egnakostnaderID i + 1.
+					int count = i + 1;
+					string act = _dsCost.Tables["costTable"].Rows[i][1].ToString();
+					string price = _dsCost.Tables["costTable"].Rows[i][2].ToString();
+					// An empty price is written as it is. A non-empty price must parse as Int32, and
+					// the first failure stops the loop with earlier rows already saved.
+					if (price.Length > 0)
+					{
+						_isNum = Int32.TryParse(price, out _numerical);
+						if (_isNum)
+						{
+							string sqlActivity =
+								"UPDATE Egnakostnader SET egnakostnader = ?, kostnad = ? WHERE egnakostnaderID = ?";
+							mycostConn.CommandText = sqlActivity;
+							mycostConn.Parameters.Clear();
+							mycostConn.Parameters.AddWithValue("@egnakostnader", act);
+							mycostConn.Parameters.AddWithValue("@kostnad", price);
+							mycostConn.Parameters.AddWithValue("@egnakostnaderID", count);
+							mycostConn.ExecuteNonQuery();
+						}
+						else
+						{
+							MessageBox.Show("Du matade in ett felaktigt värde.", "Enskilda Kostnader", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+							break;
+						}
+					}
+					else
 					{
 						string sqlActivity =
 							"UPDATE Egnakostnader SET egnakostnader = ?, kostnad = ? WHERE egnakostnaderID = ?";
@@ -3495,25 +3544,17 @@ namespace UserSettings
 						mycostConn.Parameters.AddWithValue("@egnakostnaderID", count);
 						mycostConn.ExecuteNonQuery();
 					}
-					else
-					{
-						MessageBox.Show("Du matade in ett felaktigt värde.", "Enskilda Kostnader", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-						break;
-					}
-				}
-				else
-				{
-					string sqlActivity =
-						"UPDATE Egnakostnader SET egnakostnader = ?, kostnad = ? WHERE egnakostnaderID = ?";
-					mycostConn.CommandText = sqlActivity;
-					mycostConn.Parameters.Clear();
-					mycostConn.Parameters.AddWithValue("@egnakostnader", act);
-					mycostConn.Parameters.AddWithValue("@kostnad", price);
-					mycostConn.Parameters.AddWithValue("@egnakostnaderID", count);
-					mycostConn.ExecuteNonQuery();
 				}
 			}
-			_theSettingConnection.Close();
+			catch (Exception exception)
+			{
+				_theLogger.Debug(exception);
+				MessageBox.Show(exception.Message, "Databasfel");
+			}
+			finally
+			{
+				_theSettingConnection.Close();
+			}
 		}
 		#endregion
 		#endregion
@@ -3534,8 +3575,8 @@ namespace UserSettings
 		#region Save Cost and Spec on Leave events
 		private void SaveStandardSpec()
 		{
-			// A new spec is created when none was read, so a missing or rejected StdSpec.bin is
-			// replaced by one built from the current controls.
+			// The page starts with a new spec, so a missing or rejected StdSpec.bin is replaced by
+			// one built from the current controls.
 			if (_theStdSpec == null)
 			{
 				_theStdSpec = new StdSpec();

@@ -65,6 +65,12 @@ namespace VelmeNix.Tests
                 return db.ScalarQuery<T>(sql);
         }
 
+        private static void Change(string sql)
+        {
+            using (var db = new Util.DB(Util.DB.Database.Settings))
+                db.NonQuery(sql);
+        }
+
         [Fact]
         public void TheCompanyDetailsLoadAndSaveBack()
         {
@@ -97,6 +103,27 @@ namespace VelmeNix.Tests
             Assert.Empty(Click(page, "btnSaveCompanyHourCost"));
             Assert.Equal(47, Settings<double>("SELECT krkvm FROM Malningskostnader WHERE malningskostnadID = 1"));
             Assert.Equal(2.5, Settings<double>("SELECT koefficient FROM Malningskoefficient WHERE koeffID = 1"));
+
+            // A painting row that is gone from the database cannot be saved, and Spara says so.
+            Change("DELETE FROM Malningskostnader WHERE malningskostnadID = 2");
+            Grid(page, "dgPaintingCost").Rows[1]["Kr/m²"] = 5;
+            Assert.Single(Click(page, "btnSaveCompanyHourCost"));
+        }
+
+        [Theory]
+        [InlineData("Costs", "Timkostnader", "dgPaintingCost")]
+        [InlineData("Costs", "Malningskostnader", null)]
+        [InlineData("Machinecost", "Maskinkostnader", "panelCompanyMachinecost")]
+        [InlineData("Priceindex", "Prisindex2", "dgPriceindexJtal")]
+        public void ATableThatCannotBeReadIsToldAndThePageLoadsTheRest(string page, string table, string shownAfter)
+        {
+            Change("DROP TABLE " + table);
+            Control control = null;
+            var boxes = TestEnvironment.AnswerMessageBoxes(() => control = Open(page));
+
+            Assert.Contains(boxes, b => b.Contains("Settings.mdb"));
+            if (shownAfter != null)
+                Assert.True(Find<Control>(control, shownAfter).Visible);
         }
 
         [Theory]
@@ -161,6 +188,12 @@ namespace VelmeNix.Tests
 
             Assert.Equal("2 1500", Settings<string>("SELECT enhet || ' ' || kostnadPerEnhet FROM Aktiviteter WHERE aktivitetID = 1"));
             Assert.Equal("Besiktning 800", Settings<string>("SELECT egnakostnader || ' ' || kostnad FROM Egnakostnader WHERE egnakostnaderID = 3"));
+
+            // When the activities cannot be written, Spara says so and still writes the own costs.
+            Change("DROP TABLE Aktiviteter");
+            Grid(page, "dgMiscCost").Rows[3]["egnakostnader"] = "Frakt";
+            Assert.Single(Click(page, "btnSave"));
+            Assert.Equal("Frakt", Settings<string>("SELECT egnakostnader FROM Egnakostnader WHERE egnakostnaderID = 4"));
         }
 
         [Theory]
@@ -189,6 +222,12 @@ namespace VelmeNix.Tests
             Assert.Empty(Click(page, "btnSaveMachineCost"));
 
             Assert.Equal(525, Settings<double>("SELECT maskintid FROM Maskinkostnader WHERE maskin = 'Borrmaskin'"));
+
+            // A machine that is gone from the database cannot be saved; the grid is read again.
+            Change("DELETE FROM Maskinkostnader WHERE maskin = 'Bandsåg'");
+            Grid(page, "dgCompanyMachinecost").Rows[0]["maskintid"] = 400;
+            Assert.Single(Click(page, "btnSaveMachineCost"));
+            Assert.Equal(new[] { "Borrmaskin" }, Grid(page, "dgCompanyMachinecost").Rows.Cast<DataRow>().Select(r => r["maskin"]));
         }
 
         [Fact]
@@ -216,6 +255,23 @@ namespace VelmeNix.Tests
                 Assert.Equal("Stena Stål AB", Find<ComboBox>(main, "cboSupplier").Text);
                 Assert.Equal("4", Find<TextBox>(main, "txtSawWidth").Text);
             }
+
+            // Without StdSpec.bin the page opens on a new standard spec.
+            File.Delete(Path.Combine(TestEnvironment.DataFolder, "StdSpec.bin"));
+            var page = Open("Steel");
+            Assert.True(Find<RadioButton>(page, "rbCutNo").Checked);
+
+            // Avbryt in the folder dialog keeps the folder of the spec files.
+            var folder = RegistryHelper.GetValue("SpecFilesPath", RegKey.Paths);
+            var shown = Find<TextBox>(page, "txtStandardFolder").Text;
+            TestEnvironment.Drive(Find<Button>(page, "btnBrowse").PerformClick, form =>
+            {
+                if (form == _form) return false;
+                form.DialogResult = DialogResult.Cancel;
+                return true;
+            });
+            Assert.Equal(folder, RegistryHelper.GetValue("SpecFilesPath", RegKey.Paths));
+            Assert.Equal(shown, Find<TextBox>(page, "txtStandardFolder").Text);
         }
 
         [Fact]
