@@ -122,7 +122,7 @@ namespace VelmeNix.Tests
             {
                 Field<Button>(material, "btnAdd").PerformClick();
             }
-            using (var parts = ImportTekla("Parts List", true, "B1  HEA200  2  S355J2  6000  6.84  253.80", "C1  UNP100  3  S235JR  1200  0.45  12.72"))
+            using (var parts = ImportTekla("Parts List", true, "B1  HEA200  S355J2  2  6000  253.80  6.84", "C1  UNP100  S235JR  3  1200  12.72  0.45"))
             {
                 Field<Button>(parts, "btnAdd").PerformClick();
             }
@@ -153,7 +153,7 @@ namespace VelmeNix.Tests
         [Fact]
         public void TheCostSummaryAndTheSpecListAreExportedToExcelFilesBesideTheSpec()
         {
-            using (var parts = ImportTekla("Parts List", true, "B1  HEA200  2  S355J2  6000  6.84  253.80"))
+            using (var parts = ImportTekla("Parts List", true, "B1  HEA200  S355J2  2  6000  253.80  6.84"))
             {
                 Field<Button>(parts, "btnAdd").PerformClick();
             }

@@ -118,18 +118,18 @@ namespace Spec.Importers.Tekla
             profile = TeklaHelper.ReplaceProfiles(profile);
             string dim = TeklaHelper.GetDimension(tempSplit.Last().Replace(".", ",").Replace("X", "*").Replace("x", "*"), profile);
 
-            // Segment order is mark, profile, amount, quality, length, surface, weight; weight and
-            // surface are multiplied by the amount into row totals.
+            // Segment order is mark, profile, quality, amount, length, weight, surface, as in the
+            // report header; weight and surface are multiplied by the amount into row totals.
             return new TeklaItem
             {
                 Littra = segments[0],
                 Profile = profile,
                 Dimension = dim,
                 Length = segments[4],
-                Amount = segments[2],
-                Quality = segments[3],
-                Weight = TeklaHelper.MultiplicateWeightAndSurface(segments[6].Replace(".", ","), segments[2]), //total item calc
-                Surface = TeklaHelper.MultiplicateWeightAndSurface(segments[5].Replace(".", ","), segments[2]), // total item calc
+                Amount = segments[3],
+                Quality = segments[2],
+                Weight = TeklaHelper.MultiplicateWeightAndSurface(segments[5].Replace(".", ","), segments[3]), //total item calc
+                Surface = TeklaHelper.MultiplicateWeightAndSurface(segments[6].Replace(".", ","), segments[3]), // total item calc
             };
         }
     }
