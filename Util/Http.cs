@@ -81,10 +81,15 @@ namespace Util
             }
         }
 
-        public static void DownloadFiles(IEnumerable<string> urls, string targetDir)
+        /// <summary>
+        /// False when one of the files cannot be fetched; the others are still saved.
+        /// </summary>
+        public static bool DownloadFiles(IEnumerable<string> urls, string targetDir)
         {
+            var all = true;
             foreach (var url in urls)
-                DownloadFile(url, targetDir);
+                all &= DownloadFile(url, targetDir);
+            return all;
         }
     }
 }

@@ -111,6 +111,9 @@ namespace VelmeNix.Tests
             _server.Files["/download/update_061.zql"] = Zip("update_061.sql",
                 "UPDATE SpecData SET profil = 'HEB', dimension = '300', kvalitet = 'S355J2', leverantor = 'Stena Stål AB', kategori = 'Stålbalk' WHERE artikelnr = 'ST-1030012'",
                 "UPDATE SpecData SET krperkilo = '15,00' WHERE artikelnr = 'ST-1020012'");
+            // A file that does not come leaves the version as it was, so the next run fetches it.
+            Click("Uppdatera databasen", () => Status(_mainForm) != "");
+            Assert.Equal("060", RegistryHelper.GetValue("CurrentZqlVersion", RegKey.DeploymentInfo));
             _server.Files["/download/update_062.zql"] = Zip("update_062.sql", "UPDATE SpecData SET krperm = '1,00' WHERE artikelnr = 'ST-9990000'");
 
             Click("Uppdatera databasen", () => Status(_mainForm) != "");

@@ -36,9 +36,15 @@ namespace VelmeNix.Deployment
             ClearDirectory(ZqlFolder);
             ClearDirectory(SqlFolder);
             var host = RegistryHelper.GetValue("DownloadUrl", RegKey.DeploymentInfo);
-            var zqlUris = GetNewZqls(DataDirectory, host);
-            Http.DownloadFiles(zqlUris, ZqlFolder);
-            UnpackAndExecuteFiles(ZqlFolder, SqlFolder, DatabasePath);
+            string newCurrent;
+            var zqlUris = GetNewZqls(DataDirectory, host, out newCurrent);
+            var downloaded = Http.DownloadFiles(zqlUris, ZqlFolder);
+            // The new version is stored only when every file came and unpacked, so a failed
+            // update is fetched again on the next run.
+            if (UnpackAndExecuteFiles(ZqlFolder, SqlFolder, DatabasePath) && downloaded && !string.IsNullOrEmpty(newCurrent))
+            {
+                RegistryHelper.SetValue("CurrentZqlVersion", newCurrent, RegKey.DeploymentInfo);
+            }
             CheckDatabaseIntegrity(DatabasePath);
         }
 
@@ -63,7 +69,7 @@ namespace VelmeNix.Deployment
             }
         }
 
-        private static IEnumerable<string> GetNewZqls(string dataDirectory, string baseDownloadUri)
+        private static IEnumerable<string> GetNewZqls(string dataDirectory, string baseDownloadUri, out string newCurrent)
         {
             const string zqlUrl = "http://downloads.example/download/zql.txt";
 
@@ -72,7 +78,7 @@ namespace VelmeNix.Deployment
             var uris = new List<string>();
             var currentVersion = RegistryHelper.GetValue("CurrentZqlVersion", RegKey.DeploymentInfo);
 
-            var newCurrent = string.Empty;
+            newCurrent = string.Empty;
             try
             {
                 const char delimiter = '\t';
@@ -114,11 +120,6 @@ namespace VelmeNix.Deployment
 
                         uris.Add(fileUri);
                     }
-
-                    if (!string.IsNullOrEmpty(newCurrent))
-                    {
-                        RegistryHelper.SetValue("CurrentZqlVersion", newCurrent, RegKey.DeploymentInfo);
-                    }
                 }
             }
             catch (Exception ex)
@@ -136,23 +137,25 @@ namespace VelmeNix.Deployment
             throw new WebException("Missing filename in URL!");
         }
 
-        public static void UnpackAndExecuteFiles(string zqlFolder, string sqlFolder, string databasePath)
+        public static bool UnpackAndExecuteFiles(string zqlFolder, string sqlFolder, string databasePath)
         {
             var zqls = Directory.GetFiles(zqlFolder, "*.zql").ToList();
 
             if (!zqls.Any())
             {
                 _logger.Info("No zql files to unpack");
-                return;
+                return true;
             }
 
             zqls.Sort();
+            var unpacked = true;
             foreach (var zql in zqls)
             {
                 _logger.Info("Unpack " + zql);
                 ClearDirectory(sqlFolder);
-                UnpackFile(zql, sqlFolder, databasePath);
+                unpacked &= UnpackFile(zql, sqlFolder, databasePath);
             }
+            return unpacked;
         }
 
         internal void Clear()
@@ -192,7 +195,7 @@ namespace VelmeNix.Deployment
             }
         }
 
-        private static void UnpackFile(string zqlFile, string sqlFolder, string databasePath)
+        private static bool UnpackFile(string zqlFile, string sqlFolder, string databasePath)
         {
             try
             {
@@ -235,10 +238,12 @@ namespace VelmeNix.Deployment
                     RunZql(sqlQueries, databasePath);
                 }
                 s.Close();
+                return true;
             }
             catch (Exception ex)
             {
                 _logger.Debug(ex);
+                return false;
             }
         }
 
