@@ -64,6 +64,7 @@ namespace Spec
                 {
                     foreach (SpecRow tr in tg.theRowList)
                     {//row loop
+                        cutSum = 0.0;
                         try
                         {
                             string dimension = ((Thing)tr).Dimension;

@@ -67,13 +67,13 @@ namespace Spec
           if (qualities == null) return;
           if (typeOfProduct == TypeOfArticle.BlackSteel)
           {
-            UpdateQualityDropDown(cboQuality, qualities);
             if (tmpProfile == "HEA" || tmpProfile == "IPE" || tmpProfile == "UPE" || tmpProfile == "HEB")
             {
               // For these beam profiles the price order is reversed, so the cheapest quality ends
-              // up first. This happens after the quality text has already been selected.
-              ArrayList.Adapter(cboQuality.Items).Reverse();
+              // up first. This happens before the quality text is selected from the list.
+              qualities = qualities.Reverse();
             }
+            UpdateQualityDropDown(cboQuality, qualities);
           }
           else if (typeOfProduct == TypeOfArticle.Stainless)
           {
@@ -99,17 +99,23 @@ namespace Spec
     private void UpdateQualityDropDown(ComboBox qualityDropDown, IEnumerable<string> qualities)
     {
       qualityDropDown.BeginUpdate();
-      qualityDropDown.Items.Clear();
-
-      foreach (var quality in qualities)
+      try
       {
-        qualityDropDown.Items.Add(quality);
+        qualityDropDown.Items.Clear();
+
+        foreach (var quality in qualities)
+        {
+          qualityDropDown.Items.Add(quality);
+        }
+        // The last added quality is kept if this profile offers it, otherwise the first one is
+        // chosen. An empty result throws on Items[0], the update still ends, and the caller's
+        // catch logs it.
+        qualityDropDown.Text = qualityDropDown.Items.Contains(_lastAddedQuality) ? _lastAddedQuality : qualityDropDown.Items[0].ToString();
       }
-      // The last added quality is kept if this profile offers it, otherwise the first one is
-      // chosen. An empty result throws on Items[0] inside BeginUpdate, and the caller's catch logs
-      // it.
-      qualityDropDown.Text = qualityDropDown.Items.Contains(_lastAddedQuality) ? _lastAddedQuality : qualityDropDown.Items[0].ToString();
-      qualityDropDown.EndUpdate();
+      finally
+      {
+        qualityDropDown.EndUpdate();
+      }
     }
     #endregion
 
@@ -330,8 +336,8 @@ namespace Spec
             break;
 
           default:
-            aWeight = GetWeight(aAmount, aLength, aProfile, aDimension, aQuality, false);
-            surface = GetSurface(aAmount, aLength, aProfile, aDimension, false);
+            aWeight = GetWeight(aAmount, aLength, aProfile, aDimension, aQuality, false, aKma, aKmb);
+            surface = GetSurface(aAmount, aLength, aProfile, aDimension, false, aKma, aKmb);
             break;
         }
 
@@ -536,16 +542,16 @@ namespace Spec
 
 #region Get Weight
     public float GetWeight(int amount, float length, string aProfil, string dimension, string kvalitet,
-      bool isTeklaImport)
+      bool isTeklaImport, string kmaText, string kmbText)
     {
       var aWeight = 0.0f;
       var kgperm = 0.0f;
       var width = 0f;
       var thickness = 0.0f;
       var sThickness = "";
-      var aKMA = isTeklaImport ? "0" : txtKMA.Text;
-      var aKMB = isTeklaImport ? "0" : txtKMB.Text;
-      var aCutType = isTeklaImport ? "PA" : txtCuttingType.Text;
+      var aKMA = isTeklaImport ? "0" : kmaText;
+      var aKMB = isTeklaImport ? "0" : kmbText;
+      var aCutType = isTeklaImport ? "PA" : GetCutType();
       // Only plate is computed from its geometry. Every other profile is priced by kg per metre
       // from SpecData, and length is in mm, so 3 pieces of 6000 mm at 10 kg/m weigh 3 * 6 * 10 =
       // 180 kg.

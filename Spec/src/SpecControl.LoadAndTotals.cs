@@ -377,7 +377,7 @@ namespace Spec
         // Calculation of the solutiuon. Calculate the new totalprice
         private void HandleDiscount(bool setNewPrice)
         {
-            if ((Parse.StringToFloat(txtResultDiscount.Text) >= 0 && Parse.StringToFloat(txtResultDiscount.Text) <= 100) || (_theSpecObject.Discount >= 0 && _theSpecObject.Discount <= 100))
+            if ((Parse.StringToFloat(txtResultDiscount.Text) >= 0 && Parse.StringToFloat(txtResultDiscount.Text) <= 100) && (_theSpecObject.Discount >= 0 && _theSpecObject.Discount <= 100))
             {
                 if (setNewPrice)
                     _theSpecObject.SetTheResult(0, lblTotalResult.Text);

@@ -551,9 +551,10 @@ namespace Spec
                     // by angle.
                     if (li.SubItems[8].Text != "G" && steelCategory != "Plåt")
                     {
-                        // Columns 6 and 7 are parsed with the current culture. A non-numeric value
-                        // throws, and nothing here catches it.
-                        double morfar = double.Parse(li.SubItems[6].Text);
+                        // Columns 6 and 7 are parsed with the current culture. A blank or
+                        // non-numeric value counts as 0.
+                        double morfar;
+                        double.TryParse(li.SubItems[6].Text, out morfar);
                         double farfar = Util.Math.GetHeight(li.SubItems[1].Text, li.SubItems[2].Text, li.SubItems[5].Text, _theProfileDataSet);
 
                         // The conversion runs only when the value and the profile height are both
@@ -565,7 +566,7 @@ namespace Spec
                             // and the unit is set to "G" first.
                             li.SubItems[6].Text = Util.Math.MmTOdegrees(morfar, farfar).ToString();
 
-                            morfar = double.Parse(li.SubItems[7].Text);
+                            double.TryParse(li.SubItems[7].Text, out morfar);
                             li.SubItems[7].Text = Util.Math.MmTOdegrees(morfar, farfar).ToString();
                         }
                     }
@@ -601,7 +602,8 @@ namespace Spec
                 // not in mm whose values contain a comma are converted.
                 if (li.SubItems[8].Text.ToUpper() != "M" & all)
                 {
-                    double morfar = double.Parse(li.SubItems[6].Text);
+                    double morfar;
+                    double.TryParse(li.SubItems[6].Text, out morfar);
                     double farfar = Util.Math.GetHeight(li.SubItems[1].Text, li.SubItems[2].Text, li.SubItems[5].Text, _theProfileDataSet);
 
                     if (morfar >= 1 && farfar >= 1)
@@ -609,7 +611,7 @@ namespace Spec
                         li.SubItems[8].Text = "M";
                         li.SubItems[6].Text = Util.Math.DegreesTOmm(morfar, farfar).ToString();
 
-                        morfar = double.Parse(li.SubItems[7].Text);
+                        double.TryParse(li.SubItems[7].Text, out morfar);
                         li.SubItems[7].Text = Util.Math.DegreesTOmm(morfar, farfar).ToString();
                     }
                 }
@@ -699,13 +701,11 @@ namespace Spec
                 }
                 else if (_theSelectedCell == 8) //edit total
                 {
-                    // Editing the total works out the unit price backwards. It divides by index 2
-                    // or index 0, with no /1000 and no plate check, so it is not the exact inverse
-                    // of the formula above. A zero divisor gives infinity or NaN, not an
-                    // exception.
-                    if (_theSpecObject.SteelPriceKrm)
+                    // Editing the total works out the unit price backwards, as the exact inverse of
+                    // the formula above. A zero divisor gives infinity or NaN, not an exception.
+                    if (_theSpecObject.SteelPriceKrm && !_steelCategory.ToUpper().StartsWith("PLÅT"))
                     {
-                        _theFData[selectedIndex, 6] = _theFData[selectedIndex, 7] / _theFData[selectedIndex, 2];
+                        _theFData[selectedIndex, 6] = _theFData[selectedIndex, 7] * 1000 / _theFData[selectedIndex, 2];
                     }
                     else
                     {

@@ -60,13 +60,13 @@ namespace Spec
             return value == null ? null : value.Replace("'", "''");
         }
 
-        public float GetSurface(int amount, float length, string aProfil, string dimension, bool isTeklaImport)
+        public float GetSurface(int amount, float length, string aProfil, string dimension, bool isTeklaImport, string kmaText, string kmbText)
         {
             var surface = 0F;
-            // Imported rows never use the KMA/KMB text boxes. Both coefficients count as 0, so the
-            // on-screen values cannot leak into imported parts.
-            string strKMA = isTeklaImport ? "0" : txtKMA.Text;
-            string strKMB = isTeklaImport ? "0" : txtKMB.Text;
+            // Imported rows never use the KMA/KMB of the input tab. Both coefficients count as 0,
+            // so the on-screen values cannot leak into imported parts.
+            string strKMA = isTeklaImport ? "0" : kmaText;
+            string strKMB = isTeklaImport ? "0" : kmbText;
 
             // The plate formulas are used when either the current steel category or the row's own
             // profile is plate. Every other profile takes its surface per metre from the database.

@@ -68,12 +68,13 @@ namespace VelmeNix.Tests
             .Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
 
         /// <summary>General settings for BE Group with price calculation, then "Till specifikation".</summary>
-        private void StartSpec(SpecControl shown = null)
+        private void StartSpec(SpecControl shown = null, bool perMetre = false)
         {
             if (shown == null) Open("Spec"); else _spec = shown;
             Text("txtObjectName", "Hall 3");
             Pick("cboSupplier", "BE Group Sverige AB");
             F<RadioButton>("rbPriceCalcYes").Checked = true;
+            F<CheckBox>("chkSteelPriceKrPerM").Checked = perMetre;
             Handler("btnToSpec_Click");
         }
 
@@ -126,6 +127,8 @@ namespace VelmeNix.Tests
         [Fact]
         public void ANewSpecificationTakesRowsFromEveryTabWithWeightsFromSpecDataAndOwn()
         {
+            using (var db = new Util.DB(Util.DB.Database.SpecData))
+                db.NonQuery("INSERT INTO SpecData VALUES ('BE-5009010', 'PLÅT RFR', '10', 6000, '1.4301', 'BE Group Sverige AB', '79', '474', '60,00', '4740', '0', 'Plåt RFR', 1500)");
             AddRowsOnEveryTab();
 
             var rows = Rows();
@@ -135,6 +138,18 @@ namespace VelmeNix.Tests
             Assert.Equal("456,84", rows[0][12]);
             Assert.Equal(new[] { "18,84", "0,08" }, rows[4].Skip(12).Take(2));
             Assert.Equal("*Pelare", rows[6][0]);
+
+            // A beam's qualities are listed cheapest first, and the quality of the last row stays chosen.
+            Tab("tabStandard");
+            Pick("cboProfile", "HEA");
+            Pick("cboDimension", "200");
+            Assert.Equal("S355J2", F<ComboBox>("cboQuality").Text);
+            // A stainless ring of plate takes its margin from its own tab: 1000 mm across, 800 mm inside.
+            Tab("tabStainless");
+            Pick("cboRfProfile", "PLÅT RFR"); Pick("cboRfDimension", "10"); Pick("cboRfQuality", "1.4301");
+            Text("txtRfLength", "1000"); Text("txtRfAmount", "1"); Text("txtRfCuttingType", "RX"); Text("txtRfKMA", "100");
+            Handler("btnRfAddToGrid_Click");
+            Assert.Equal("22,62", Rows().Last()[12]);
 
             // The paint list fills when the paint choice and then its tab follow the supplier.
             Open("Spec");
@@ -181,6 +196,7 @@ namespace VelmeNix.Tests
             Handler("btnDeleteSelected_Click");
             Assert.Equal(new[] { "A1", "B1" }, Rows().Select(r => r[0]));
 
+            AddSteel("C1", "IPE", "200", "S355J2", "3100", "1", "A", "");
             Handler("btnMm2Degr_Click");
             Assert.Equal("G", Rows()[0][8]);
             Assert.NotEqual("20", Rows()[0][6]);
@@ -206,6 +222,35 @@ namespace VelmeNix.Tests
 
             Text("txtResultDiscount", "5");
             Assert.Equal(9522.49f, Parse.StringToFloat(F<Label>("lblTotalResult").Text), 0);
+
+            // A discount over 100 typed on the first page is refused when the result is worked out.
+            Open("Spec");
+            Text("txtDiscount", "150");
+            StartSpec(_spec);
+            AddSteel("A1", "IPE", "200", "S355J2", "3100", "1", "A");
+            Assert.Contains("Fel vid rabatt: Du matade in ett felaktigt värde.", TestEnvironment.AnswerMessageBoxes(() => Handler("btnShowResult_Click")));
+
+            // A plate after a cut beam has no cut price of its own.
+            using (var db = new Util.DB(Util.DB.Database.SpecData))
+                db.NonQuery("INSERT INTO selledor_balkkapning VALUES (1, 200" + string.Concat(Enumerable.Repeat(", 50", 20)) + ")");
+            Open("Spec");
+            F<RadioButton>("rbCutStraight").Checked = true;
+            StartSpec(_spec, true);
+            AddSteel("A1", "HEA", "200", "S355J2", "5400", "2", "A");
+            AddSteel("A2", "PLÅT", "10", "S355J2+N", "500", "1", "R");
+            AddSteel("A3", "VKR", "100*100*5", "S355J2H", "2800", "4", "B", "45");
+            Handler("btnShowResult_Click");
+            var cuts = Field<string[,]>(F<global::VelmeNix.Spec.SpecData>("_theSpecData"), "theCutInfo");
+            Assert.Equal(new[] { "R", "0" }, new[] { cuts[1, 0], cuts[1, 1] });
+
+            // With prices per metre, a total typed for the beams gives the price per metre back:
+            // 1000 kr over 4 × 2800 mm is 89,29 kr/m.
+            var beams = F<ListView>("lvResult").Items.Cast<ListViewItem>().Single(i => i.Text == "VKR 100*100*5");
+            typeof(SpecControl).GetField("_lvItem", All).SetValue(_spec, beams);
+            typeof(SpecControl).GetField("_theSelectedCell", All).SetValue(_spec, 8);
+            F<TextBox>("_editBox").Text = "1000";
+            Handler("editBox_Leave");
+            Assert.Equal("89,29", beams.SubItems[7].Text);
         }
 
         [Fact]
