@@ -8,7 +8,6 @@ using NLog;
 using System.Drawing;
 using Microsoft.ApplicationInsights;
 using System.IO;
-using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using Util;
@@ -3217,7 +3216,7 @@ namespace UserSettings
 				var path = RegistryHelper.GetValue("ProgramData", RegKey.Paths);
 				// The binder limits what the file may instantiate to types from the StdSpec
 				// assembly. Anything else throws, is logged, and leaves _theStdSpec as it was.
-				IFormatter binaryFormatter = new BinaryFormatter { Binder = new StdSpecBinder() };
+				IFormatter binaryFormatter = new BinaryFormatter { Binder = new AllowedTypesBinder(typeof(StdSpec)) };
 				Stream readStream = new FileStream(string.Format("{0}\\StdSpec.bin", path), FileMode.Open, FileAccess.Read, FileShare.None);
 				_theStdSpec = (StdSpec)binaryFormatter.Deserialize(readStream);
 				readStream.Flush();
@@ -3226,34 +3225,6 @@ namespace UserSettings
 			catch (Exception exception)
 			{
 				_theLogger.Debug(exception);
-			}
-		}
-
-		/// <summary>
-		/// Only lets the standard spec's own types be read from the spec file.
-		/// </summary>
-		private sealed class StdSpecBinder : SerializationBinder
-		{
-			/// <summary>
-			/// Assemblies are matched by simple name only, so the version and public key token in
-			/// the stored name are ignored. The type is then looked up by its full name inside the
-			/// matched assembly.
-			/// </summary>
-			public override Type BindToType(string assemblyName, string typeName)
-			{
-				var requestedName = new AssemblyName(assemblyName).Name;
-				foreach (var assembly in new[] { typeof(StdSpec).Assembly })
-				{
-					if (assembly.GetName().Name == requestedName)
-					{
-						var type = assembly.GetType(typeName);
-						if (type != null)
-						{
-							return type;
-						}
-					}
-				}
-				throw new SerializationException("Otillåten typ i standard-specen: " + typeName);
 			}
 		}
 
